@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Linq.Expressions;
+using Dapper;
 using EVDARIA.Group.Core.DataAccess.RepositoryInterface;
 
 namespace EVDARIA.Group.Infrastructure.Repository
@@ -29,20 +31,31 @@ namespace EVDARIA.Group.Infrastructure.Repository
 
         public string DbTableName { get => typeof(T).Name; }
 
-        public abstract bool Any(Expression<Func<T, bool>> where);
+        public virtual bool Any(Expression<Func<T, bool>> where) => GetAll(where).Any();
 
-        public abstract IEnumerable<T> GetAll();
+        public virtual IEnumerable<T> GetAll() => DbConnection.Query<T>($"SELECT * FROM {DbTableName}", transaction: DbTransaction);
 
-        public abstract T Get(Expression<Func<T, bool>> where);
+        public virtual T Get(Expression<Func<T, bool>> where) => GetAll(where).First();
 
-        public abstract T FirstOrDefault(Expression<Func<T, bool>> where);
+        public virtual T FirstOrDefault(Expression<Func<T, bool>> where) => GetAll(where).FirstOrDefault();
 
-        public abstract IEnumerable<T> GetAll(Expression<Func<T, bool>> where);
+        public virtual IEnumerable<T> GetAll(Expression<Func<T, bool>> where) => GetAll().Where(where.Compile()).ToList();
 
-        public abstract T Add(T t);
+        public virtual T Add(T t)
+        {
+            DbConnection.Execute($"INSERT INTO {DbTableName} ({string.Join(", ", Columns)}) VALUES ({string.Join(", ", Columns.Select(c => ":" + c))})", t, DbTransaction);
+            return t;
+        }
 
-        public abstract T Update(T t);
+        public virtual T Update(T t)
+        {
+            DbConnection.Execute($"UPDATE {DbTableName} SET {string.Join(", ", Columns.Select(c => c + " = :" + c))} WHERE {Columns[0]} = :{Columns[0]}", t, DbTransaction);
+            return t;
+        }
 
-        public abstract bool Delete(T t);
+        public virtual bool Delete(T t) => DbConnection.Execute($"DELETE FROM {DbTableName} WHERE {Columns[0]} = :{Columns[0]}", t, DbTransaction) > 0;
+
+        // The columns of DbTableName are the properties of T; the first one is the key of Update and Delete.
+        private static string[] Columns => typeof(T).GetProperties().Where(p => p.CanRead && p.CanWrite).Select(p => p.Name).ToArray();
     }
 }

@@ -6,12 +6,19 @@ using System.Data;
 using System.Linq;
 using System.Reflection;
 using EVDARIA.Group.Core.DataAccess.ResponseViewModel;
+using EVDARIA.Group.Infrastructure.Helper;
 
 namespace EVDARIA.Group.Infrastructure.Repository
 {
     public class NpgsqlOperation
     {
-        NpgsqlConnection NpgsqlConnection1 = new NpgsqlConnection("User ID =postgres;Password=<password>;Server=203.0.113.10;Port=5432;Database=tcicoldchaindb;Integrated Security=true;Pooling=true;");
+        NpgsqlConnection NpgsqlConnection1;
+
+        // The connection comes from the setting ConnectionStrings:Postgreconn.
+        public NpgsqlOperation(IConnectionHelper connectionHelper)
+        {
+            NpgsqlConnection1 = (NpgsqlConnection)connectionHelper.GetConnectionStringPostgreconn;
+        }
 
         public DataSet ProcGetDataSet(string SqlStr, NpgsqlParameter[] Param)
         {

@@ -1,0 +1,7 @@
+namespace EVDARIA.Group.Common.RequestModel.BillPrintRequestVM
+{
+    public class BillPrintForSCSCustreq
+    {
+        public string brnCd { get; set; }
+    }
+}
