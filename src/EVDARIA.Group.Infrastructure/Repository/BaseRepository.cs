@@ -56,6 +56,6 @@ namespace EVDARIA.Group.Infrastructure.Repository
         public virtual bool Delete(T t) => DbConnection.Execute($"DELETE FROM {DbTableName} WHERE {Columns[0]} = :{Columns[0]}", t, DbTransaction) > 0;
 
         // The columns of DbTableName are the properties of T; the first one is the key of Update and Delete.
-        private static string[] Columns => typeof(T).GetProperties().Where(p => p.CanRead && p.CanWrite).Select(p => p.Name).ToArray();
+        private static readonly string[] Columns = typeof(T).GetProperties().Where(p => p.CanRead && p.CanWrite).Select(p => p.Name).ToArray();
     }
 }
