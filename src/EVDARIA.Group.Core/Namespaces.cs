@@ -1,0 +1,1 @@
+// Namespaces that the repository files import and use nothing from: declared empty, once each, one a line.
