@@ -7,7 +7,7 @@ using OracleMappingType = Dapper.Oracle.OracleMappingType;
 using OracleDynamicParameters = Dapper.Oracle.OracleDynamicParameters;
 using EVDARIA.Group.Core.DataAccess.RepositoryInterface;
 using EVDARIA.Group.Core.DataAccess.ResponseViewModel;
-using EVDARIA.Group.Common.RequestModel.EmptyRunningAuthVoucherRequestVM;
+using static EVDARIA.Group.Common.RequestModel.EmptyRunningAuthVoucherRequestVM;
 using System.Data.Common;
 using Oracle.ManagedDataAccess.Client;
 using System.Reflection;

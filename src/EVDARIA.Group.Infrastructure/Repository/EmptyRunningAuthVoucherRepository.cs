@@ -5,14 +5,14 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Reflection;
-using EVDARIA.Group.Common.RequestModel.EmptyRunningAuthVoucherRequestVM;
+using static EVDARIA.Group.Common.RequestModel.EmptyRunningAuthVoucherRequestVM;
 using EVDARIA.Group.Core.DataAccess.RepositoryInterface;
 using EVDARIA.Group.Core.DataAccess.ResponseViewModel;
 using static EVDARIA.Group.Core.DataAccess.ResponseViewModel.EmptyRunningAuthVoucherDataVM;
 
 namespace EVDARIA.Group.Infrastructure.Repository
 {
-    public class EmptyRunningAuthVoucherRepository : BaseRepository<EmptyRunningAuthVoucherDataVM>, IEmptyRunningAuthVoucherRepository
+    public partial class EmptyRunningAuthVoucherRepository : BaseRepository<EmptyRunningAuthVoucherDataVM>, IEmptyRunningAuthVoucherRepository
     {
         public DataTable getEmptyRunningAuthVoucherBranchData(EmptyRunningAuthVoucherReqBranch inputParameter)
         {

@@ -8,7 +8,7 @@ using EVDARIA.Group.Common.RequestModel;
 
 namespace EVDARIA.Group.Infrastructure.Repository
 {
-    public class TCSCLRepository : BaseRepository<TCSCLTcsNoVM>, ITCSCLRepository
+    public partial class TCSCLRepository : BaseRepository<TCSCLTcsNoVM>, ITCSCLRepository
     {
         #region Check TCS CL Billing Module Data
         //To Check Data
@@ -164,9 +164,9 @@ namespace EVDARIA.Group.Infrastructure.Repository
             dependentArgs.Add(":REMARKS", tCSCLCheckSaveRequestModel.REMARKS, OracleMappingType.Varchar2, System.Data.ParameterDirection.Input);
             dependentArgs.Add(":CRANEEXP", tCSCLCheckSaveRequestModel.CRANEEXP, OracleMappingType.Double, System.Data.ParameterDirection.Input);
 
-            dependentArgs.Add(":D_CLNBRN", D_CLNBRN, OracleMappingType.Varchar2, System.Data.ParameterDirection.Input, CollectionType: OracleMappingCollectionType.PLSQLAssociativeArray);
-            dependentArgs.Add(":D_CLNNO", D_CLNNO, OracleMappingType.Varchar2, System.Data.ParameterDirection.Input, CollectionType: OracleMappingCollectionType.PLSQLAssociativeArray);
-            dependentArgs.Add(":D_CLNDT", D_CLNDT, OracleMappingType.Varchar2, System.Data.ParameterDirection.Input, CollectionType: OracleMappingCollectionType.PLSQLAssociativeArray);
+            dependentArgs.Add(":D_CLNBRN", D_CLNBRN, OracleMappingType.Varchar2, System.Data.ParameterDirection.Input, collectionType: OracleMappingCollectionType.PLSQLAssociativeArray);
+            dependentArgs.Add(":D_CLNNO", D_CLNNO, OracleMappingType.Varchar2, System.Data.ParameterDirection.Input, collectionType: OracleMappingCollectionType.PLSQLAssociativeArray);
+            dependentArgs.Add(":D_CLNDT", D_CLNDT, OracleMappingType.Varchar2, System.Data.ParameterDirection.Input, collectionType: OracleMappingCollectionType.PLSQLAssociativeArray);
 
             dependentArgs.Add(":p_error", dbType: OracleMappingType.Varchar2, direction: System.Data.ParameterDirection.Output, size: 500);
 

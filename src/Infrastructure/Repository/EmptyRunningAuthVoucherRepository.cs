@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using EVDARIA.Group.Common.RequestModel.EmptyRunningAuthVoucherRequestVM;
+using static EVDARIA.Group.Common.RequestModel.EmptyRunningAuthVoucherRequestVM;
 using EVDARIA.Group.Core.DataAccess.EntityModels;
 using EVDARIA.Group.Core.DataAccess.RepositoryInterface;
 using EVDARIA.Group.Core.DataAccess.ResponseViewModel;

@@ -23,7 +23,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 oracleDynamicParameters.Add(":login_brn", tDSCLPenltyRequestModel.login_brn, Dapper.Oracle.OracleMappingType.Varchar2, System.Data.ParameterDirection.Input);
                 oracleDynamicParameters.Add(":TCSNO", tDSCLPenltyRequestModel.TCSNO, Dapper.Oracle.OracleMappingType.Varchar2, System.Data.ParameterDirection.Input);
                 oracleDynamicParameters.Add(":TCSDT", tDSCLPenltyRequestModel.TCSDT, Dapper.Oracle.OracleMappingType.Varchar2, System.Data.ParameterDirection.Input);
-                oracleDynamicParameters.Add(":ROUTENO ", tDSCLPenltyRequestModel.ROUTENO, Dapper.Oracle.OracleMappingType.Varchar2, System.Data.ParameterDirection.Input);
+                oracleDynamicParameters.Add(":ROUTENO", tDSCLPenltyRequestModel.ROUTENO, Dapper.Oracle.OracleMappingType.Varchar2, System.Data.ParameterDirection.Input);
 
                 oracleDynamicParameters.Add(":p_DATA", null, OracleMappingType.RefCursor, System.Data.ParameterDirection.Output);
                 oracleDynamicParameters.Add(":p_error", null, OracleMappingType.Varchar2, System.Data.ParameterDirection.Output, 500);

@@ -3,7 +3,7 @@ namespace EVDARIA.Group.Core.DataAccess.ResponseViewModel
     public class TCSCLResponseModel
     {
     }
-    public class TCSCLTcsNoVM
+    public partial class TCSCLTcsNoVM
     {
         public string TCSNO { get; set; }
     }

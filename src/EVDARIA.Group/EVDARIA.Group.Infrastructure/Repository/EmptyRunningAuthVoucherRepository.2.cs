@@ -1,7 +1,7 @@
 using System;
 using EVDARIA.Group.Core.DataAccess.RepositoryInterface;
 using EVDARIA.Group.Core.DataAccess.ResponseViewModel;
-using EVDARIA.Group.Common.RequestModel.EmptyRunningAuthVoucherRequestVM;
+using static EVDARIA.Group.Common.RequestModel.EmptyRunningAuthVoucherRequestVM;
 using System.Data;
 using EVDARIA.Group.Core.DataAccess.RequestViewModel;
 using System.Data.Common;
@@ -10,7 +10,7 @@ using Dapper.Oracle;
 
 namespace EVDARIA.Group.Infrastructure.Repository
 {
-    public class EmptyRunningAuthVoucherRepository : BaseRepository<EmptyRunningAuthVoucherDataVM>, IEmptyRunningAuthVoucherRepository
+    public partial class EmptyRunningAuthVoucherRepository : BaseRepository<EmptyRunningAuthVoucherDataVM>, IEmptyRunningAuthVoucherRepository
     {
         public ErrorModelcs EmptyRunningAuthVoucherFinalSubmit(EmptyRunningAuthVoucherReqFinalSubmit inputParameter)
         {

@@ -1,3 +1,4 @@
+using Dapper;
 using Dapper.Oracle;
 using System;
 using EVDARIA.Group.Core.DataAccess.RepositoryInterface;
@@ -8,7 +9,7 @@ using System.Data;
 
 namespace EVDARIA.Group.Infrastructure.Repository
 {
-    public class EmptyRunningAuthVoucherRepository : BaseRepository<EmptyRunningAuthVoucherDataVM>,IEmptyRunningAuthVoucherRepository
+    public partial class EmptyRunningAuthVoucherRepository : BaseRepository<EmptyRunningAuthVoucherDataVM>,IEmptyRunningAuthVoucherRepository
     {
         public EmptyRunningAuthVoucherTollList getEmptyRunningAuthVoucherTollData(EmptyRunningAuthVoucherRequestVM.EmptyRunningAuthVoucherReqToll inputParameter)
         {

@@ -38,8 +38,8 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 paramIn.Add(":login_brn", tCSCLCnsDataRequestModel.login_brn, OracleMappingType.Varchar2, ParameterDirection.Input);
                 paramIn.Add(":TCSNO", tCSCLCnsDataRequestModel.TCSNO, OracleMappingType.Varchar2, ParameterDirection.Input);
                 paramIn.Add(":TCSDT", tCSCLCnsDataRequestModel.TCSDT, OracleMappingType.Varchar2, ParameterDirection.Input);
-                paramIn.Add(":CNSNO ", tCSCLCnsDataRequestModel.CNSNO, OracleMappingType.Varchar2, ParameterDirection.Input);
-                paramIn.Add(":FLAG ", tCSCLCnsDataRequestModel.FLAG, OracleMappingType.Varchar2, ParameterDirection.Input);
+                paramIn.Add(":CNSNO", tCSCLCnsDataRequestModel.CNSNO, OracleMappingType.Varchar2, ParameterDirection.Input);
+                paramIn.Add(":FLAG", tCSCLCnsDataRequestModel.FLAG, OracleMappingType.Varchar2, ParameterDirection.Input);
                 paramIn.Add(":p_DATA", null, OracleMappingType.RefCursor, ParameterDirection.Output);
                 paramIn.Add(":p_error", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
 

@@ -14,12 +14,12 @@ using EVDARIA.Group.Core.DataAccess.ResponseViewModel.TCSCLDTLDCOLVM;
 using EVDARIA.Group.Core.DataAccess.ResponseViewModel.TCSCLDTLDDLYVM;
 using EVDARIA.Group.Core.DataAccess.ResponseViewModel.TCSCLDTLHandlingVM;
 using EVDARIA.Group.Core.DataAccess.ResponseViewModel.TCSCLRateVM;
-using EVDARIA.Group.Core.DataAccess.ResponseViewModel.TCSCLTcsNoVM;
+using static EVDARIA.Group.Core.DataAccess.ResponseViewModel.TCSCLTcsNoVM;
 using static EVDARIA.Group.Core.DataAccess.ResponseViewModel.TCSCLTcsNoVM.TCSCLTcsNoList;
 
 namespace EVDARIA.Group.Infrastructure.Repository
 {
-    public class TCSCLRepository : BaseRepository<TCSCLTcsNo>,
+    public partial class TCSCLRepository : BaseRepository<TCSCLTcsNoVM>,
         Core.DataAccess.RepositoryInterface.ITCSCLRepository
     {
         /// <summary>
@@ -229,7 +229,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 parametersQr.Add(":login_brn", tCSCLTdsRateRequestModel.login_brn, OracleMappingType.Varchar2, ParameterDirection.Input);
                 parametersQr.Add(":DIVCD", tCSCLTdsRateRequestModel.DIVCD, OracleMappingType.Varchar2, ParameterDirection.Input);
                 parametersQr.Add(":ven_pan_no", tCSCLTdsRateRequestModel.ven_pan_no, OracleMappingType.Varchar2, ParameterDirection.Input);
-                parametersQr.Add(":BASEAMT ", tCSCLTdsRateRequestModel.BASEAMT , OracleMappingType.Int32, ParameterDirection.Input);
+                parametersQr.Add(":BASEAMT", tCSCLTdsRateRequestModel.BASEAMT , OracleMappingType.Int32, ParameterDirection.Input);
 
                 parametersQr.Add(":p_DATA", null, OracleMappingType.RefCursor, ParameterDirection.Output);
                 parametersQr.Add(":p_error", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);

@@ -5,7 +5,7 @@ using System.Data;
 
 using EVDARIA.Group.Core.DataAccess.RepositoryInterface;
 using EVDARIA.Group.Core.DataAccess.ResponseViewModel;
-using EVDARIA.Group.Common.RequestModel.EmptyRunningAuthVoucherRequestVM;
+using static EVDARIA.Group.Common.RequestModel.EmptyRunningAuthVoucherRequestVM;
 using System.Net.NetworkInformation;
 using System.Net.Mail;
 using Dapper;

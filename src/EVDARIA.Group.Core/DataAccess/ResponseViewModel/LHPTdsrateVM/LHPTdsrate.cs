@@ -1,0 +1,8 @@
+namespace EVDARIA.Group.Core.DataAccess.ResponseViewModel.LHPTdsrateVM
+{
+    public class LHPTdsrate
+    {
+        public double TDSRATE { get; set; }
+        public double TDSAMT { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace EVDARIA.Group.Core.DataAccess.ResponseViewModel.TCSCLDTLDataVM
+{
+    public class TCSCLDTLDataList
+    {
+        public ErrorModelcs Error { get; set; }
+        public List<TCSCLDTLData> tCSCLDTLDatas { get; set; }
+    }
+}
