@@ -25,7 +25,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
 
         // The named inputs of a call as "a|b|c" (an associative array as "x,y").
         private static string In(OracleCall call, string names) =>
-            string.Join("|", names.Split(' ').Select(n => call[n] is Array a && !(a is string) ? string.Join(",", a.Cast<object>()) : call[n]));
+            string.Join("|", names.Split(' ').Select(n => call[n] is Array a ? string.Join(",", a.Cast<object>()) : call[n]));
 
         private static void Register(string proc, Func<OracleCall, IEnumerable> handler) => OracleStandIn.Register("CP_TCS_PKG." + proc, handler);
 
