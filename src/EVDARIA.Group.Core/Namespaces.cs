@@ -1,1 +1,4 @@
 // Namespaces that the repository files import and use nothing from: declared empty, once each, one a line.
+namespace EVDARIA.Group.Infrastructure.DatabaseConnection { }
+namespace EVDARIA.Group.Common.ReturnEnum { }
+namespace EVDARIA.Group.Common.ResponseModel { }

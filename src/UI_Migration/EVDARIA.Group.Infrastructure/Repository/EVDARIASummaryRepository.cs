@@ -333,9 +333,9 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 parameters.Add(":SUMMDT", inputParameter.SummaryDate, OracleMappingType.Varchar2, ParameterDirection.Input);
                 parameters.Add(":REFRFUEL", inputParameter.ActUnitFuel, OracleMappingType.Double, ParameterDirection.Input);
                 parameters.Add(":USER", inputParameter.LoginUser, OracleMappingType.Varchar2, ParameterDirection.Input);
-                parameters.Add(":LGNBRN", inputParameter.ActEnrouteGeneral, OracleMappingType.Varchar2, ParameterDirection.Input);
-                parameters.Add(":TRPRTID", inputParameter.ActFoodingBase, OracleMappingType.Varchar2, ParameterDirection.Input);
-                parameters.Add(":ACYRCD", inputParameter.ActFoodingTransit, OracleMappingType.Varchar2, ParameterDirection.Input);
+                parameters.Add(":LGNBRN", inputParameter.LoginBranch, OracleMappingType.Varchar2, ParameterDirection.Input);
+                parameters.Add(":TRPRTID", inputParameter.TripRouteId, OracleMappingType.Varchar2, ParameterDirection.Input);
+                parameters.Add(":ACYRCD", inputParameter.AcYearCode, OracleMappingType.Varchar2, ParameterDirection.Input);
                 parameters.Add(":ERRMSG", dbType: OracleMappingType.Varchar2, direction: ParameterDirection.Output, size: 500);
                 string callstoredproc = "cp_tcs_summary.BTNSUBMIT";
                 var PersonList = DbConnection.QueryMultiple(callstoredproc, param: parameters, commandType: CommandType.StoredProcedure);

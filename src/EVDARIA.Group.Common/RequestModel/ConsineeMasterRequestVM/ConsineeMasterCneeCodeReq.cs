@@ -1,0 +1,7 @@
+namespace EVDARIA.Group.Common.RequestModel.ConsineeMasterRequestVM
+{
+    public class ConsineeMasterCneeCodeReq
+    {
+        public string branchData { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace EVDARIA.Group.Common.RequestModel.DocumentImageRequestVM
+{
+    public class DocumentImageRequestCBSnoReq
+    {
+        public string acCode { get; set; }
+        public string branchCode { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace EVDARIA.Group.Common.RequestModel.DocumentImageRequestVM
+{
+    public class DocumentImageRequestDivCodeReq
+    {
+    }
+}

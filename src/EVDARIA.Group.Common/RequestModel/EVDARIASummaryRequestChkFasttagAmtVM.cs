@@ -1,0 +1,7 @@
+namespace EVDARIA.Group.Common.RequestModel
+{
+    public class EVDARIASummaryRequestChkFasttagAmtVM
+    {
+        public string RefID { get; set; }
+    }
+}

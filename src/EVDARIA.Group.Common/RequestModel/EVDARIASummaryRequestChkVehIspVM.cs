@@ -1,0 +1,8 @@
+namespace EVDARIA.Group.Common.RequestModel
+{
+    public class EVDARIASummaryRequestChkVehIspVM
+    {
+        public string DocType { get; set; }
+        public string RefID { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace EVDARIA.Group.Common.RequestModel
+{
+    public class EVDARIASummaryRequestGetMNFGetTRPTYPVM
+    {
+        public string RefID { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace EVDARIA.Group.Common.RequestModel
+{
+    public class MilkRunItemMasterBranchDataRequestVM
+    {
+        public string BranchCode { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace EVDARIA.Group.Core.Business.ViewModels
+{
+    public class YMSModel
+    {
+    }
+}
