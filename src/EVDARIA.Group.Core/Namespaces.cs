@@ -5,3 +5,6 @@ namespace EVDARIA.Group.Common.Config { }
 namespace EVDARIA.Group.Common.Utils { }
 namespace EVDARIA.Group.Core.DataAccess.EntityModels { }
 namespace EVDARIA.Group.Core.DataAccess.RequestViewModel { }
+namespace EVDARIA.Group.Infrastructure.DatabaseConnection { }
+namespace EVDARIA.Group.Common.ReturnEnum { }
+namespace EVDARIA.Group.Common.ResponseModel { }
