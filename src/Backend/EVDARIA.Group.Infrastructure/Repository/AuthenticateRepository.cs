@@ -6,6 +6,7 @@ using EVDARIA.Group.Core.DataAccess.ResponseViewModel;
 using static EVDARIA.Group.Core.DataAccess.ResponseViewModel.BranchCommonVM;
 using EVDARIA.Group.Common;
 using Dapper.Oracle;
+using OracleDynamicParameters = Dapper.Oracle.OracleDynamicParameters;
 using Oracle.ManagedDataAccess.Client;
 using System.Data;
 using System.Linq;
@@ -166,7 +167,10 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 if (error_message != null)
                 {
                     error.Status_Message = error_message;
-
+                    lst.Error = error;
+                }
+                else
+                {
                     lst1 = reader.Read<AuthenticatedVoucherDetails>(true).ToList();
                     if (lst1.Count == 0)
                     {

@@ -23,7 +23,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 Procparam.Add(":ErrorLineNumber", exception.ErrorLineNumber, OracleMappingType.Varchar2, System.Data.ParameterDirection.Input);
                 Procparam.Add(":InnerException", exception.InnerException, OracleMappingType.Varchar2, System.Data.ParameterDirection.Input);
                 Procparam.Add(":ErrorMessage", exception.ErrorMessage, OracleMappingType.Varchar2, System.Data.ParameterDirection.Input);
-                Procparam.Add(":StackTrace", exception.ErrorMessage, OracleMappingType.Varchar2, System.Data.ParameterDirection.Input);
+                Procparam.Add(":StackTrace", exception.StackTrace, OracleMappingType.Varchar2, System.Data.ParameterDirection.Input);
                 Procparam.Add(":ErrorSource", exception.ErrorSource, OracleMappingType.Varchar2, System.Data.ParameterDirection.Input);
                 Procparam.Add(":IncidentNo", null, OracleMappingType.Varchar2, System.Data.ParameterDirection.Output, 500);
                 var Results = DbConnection.QueryMultiple("CP_API_ERRORLOG", Procparam, commandType: System.Data.CommandType.StoredProcedure);
@@ -82,7 +82,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
             {
                 var Results = new EncryptDecryptVM();
                 EncryptDecryptQueryString obj = new EncryptDecryptQueryString();
-                string decstr = obj.Decrypt(QueryStr, "");
+                string decstr = obj.Decrypt(QueryStr, "YOUR_ENCRYPTION_KEY");
                 Results.QueryStr = decstr;
                 return Results;
             }

@@ -1,0 +1,7 @@
+namespace EVDARIA.Group.Common.RequestModel
+{
+    public class BRSOnlineBankAccCodeRequestVM
+    {
+        public string accntr { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace EVDARIA.Group.Common.RequestModel
+{
+    public class BRSOnlineDateRequestVM
+    {
+        public double acYearCd { get; set; }
+        public string month { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace EVDARIA.Group.Common.RequestModel
+{
+    public class LCLFinalPaymentLoadDataRequestVM
+    {
+        public string Acntr { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace EVDARIA.Group.Core.DataAccess.ResponseViewModel.ClaimInvestigationFormResponseVM
+{
+    public class ClaimInvestigationChasisNoList
+    {
+        public ErrorModelcs Error { get; set; }
+        public List<ClaimInvestigationChasisNo> claimInvestigationChasisNo { get; set; }
+    }
+}

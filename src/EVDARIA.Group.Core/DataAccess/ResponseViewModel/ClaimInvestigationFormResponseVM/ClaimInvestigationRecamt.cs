@@ -1,0 +1,7 @@
+namespace EVDARIA.Group.Core.DataAccess.ResponseViewModel.ClaimInvestigationFormResponseVM
+{
+    public class ClaimInvestigationRecamt
+    {
+        public string RECAMT { get; set; }
+    }
+}
