@@ -39,6 +39,13 @@ namespace Dapper.Oracle
             };
         }
 
+        // The code also names the type argument mappingType.
+        public void Add(string name, object value, OracleMappingType mappingType, ParameterDirection direction) =>
+            Add(name, value, (OracleMappingType?)mappingType, (ParameterDirection?)direction);
+
+        public void Add(string name, object value, OracleMappingType mappingType, ParameterDirection direction, int size) =>
+            Add(name, value, (OracleMappingType?)mappingType, (ParameterDirection?)direction, (int?)size);
+
         public T Get<T>(string name)
         {
             var parameter = parameters[Clean(name)];

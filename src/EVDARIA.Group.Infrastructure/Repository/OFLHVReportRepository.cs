@@ -1,7 +1,8 @@
+using Dapper;
 using Dapper.Oracle;
 using System;
 using System.Data;
-using EVDARIA.Group.Common.Constants;
+using static EVDARIA.Group.Common.Constants;
 using EVDARIA.Group.Common.RequestModel;
 using EVDARIA.Group.Common.Security;
 using EVDARIA.Group.Core.DataAccess;

@@ -1,0 +1,9 @@
+namespace EVDARIA.Group.Common
+{
+    public static class Constants
+    {
+        public static class ModuleCodes
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace EVDARIA.Group.Common.RequestModel
+{
+    public class DriverChangeOwnVehicleFltBranchRequestVM
+    {
+        public string FltBranch { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace EVDARIA.Group.Common.RequestModel
+{
+    public class DriverChangeOwnVehicleFltNoRequestVM
+    {
+        public string FltNo { get; set; }
+    }
+}

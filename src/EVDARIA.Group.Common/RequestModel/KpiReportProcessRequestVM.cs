@@ -1,0 +1,7 @@
+namespace EVDARIA.Group.Common.RequestModel
+{
+    public class KpiReportProcessRequestVM
+    {
+        public string FromDate { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace EVDARIA.Group.Common.RequestModel.MenifestReportGetBranchRequestVM
+{
+    public class MenifestReport
+    {
+    }
+}

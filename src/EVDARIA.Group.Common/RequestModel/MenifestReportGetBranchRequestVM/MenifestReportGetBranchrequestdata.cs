@@ -1,0 +1,7 @@
+namespace EVDARIA.Group.Common.RequestModel.MenifestReportGetBranchRequestVM
+{
+    public class MenifestReportGetBranchrequestdata
+    {
+        public string BranchCode { get; set; }
+    }
+}

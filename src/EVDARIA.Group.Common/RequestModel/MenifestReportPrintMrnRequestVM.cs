@@ -1,0 +1,8 @@
+namespace EVDARIA.Group.Common.RequestModel
+{
+    public class MenifestReportPrintMrnRequestVM
+    {
+        public string BranchCode { get; set; }
+        public string MfNo { get; set; }
+    }
+}

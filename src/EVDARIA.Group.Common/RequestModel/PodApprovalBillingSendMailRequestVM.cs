@@ -1,0 +1,7 @@
+namespace EVDARIA.Group.Common.RequestModel
+{
+    public class PodApprovalBillingSendMailRequestVM
+    {
+        public string BranchCode { get; set; }
+    }
+}
