@@ -34,7 +34,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
 
                 parameters.Add(":BKGBRN", objCneeDistRequestModel.BKGBRN, Dapper.Oracle.OracleMappingType.Varchar2, ParameterDirection.Input);
                 parameters.Add(":DLYBRN", objCneeDistRequestModel.DLYBRN, Dapper.Oracle.OracleMappingType.Varchar2, ParameterDirection.Input);
-                parameters.Add(":CNEECD ", objCneeDistRequestModel.CNEECD, Dapper.Oracle.OracleMappingType.Varchar2, ParameterDirection.Input);
+                parameters.Add(":CNEECD", objCneeDistRequestModel.CNEECD, Dapper.Oracle.OracleMappingType.Varchar2, ParameterDirection.Input);
                 parameters.Add(":DISTANCE", null, Dapper.Oracle.OracleMappingType.Varchar2, ParameterDirection.Output, size: 500);
                 parameters.Add(":p_error", null, Dapper.Oracle.OracleMappingType.Varchar2, ParameterDirection.Output, size: 500);
 

@@ -21,6 +21,7 @@ using EVDARIA.Group.Core.DataAccess.ResponseViewModel.KAMCreditDataVM;
 using EVDARIA.Group.Core.DataAccess.ResponseViewModel.TownVM;
 using EVDARIA.Group.Common.RequestModel;
 using EVDARIA.Group.Common;
+using OracleDynamicParameters = Dapper.Oracle.OracleDynamicParameters;
 using EVDARIA.Group.Core.DataAccess.ResponseViewModel.BillingVM;
 
 namespace EVDARIA.Group.Infrastructure.Repository
@@ -52,7 +53,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 parameters.Add(":typ", FetchR.typ, OracleMappingType.Varchar2, ParameterDirection.Input);
                 parameters.Add(":declareval", FetchR.declareval.ToString(), OracleMappingType.Varchar2, ParameterDirection.Input);
                 parameters.Add(":risk", FetchR.risk, OracleMappingType.Varchar2, ParameterDirection.Input);
-                parameters.Add(":p_RATE ", null, OracleMappingType.RefCursor, ParameterDirection.Output);
+                parameters.Add(":p_RATE", null, OracleMappingType.RefCursor, ParameterDirection.Output);
                 parameters.Add(":p_error", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
 
                 var sp_name = "CP_CNSENTRY_PKG.cp_fetch_rate";

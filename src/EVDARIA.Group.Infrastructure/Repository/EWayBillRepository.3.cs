@@ -12,7 +12,7 @@ using EVDARIA.Group.Core.DataAccess.ResponseViewModel.EwayBillGoodCodePassVM;
 
 namespace EVDARIA.Group.Infrastructure.Repository
 {
-    public class EWayBillRepository : BaseRepository<EWayBillVM>, IEWayBillRepository
+    public partial class EWayBillRepository : BaseRepository<EWayBillVM>, IEWayBillRepository
     {
         public EwayBillGoodCodePassList EwayBillGoodCodePass(EwayBillGoodCodePassRequestVM requestVM)
         {

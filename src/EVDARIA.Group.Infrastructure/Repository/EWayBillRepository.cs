@@ -150,7 +150,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 oracleParams.Add(":CUST_GSTIN", CUST_GSTIN, OracleMappingType.Varchar2, ParameterDirection.Input);
                 oracleParams.Add(":CUSTNAME", CUSTNAME, OracleMappingType.Varchar2, ParameterDirection.Input);
                 oracleParams.Add(":TYP", TYP, OracleMappingType.Varchar2, ParameterDirection.Input);
-                oracleParams.Add(":p_CUST ", dbType: OracleMappingType.RefCursor, direction: ParameterDirection.Output);
+                oracleParams.Add(":p_CUST", dbType: OracleMappingType.RefCursor, direction: ParameterDirection.Output);
                 oracleParams.Add(":p_error", dbType: OracleMappingType.Varchar2, direction: ParameterDirection.Output, size: 500);
                 var sp = "CP_CNSENTRY_PKG.cp_cnor_cnee";
 
@@ -178,7 +178,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 var oracleParams = new OracleDynamicParameters();
                 oracleParams.Add(":BRN", getCneeDtlRequestModel.BRN, OracleMappingType.Varchar2, ParameterDirection.Input);
                 oracleParams.Add(":CUST_GSTIN", getCneeDtlRequestModel.CUST_GSTIN, OracleMappingType.Varchar2, ParameterDirection.Input);
-                oracleParams.Add(":CUSTNAME ", getCneeDtlRequestModel.CUSTNAME, OracleMappingType.Varchar2, ParameterDirection.Input);
+                oracleParams.Add(":CUSTNAME", getCneeDtlRequestModel.CUSTNAME, OracleMappingType.Varchar2, ParameterDirection.Input);
                 oracleParams.Add(":TYP", getCneeDtlRequestModel.TYP, OracleMappingType.Varchar2, ParameterDirection.Input);
                 oracleParams.Add(":p_CUST", dbType: OracleMappingType.RefCursor, direction: ParameterDirection.Output);
                 oracleParams.Add(":p_error", dbType: OracleMappingType.Varchar2, direction: ParameterDirection.Output, size: 500);
@@ -219,7 +219,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 var oracleParams = new OracleDynamicParameters();
                 oracleParams.Add(":BRN", BRN, OracleMappingType.Varchar2, ParameterDirection.Input);
                 oracleParams.Add(":CUST_GSTIN", CUST_GSTIN, OracleMappingType.Varchar2, ParameterDirection.Input);
-                oracleParams.Add(":CUSTNAME ", CUSTNAME, OracleMappingType.Varchar2, ParameterDirection.Input);
+                oracleParams.Add(":CUSTNAME", CUSTNAME, OracleMappingType.Varchar2, ParameterDirection.Input);
                 oracleParams.Add(":TYP", TYP, OracleMappingType.Varchar2, ParameterDirection.Input);
                 oracleParams.Add(":p_CUST", dbType: OracleMappingType.RefCursor, direction: ParameterDirection.Output);
                 oracleParams.Add(":p_error", dbType: OracleMappingType.Varchar2, direction: ParameterDirection.Output, size: 500);

@@ -68,7 +68,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
         {
             try
             {
-                string s_URL = "http://tracking.example/webservices/Tracking_WebServices/TrackingService.svc//" + strAPIName;
+                string s_URL = (Environment.GetEnvironmentVariable("TrackingService__BaseUrl") ?? "http://tracking.example/webservices/Tracking_WebServices/TrackingService.svc") + "//" + strAPIName;
                 WebRequest request = WebRequest.Create(s_URL);
                 request.Headers.Add("AuthToken", "YOUR_AUTH_TOKEN");
                 request.Method = strMethodName.ToString().ToUpper().Trim();  // POST , GET ,PUT

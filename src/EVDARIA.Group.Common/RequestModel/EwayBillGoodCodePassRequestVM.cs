@@ -1,0 +1,7 @@
+namespace EVDARIA.Group.Common.RequestModel
+{
+    public class EwayBillGoodCodePassRequestVM
+    {
+        public string DocumentNo { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace EVDARIA.Group.Common.RequestModel
+{
+    public class TownRequestModel
+    {
+        public string DLY_BRN { get; set; }
+    }
+}

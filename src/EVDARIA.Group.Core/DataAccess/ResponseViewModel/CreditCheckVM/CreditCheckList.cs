@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace EVDARIA.Group.Core.DataAccess.ResponseViewModel.CreditCheckVM
+{
+    public class CreditCheckList
+    {
+        public ErrorModelcs Error { get; set; }
+        public List<CreditCheck> creditcheck { get; set; }
+    }
+}

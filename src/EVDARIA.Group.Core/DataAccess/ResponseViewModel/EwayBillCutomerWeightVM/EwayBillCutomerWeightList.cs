@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace EVDARIA.Group.Core.DataAccess.ResponseViewModel.EwayBillCutomerWeightVM
+{
+    public class EwayBillCutomerWeightList
+    {
+        public List<EwayBillCutomerWeight> ewayBillCutomerWeights { get; set; }
+    }
+}

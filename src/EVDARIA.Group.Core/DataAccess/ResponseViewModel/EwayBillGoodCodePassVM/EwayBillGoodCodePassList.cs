@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace EVDARIA.Group.Core.DataAccess.ResponseViewModel.EwayBillGoodCodePassVM
+{
+    public class EwayBillGoodCodePassList
+    {
+        public ErrorModelcs Error { get; set; }
+        public List<EwayBillGoodCodePass> ewayBillGoodCodePasses { get; set; }
+    }
+}

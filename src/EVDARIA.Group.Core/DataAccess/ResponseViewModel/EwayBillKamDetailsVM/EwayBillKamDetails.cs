@@ -1,0 +1,8 @@
+namespace EVDARIA.Group.Core.DataAccess.ResponseViewModel.EwayBillKamDetailsVM
+{
+    public class EwayBillKamDetails
+    {
+        public string CNORPAN { get; set; }
+        public string KAMNAME { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace EVDARIA.Group.Core.DataAccess.ResponseViewModel.EwayBillOtherChargesVM
+{
+    public class EwayBillOtherChargesList
+    {
+        public List<EwayBillOtherChargesRate> billOtherChargesRates { get; set; }
+        public List<EwayBillOtherChargesDlyRate> billOtherChargesDlyRates { get; set; }
+    }
+}

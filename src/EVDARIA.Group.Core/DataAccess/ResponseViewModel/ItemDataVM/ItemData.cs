@@ -1,0 +1,8 @@
+namespace EVDARIA.Group.Core.DataAccess.ResponseViewModel.ItemDataVM
+{
+    public class ItemData
+    {
+        public string ITMCD { get; set; }
+        public string ITMNM { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace EVDARIA.Group.Core.DataAccess.ResponseViewModel.TownVM
+{
+    public class TownVMList
+    {
+        public ErrorModelcs Error { get; set; }
+        public List<Town> Towns { get; set; }
+    }
+}
