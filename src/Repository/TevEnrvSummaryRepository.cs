@@ -1,5 +1,6 @@
 using Dapper;
 using Dapper.Oracle;
+using OracleDynamicParameters = Dapper.Oracle.OracleDynamicParameters;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,0 +1,8 @@
+namespace EVDARIA.Group.Common.RequestModel
+{
+    public class DriverPaymentBindGridDataRequestVM
+    {
+        public string CustomerCode { get; set; }
+        public string BranchCode { get; set; }
+    }
+}

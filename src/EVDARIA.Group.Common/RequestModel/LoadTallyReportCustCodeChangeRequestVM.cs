@@ -1,0 +1,7 @@
+namespace EVDARIA.Group.Common.RequestModel
+{
+    public class LoadTallyReportCustCodeChangeRequestVM
+    {
+        public string CustomerCode { get; set; }
+    }
+}

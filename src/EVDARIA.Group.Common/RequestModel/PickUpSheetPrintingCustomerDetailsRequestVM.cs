@@ -1,0 +1,7 @@
+namespace EVDARIA.Group.Common.RequestModel
+{
+    public class PickUpSheetPrintingCustomerDetailsRequestVM
+    {
+        public string PickUpBranch { get; set; }
+    }
+}

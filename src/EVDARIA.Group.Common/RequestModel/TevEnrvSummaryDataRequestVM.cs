@@ -1,0 +1,7 @@
+namespace EVDARIA.Group.Common.RequestModel
+{
+    public class TevEnrvSummaryDataRequestVM
+    {
+        public double FleetNo { get; set; }
+    }
+}

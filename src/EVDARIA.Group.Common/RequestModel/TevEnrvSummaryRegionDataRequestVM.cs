@@ -1,0 +1,7 @@
+namespace EVDARIA.Group.Common.RequestModel
+{
+    public class TevEnrvSummaryRegionDataRequestVM
+    {
+        public string RegionCode { get; set; }
+    }
+}
