@@ -37,3 +37,9 @@ namespace EVDARIA.Group.Core.DataAccess.ResponseViewModel.FetchRateVM.MISC { }
 namespace EVDARIA.Group.Core.DataAccess.ResponseViewModel.FetchRateVM.STAX { }
 namespace EVDARIA.Group.Core.DataAccess.ResponseViewModel.FetchRateVM.SURCHARGE { }
 namespace EVDARIA.Group.Core.DataAccess.ResponseViewModel.FetchRateVM.TOLL { }
+namespace EVDARIA.Group.Core.Core { }
+namespace EVDARIA.Group.Common.Core { }
+namespace EVDARIA.Group.Core.Customs { }
+namespace EVDARIA.Group.Core.Attributes { }
+namespace EVDARIA.Group.Core.DataAccess.ViewModel { }
+namespace EVDARIA.Group.Core.DataAccess.Common { }

@@ -1,5 +1,4 @@
 using EVDARIA.Group.Core.DataAccess.ResponseViewModel;
-using Common = EVDARIA.Group.Common;
 using EVDARIA.Group.Core.DataAccess.ResponseViewModel.MilkRunItemMasterSupplierDataVM;
 using EVDARIA.Group.Core.DataAccess.ResponseViewModel.MilkRunItemMasterBranchDataVM;
 using EVDARIA.Group.Core.DataAccess.ResponseViewModel.MilkRunItemMasterWagesDataVM;
@@ -9,16 +8,16 @@ namespace EVDARIA.Group.Core.DataAccess.RepositoryInterface
 {
     public interface IMilkRunItemMasterRepository
     {
-        MilkRunItemMasterBranchDataList MilkRunItemMasterBranchDataList(Common.RequestModel.MilkRunItemMasterBranchDataRequestVM inputParameter);
+        MilkRunItemMasterBranchDataList MilkRunItemMasterBranchDataList(EVDARIA.Group.Common.RequestModel.MilkRunItemMasterBranchDataRequestVM inputParameter);
 
-        MilkRunItemMasterSupplierDataList MilkRunItemMasterSupplierDataList(Common.RequestModel.MilkRunItemMasterSupplierDataRequestVM inputParameter);
+        MilkRunItemMasterSupplierDataList MilkRunItemMasterSupplierDataList(EVDARIA.Group.Common.RequestModel.MilkRunItemMasterSupplierDataRequestVM inputParameter);
 
-        MilkRunItemMasterWagesDataList MilkRunItemMasterWagesDataItemList(Common.RequestModel.MilkRunItemMasterWagesDataItemRequestVM inputParameter);
+        MilkRunItemMasterWagesDataList MilkRunItemMasterWagesDataItemList(EVDARIA.Group.Common.RequestModel.MilkRunItemMasterWagesDataItemRequestVM inputParameter);
 
-        MilkRunItemMasterWagesDataList MilkRunItemMasterWagesDataList(Common.RequestModel.MilkRunItemMasterWagesDataRequestVM inputParameter);
+        MilkRunItemMasterWagesDataList MilkRunItemMasterWagesDataList(EVDARIA.Group.Common.RequestModel.MilkRunItemMasterWagesDataRequestVM inputParameter);
 
-        ErrorModelcs MilkRunItemMasterSaveData(Common.RequestModel.MilkRunItemMasterSaveDataRequestVM inputParameter);
+        ErrorModelcs MilkRunItemMasterSaveData(EVDARIA.Group.Common.RequestModel.MilkRunItemMasterSaveDataRequestVM inputParameter);
 
-        MilkRunItemMasterGetCustomerDataList MilkRunItemMasterGetCustomer(Common.RequestModel.MilkRunItemMasterGetCustomerRequestVM inputParameter);
+        MilkRunItemMasterGetCustomerDataList MilkRunItemMasterGetCustomer(EVDARIA.Group.Common.RequestModel.MilkRunItemMasterGetCustomerRequestVM inputParameter);
     }
 }
