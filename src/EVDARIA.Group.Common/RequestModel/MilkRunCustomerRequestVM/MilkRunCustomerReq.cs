@@ -1,0 +1,6 @@
+namespace EVDARIA.Group.Common.RequestModel.MilkRunCustomerRequestVM
+{
+    public class MilkRunCustomerReq
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace EVDARIA.Group.Common.RequestModel.MilkRunCustomerRequestVM
+{
+    public class MilkRunCustomerReqCustomerDtl
+    {
+        public string branchCode { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace EVDARIA.Group.Common.RequestModel.SRSJobApprovalRequestVM
+{
+    public class SRSJobAppJobHistory
+    {
+        public string LRYNO { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace EVDARIA.Group.Common.RequestModel.UplaodDieselRatePPRequestVM
+{
+    public class UplaodDieselRatePPBindDatareq
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace EVDARIA.Group.Common.RequestModel.UplaodDieselRatePPRequestVM
+{
+    public class UplaodDieselRatePPProceedBtnreq
+    {
+        public string effectToDate { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace EVDARIA.Group.Common.RequestModel.UplaodDieselRatePPRequestVM
+{
+    public class UplaodDieselRatePPRblTypereq
+    {
+        public string brnCode { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace EVDARIA.Group.Core.DataAccess.ResponseViewModel.CLNDateVM
+{
+    public class CLNDate
+    {
+        public string CLNDT { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace EVDARIA.Group.Core.DataAccess.ResponseViewModel.CLNNOVM
+{
+    public class CLNNO_
+    {
+        public string CLNNO { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace EVDARIA.Group.Core.DataAccess.ResponseViewModel.InOUTDataVM
+{
+    public class InOUTDataList
+    {
+        public ErrorModelcs Error { get; set; }
+        public List<InOUTData> vEHInGetDatas { get; set; }
+    }
+}
