@@ -43,3 +43,4 @@ namespace EVDARIA.Group.Core.Customs { }
 namespace EVDARIA.Group.Core.Attributes { }
 namespace EVDARIA.Group.Core.DataAccess.ViewModel { }
 namespace EVDARIA.Group.Core.DataAccess.Common { }
+namespace EVDARIA.Group.Common.AudittrailModel { }
