@@ -11,7 +11,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         [Fact]
         public void CrudOnTheTableOfTheModel()
         {
-            Settings.Postgres<int>("CREATE TABLE IF NOT EXISTS ErrorModelcs (Status_Message varchar(500))");
+            Settings.Postgres<int>("CREATE TABLE IF NOT EXISTS ErrorModelcs (Status_Message varchar(500)); ALTER TABLE ErrorModelcs ADD COLUMN IF NOT EXISTS Status_Code varchar(500)");
             var unitOfWork = Settings.UnitOfWork();
             var repository = unitOfWork.GetRepository<IRepository<ErrorModelcs>>();
             var first = new ErrorModelcs { Status_Message = "first " + Guid.NewGuid() };

@@ -12,7 +12,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
     {
         public UnitOfWorkTests()
         {
-            Settings.Postgres<int>("CREATE TABLE IF NOT EXISTS ErrorModelcs (Status_Message varchar(500))");
+            Settings.Postgres<int>("CREATE TABLE IF NOT EXISTS ErrorModelcs (Status_Message varchar(500)); ALTER TABLE ErrorModelcs ADD COLUMN IF NOT EXISTS Status_Code varchar(500)");
         }
 
         [Fact]

@@ -13,6 +13,7 @@ using System.Reflection;
 using System.Collections.Generic;
 using System.Linq;
 using EVDARIA.Group.Infrastructure.Gateway;
+using OracleDynamicParameters = Dapper.Oracle.OracleDynamicParameters;
 using EVDARIA.Group.Core.DataAccess.ResponseViewModel;
 
 namespace EVDARIA.Group.Infrastructure.Repository

@@ -31,6 +31,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 if (status != null)
                 {
                     error.Status_Message = status;
+                    finalResult.Error = error;
                 }
                 else
                 {
@@ -67,6 +68,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 if (status != null)
                 {
                     error.Status_Message = status;
+                    finalResult.Error = error;
                 }
                 else
                 {
@@ -103,6 +105,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 if (status != null)
                 {
                     error.Status_Message = status;
+                    finalResult.Error = error;
                 }
                 else
                 {
@@ -139,6 +142,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 if (status != null)
                 {
                     error.Status_Message = status;
+                    finalResult.Error = error;
                 }
                 else
                 {
@@ -214,6 +218,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 if (status != null)
                 {
                     error.Status_Message = status;
+                    finalResult.Error = error;
                 }
                 else
                 {
@@ -249,6 +254,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 if (status != null)
                 {
                     error.Status_Message = status;
+                    finalResult.Error = error;
                 }
                 else
                 {
@@ -285,6 +291,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 if (status != null)
                 {
                     error.Status_Message = status;
+                    finalResult.Error = error;
                 }
                 else
                 {
@@ -356,6 +363,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 if (status != null)
                 {
                     error.Status_Message = status;
+                    finalResult.Error = error;
                 }
                 else
                 {

@@ -10,5 +10,6 @@ namespace EVDARIA.Group.Core.DataAccess.ResponseViewModel
     public class ErrorModelcs
     {
         public string Status_Message { get; set; }
+        public string Status_Code { get; set; }
     }
 }

@@ -1,0 +1,7 @@
+namespace EVDARIA.Group.Common.RequestModel
+{
+    public class FrmAccountLiabilityLhcRequestVM
+    {
+        public string ToDate { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace EVDARIA.Group.Common.RequestModel.LoaReceivedAndVerifyRequestVM
+{
+    public class LoaReceivedAndVerifyExcelData
+    {
+    }
+}

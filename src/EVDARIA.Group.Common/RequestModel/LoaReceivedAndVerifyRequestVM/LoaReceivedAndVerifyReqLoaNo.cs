@@ -1,0 +1,10 @@
+namespace EVDARIA.Group.Common.RequestModel.LoaReceivedAndVerifyRequestVM
+{
+    public class LoaReceivedAndVerifyReqLoaNo
+    {
+        public double acYear { get; set; }
+        public string region { get; set; }
+        public string controlling { get; set; }
+        public string branchCode { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace EVDARIA.Group.Common.RequestModel
+{
+    public class VehicleIdlingAbnormalityBranchDataRequestVM
+    {
+        public string BranchCode { get; set; }
+    }
+}

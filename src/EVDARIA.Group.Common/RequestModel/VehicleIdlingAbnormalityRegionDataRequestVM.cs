@@ -1,0 +1,7 @@
+namespace EVDARIA.Group.Common.RequestModel
+{
+    public class VehicleIdlingAbnormalityRegionDataRequestVM
+    {
+        public string RegionCode { get; set; }
+    }
+}

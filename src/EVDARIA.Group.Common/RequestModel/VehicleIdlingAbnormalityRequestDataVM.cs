@@ -1,0 +1,7 @@
+namespace EVDARIA.Group.Common.RequestModel
+{
+    public class VehicleIdlingAbnormalityRequestDataVM
+    {
+        public string FleetNo { get; set; }
+    }
+}
