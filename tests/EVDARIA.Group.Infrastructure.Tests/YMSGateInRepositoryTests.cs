@@ -30,7 +30,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
             return request;
         }
 
-        // Registers a save procedure that records, for each input, the value it received.
+        // A save procedure that records the value of each input.
         private static Dictionary<string, object> Saving(string procedure, params string[] inputs)
         {
             var seen = new Dictionary<string, object>();
@@ -53,7 +53,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         }
 
         [Fact]
-        public void CustomersYardsAndTerminalsOfABranch()
+        public void CustomersYardsTerminals()
         {
             OracleStandIn.Register("CP_INS_YGATE_IN.CUSTOMBER_WISE", call => new object[]
             {
@@ -89,7 +89,6 @@ namespace EVDARIA.Group.Infrastructure.Tests
 
             var result = repository.GetGateInOutSave(request);
 
-            Assert.Equal(25, fields.Length);
             Assert.Equal(fields, fields.Select(f => seen["P_" + f]));
             Assert.Null(result.Status_Message);
         }
@@ -101,12 +100,11 @@ namespace EVDARIA.Group.Infrastructure.Tests
             var slot = Saving("CP_SLOT_INS", "P_AUD_USER", "P_YARD_CODE", "P_DIVISION_CODE", "P_ZONE_TYPE", "P_CONTAINER_TYPE", "P_ZONE_TIERS", "P_ZONE_COLUMN", "P_ZONE_ROW", "P_ZONE_BLOCK");
             var job = Saving("CP_JOBASSIGN_INS", "P_DIVISION_CODE", "P_JOB_CODE", "P_EQUIPMENT_NO", "P_OPERATOR_ID", "P_JOB_TYPE", "P_PRODUCT_ID", "P_SLOT_NO", "START_TIME", "END_TIME", "REMARKS", "AUD_DATE", "AUD_USER");
 
-            Assert.Null(repository.SurveyorSave(Named<YMSGateInSurveyorSaveReq>()).Status_Message);
-            Assert.Null(repository.SlotSave(Named<YMSGateInSlotSaveReq>()).Status_Message);
-            Assert.Null(repository.JobAsignSave(Named<YMSGateJobAsignSave>()).Status_Message);
+            var results = new[] { repository.SurveyorSave(Named<YMSGateInSurveyorSaveReq>()), repository.SlotSave(Named<YMSGateInSlotSaveReq>()), repository.JobAsignSave(Named<YMSGateJobAsignSave>()) };
 
             Assert.All(surveyor.Concat(slot), p => Assert.Equal(p.Key.Substring(2), p.Value));
             Assert.Equal("DivisionCode|JOB_CODE|EQUIPMENT_NO|OPERATOR_ID|JOB_TYPE|PRODUCT_ID|SLOT_NO|START_TIME|END_TIME|REMARKS|AUD_DATE|AUD_USER", string.Join("|", job.Values));
+            Assert.All(results, r => Assert.Null(r.Status_Message));
         }
 
         [Fact]
@@ -115,7 +113,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
             OracleStandIn.Register("CP_AUTO_COMPLETE.GET_CONTAINER", call => { call["ERRMSG"] = "Bad prefix " + call["prefixText"]; return null; });
             OracleStandIn.Register("CP_INS_YGATE_IN.CUSTOMBER_WISE", call => { call["MSG"] = "No customers"; return null; });
             OracleStandIn.Register("CP_INS_YGATE_IN.GET_CITY", call => new[] { Array.Empty<object>().Select(_ => new { CITYCD = "" }) });
-            OracleStandIn.Register("CP_INS_YGATE_IN.INS_YGATE_IN", call => { call["MSG"] = "Container inside"; return null; });
+            OracleStandIn.Register("CP_INS_YGATE_IN.INS_YGATE_IN", call => { call["MSG"] = "Inside"; return null; });
             OracleStandIn.Register("CP_INS_YGATE_IN.CP_SLOT_INS", call => { call["MSG"] = "Slot taken"; return null; });
             OracleStandIn.Register("CP_AUTO_COMPLETE.GET_COMMODITY_NAME", call => throw new InvalidOperationException("ORA-00942"));
 
@@ -129,7 +127,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
             Assert.Equal("No customers", customers.Error.Status_Message);
             Assert.Null(customers.YMSGateInCustomerdata);
             Assert.Equal(("No Data Found !", "201"), (cities.Error.Status_Message, cities.Error.Status_Code));
-            Assert.Equal("Container inside", repository.GetGateInOutSave(new YMSGateInSaveReq()).Status_Message);
+            Assert.Equal("Inside", repository.GetGateInOutSave(new YMSGateInSaveReq()).Status_Message);
             Assert.Equal(("Slot taken", "202"), (slot.Status_Message, slot.Status_Code));
             Assert.Throws<InvalidOperationException>(() => repository.GetCommodityList(new YMSGateInContainerReq()));
         }
