@@ -44,3 +44,5 @@ namespace EVDARIA.Group.Core.Attributes { }
 namespace EVDARIA.Group.Core.DataAccess.ViewModel { }
 namespace EVDARIA.Group.Core.DataAccess.Common { }
 namespace EVDARIA.Group.Common.AudittrailModel { }
+namespace EVDARIA.Group.Core.DataAccess.Context { }
+namespace EVDARIA.Group.Infrastructure.Gateway { }
