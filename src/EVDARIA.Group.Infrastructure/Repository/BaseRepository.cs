@@ -4,7 +4,9 @@ using System.Data;
 using System.Linq;
 using System.Linq.Expressions;
 using Dapper;
+using EVDARIA.Group.Common;
 using EVDARIA.Group.Core.DataAccess.RepositoryInterface;
+using Oracle.ManagedDataAccess.Client;
 
 namespace EVDARIA.Group.Infrastructure.Repository
 {
@@ -54,6 +56,26 @@ namespace EVDARIA.Group.Infrastructure.Repository
         }
 
         public virtual bool Delete(T t) => DbConnection.Execute($"DELETE FROM {DbTableName} WHERE {Columns[0]} = :{Columns[0]}", t, DbTransaction) > 0;
+
+        // Command texts with bind variables (SqlCommands): the descriptions become the call's parameters,
+        // the text runs on the connection and transaction of the repository, its rows map to TResult by column name.
+        protected List<OracleParameter> GetOracleDynamicParameterList(List<OracleDynamicParameters> oracleDynamicList) =>
+            oracleDynamicList.Select(p => new OracleParameter { ParameterName = p.ParameterName, OracleDbType = p.DbType, Direction = p.Direction, Value = p.Value }).ToList();
+
+        protected List<TResult> GetSqlApiListWithParamter<TResult>(string sqlText, List<OracleParameter> parameters = null)
+        {
+            using (var command = (OracleCommand)DbConnection.CreateCommand())
+            {
+                command.BindByName = true;
+                command.CommandText = sqlText;
+                ((IDbCommand)command).Transaction = DbTransaction;
+                parameters?.ForEach(p => command.Parameters.Add(p));
+                using (var reader = command.ExecuteReader())
+                    return reader.Parse<TResult>().ToList();
+            }
+        }
+
+        protected TResult GetSqlValueWithParamers<TResult>(string sqlText) => DbConnection.ExecuteScalar<TResult>(sqlText, transaction: DbTransaction);
 
         // The columns of DbTableName are the properties of T; the first one is the key of Update and Delete.
         private static readonly string[] Columns = typeof(T).GetProperties().Where(p => p.CanRead && p.CanWrite).Select(p => p.Name).ToArray();

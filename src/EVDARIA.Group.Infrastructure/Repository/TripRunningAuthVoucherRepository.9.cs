@@ -14,7 +14,7 @@ using EVDARIA.Group.Infrastructure.Base;
 
 namespace EVDARIA.Group.Infrastructure.Repository
 {
-    public class TripRunningAuthVoucherRepository : BaseRepository<TripRunningAuthVoucherBranchSelectionVM>, ITripRunningAuthVoucherRepository
+    public partial class TripRunningAuthVoucherRepository : BaseRepository<TripRunningAuthVoucherBranchSelectionVM>, ITripRunningAuthVoucherRepository
     {
         public TripRunningAuthVoucherDRouteVM TripRunningAuthVoucherInsertDRoute(TripRunningAuthVoucherDRouteInsert inputparameter)
         {

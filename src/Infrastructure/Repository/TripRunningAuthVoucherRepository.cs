@@ -1,3 +1,4 @@
+using Dapper;
 using Dapper.Oracle;
 using System;
 using System.Data;

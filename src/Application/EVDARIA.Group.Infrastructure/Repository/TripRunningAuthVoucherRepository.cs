@@ -52,7 +52,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 p.Add(":ACTWGT", ACTWGT, OracleMappingType.Double, ParameterDirection.Input, collectionType: OracleMappingCollectionType.PLSQLAssociativeArray);
 
                 p.Add(":DTL_CUR", dbType: OracleMappingType.RefCursor, direction: ParameterDirection.Output);
-                p.Add(":ERRMSG", dbType: OracleMappingType.Varchar2, direction: ParameterDirection.Output, 500);
+                p.Add(":ERRMSG", dbType: OracleMappingType.Varchar2, direction: ParameterDirection.Output, size: 500);
 
                 var data = DbConnection.QueryMultiple("CP_TEV_IBL_OBL.HANDLOADADVTEMPCAL", p, commandType: CommandType.StoredProcedure);
                 var sStatus = p.Get<string>("@ERRMSG");

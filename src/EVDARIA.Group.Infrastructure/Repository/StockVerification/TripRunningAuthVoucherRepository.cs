@@ -12,7 +12,7 @@ using EVDARIA.Group.Common;
 
 namespace EVDARIA.Group.Infrastructure.Repository
 {
-    public class TripRunningAuthVoucherRepository : BaseRepository<TripRunningAuthVoucherBranchSelectionVM>, ITripRunningAuthVoucherRepository
+    public partial class TripRunningAuthVoucherRepository : BaseRepository<TripRunningAuthVoucherBranchSelectionVM>, ITripRunningAuthVoucherRepository
     {
         #region BTN SHOW
         public List<TripRunningAuthVoucherBtnShow> ShowBtnRep(TripRunningAuthVoucherShowBtnRequestVM.TripRunningAuthVoucherShowBtnReqList request)

@@ -1,0 +1,8 @@
+namespace EVDARIA.Group.Common.RequestModel
+{
+    public class TripRunningAuthVoucherBankAcNoDtlRequestVM
+    {
+        public string acCntrCode { get; set; }
+        public string bankAcCode { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace EVDARIA.Group.Common.RequestModel
+{
+    public class TripRunningAuthVoucherBankDtlRequestVM
+    {
+        public string acCntrCode { get; set; }
+    }
+}

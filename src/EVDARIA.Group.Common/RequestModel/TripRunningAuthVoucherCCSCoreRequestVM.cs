@@ -1,0 +1,7 @@
+namespace EVDARIA.Group.Common.RequestModel
+{
+    public class TripRunningAuthVoucherCCSCoreRequestVM
+    {
+        public string fleetNo { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace EVDARIA.Group.Common.RequestModel
+{
+    public class TripRunningAuthVoucherDRouteWaySeq
+    {
+        public string V_CITY { get; set; }
+        public string V_PINCODE { get; set; }
+        public string V_LATITUDE { get; set; }
+        public string V_LONGITUDE { get; set; }
+        public double V_WAY_SEQ_NO { get; set; }
+        public double V_WAY_SEQ_KM { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace EVDARIA.Group.Common.RequestModel
+{
+    public class TripRunningAuthVoucherDistrictRequestVM
+    {
+        public string city { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace EVDARIA.Group.Common.RequestModel
+{
+    public class TripRunningAuthVoucherGPSRequestVM
+    {
+        public string fleetNo { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace EVDARIA.Group.Core.DataAccess.ResponseViewModel.TripRunningAuthVoucherIBLChallanVM
+{
+    public class TripRunningAuthVoucherIBLChallanList
+    {
+        public ErrorModelcs Error { get; set; }
+        public List<TripRunningAuthVoucherIBLChallan> voucherIBLChallans { get; set; }
+    }
+}

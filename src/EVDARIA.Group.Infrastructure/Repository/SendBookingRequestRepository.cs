@@ -1,0 +1,6 @@
+namespace EVDARIA.Group.Infrastructure.Repository
+{
+    public class SendBookingRequestRepository
+    {
+    }
+}
