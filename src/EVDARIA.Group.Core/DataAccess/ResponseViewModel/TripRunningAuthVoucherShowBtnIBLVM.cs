@@ -15,7 +15,6 @@ namespace EVDARIA.Group.Core.DataAccess.ResponseViewModel
             public string CLNDT { get; set; }
             public string FRMBRN { get; set; }
             public string TOBRN { get; set; }
-            public string INCHARGE { get; set; }
         }
     }
 }
