@@ -41,7 +41,6 @@ namespace EVDARIA.Group.Core.Core { }
 namespace EVDARIA.Group.Common.Core { }
 namespace EVDARIA.Group.Core.Customs { }
 namespace EVDARIA.Group.Core.Attributes { }
-namespace EVDARIA.Group.Core.DataAccess.ViewModel { }
 namespace EVDARIA.Group.Core.DataAccess.Common { }
 namespace EVDARIA.Group.Common.AudittrailModel { }
 namespace EVDARIA.Group.Core.DataAccess.Context { }
