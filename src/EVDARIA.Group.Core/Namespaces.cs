@@ -16,3 +16,9 @@ namespace EVDARIA.Group.Core.DataAccess.ResponseViewModel.FetchRateVM.MISC { }
 namespace EVDARIA.Group.Core.DataAccess.ResponseViewModel.FetchRateVM.STAX { }
 namespace EVDARIA.Group.Core.DataAccess.ResponseViewModel.FetchRateVM.SURCHARGE { }
 namespace EVDARIA.Group.Core.DataAccess.ResponseViewModel.FetchRateVM.TOLL { }
+namespace EVDARIA.Group.Common.Data { }
+namespace EVDARIA.Group.Common.RequestViewModels { }
+namespace EVDARIA.Group.Common.ResponseModel { }
+namespace EVDARIA.Group.Common.ResponseViewModel { }
+namespace EVDARIA.Group.Core.DataAccess.RequestViewModel { }
+namespace EVDARIA.Group.Core.PageModels { }

@@ -1,4 +1,5 @@
 using Dapper.Oracle;
+using Dapper;
 using Oracle.ManagedDataAccess.Client;
 using System;
 using System.Reflection;

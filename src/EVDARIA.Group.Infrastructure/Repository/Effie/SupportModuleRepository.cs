@@ -47,7 +47,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                         foreach (KeyValuePair<string, object> kvp in value)
                         {
                             string Key = kvp.Key;
-                            dynamic Val = kvp.Value;
+                            object Val = kvp.Value;
 
                             if (Key == "USER_DTL")
                             {

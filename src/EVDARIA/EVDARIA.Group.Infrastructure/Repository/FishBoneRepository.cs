@@ -9,6 +9,7 @@ using EVDARIA.Group.Common.RequestModel.FishBoneRequestVM;
 using EVDARIA.Group.Core.DataAccess.ResponseViewModel;
 using Newtonsoft.Json;
 using EVDARIA.Group.Common;
+using OracleDynamicParameters = Dapper.Oracle.OracleDynamicParameters;
 
 namespace EVDARIA.Group.Infrastructure.Repository
 {

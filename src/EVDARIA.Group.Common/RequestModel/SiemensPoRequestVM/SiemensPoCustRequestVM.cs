@@ -1,0 +1,7 @@
+namespace EVDARIA.Group.Common.RequestModel.SiemensPoRequestVM
+{
+    public class SiemensPoCustRequestVM
+    {
+        public string BranchCode { get; set; }
+    }
+}

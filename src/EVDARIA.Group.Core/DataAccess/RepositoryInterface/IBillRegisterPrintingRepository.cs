@@ -1,0 +1,10 @@
+using EVDARIA.Group.Common.RequestModel;
+using EVDARIA.Group.Core.DataAccess.ResponseViewModel;
+
+namespace EVDARIA.Group.Core.DataAccess.RepositoryInterface
+{
+    public interface IBillRegisterPrintingRepository
+    {
+        BillRegisterPrintingVM.BillRegisterPrintingCBSDtlList getBillRegisterPrintingCBSDtlData(BillRegisterPrintingRequestVM inputParameter);
+    }
+}

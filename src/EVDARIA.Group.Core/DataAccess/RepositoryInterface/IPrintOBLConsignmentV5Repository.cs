@@ -1,0 +1,11 @@
+using System.Data;
+using EVDARIA.Group.Common.RequestModel;
+using EVDARIA.Group.Core.DataAccess.ResponseViewModel;
+
+namespace EVDARIA.Group.Core.DataAccess.RepositoryInterface
+{
+    public interface IPrintOBLConsignmentV5Repository
+    {
+        DataTable PrintOBLConsignmentV5ShowData(PrintOBLConsignmentV5ShowDataRequestVM inputParameter);
+    }
+}

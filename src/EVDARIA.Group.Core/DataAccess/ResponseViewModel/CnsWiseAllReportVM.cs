@@ -1,0 +1,6 @@
+namespace EVDARIA.Group.Core.DataAccess.ResponseViewModel
+{
+    public class CnsWiseAllReportVM
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace EVDARIA.Group.Core.DataAccess.ResponseViewModel.ENRVREQReportDataVM
+{
+    public class ENRVREQReportDataVM
+    {
+    }
+}

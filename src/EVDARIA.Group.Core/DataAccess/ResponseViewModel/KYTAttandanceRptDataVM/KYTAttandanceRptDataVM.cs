@@ -1,0 +1,6 @@
+namespace EVDARIA.Group.Core.DataAccess.ResponseViewModel.KYTAttandanceRptDataVM
+{
+    public class KYTAttandanceRptDataVM
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace EVDARIA.Group.Core.DataAccess.ResponseViewModel.ShipmentTrackingVM
+{
+    public class ShipmentTrackingS4_DATA
+    {
+        public string CNSNO { get; set; }
+        public string STATUS { get; set; }
+    }
+}
