@@ -64,3 +64,7 @@ namespace EVDARIA.Group.Core.RequestACS { }
 namespace EVDARIA.Group.Infrastructure.Base { }
 namespace EVDARIA.Group.Infrastructure.Configuration { }
 namespace System.Data.SqlClient { }
+namespace EVDARIA.Group.Common.Data { }
+namespace EVDARIA.Group.Common.RequestViewModels { }
+namespace EVDARIA.Group.Common.ResponseViewModel { }
+namespace EVDARIA.Group.Core.PageModels { }
