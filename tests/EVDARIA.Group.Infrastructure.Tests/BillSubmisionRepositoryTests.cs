@@ -5,6 +5,8 @@ using EVDARIA.Group.Core.DataAccess.RepositoryInterface;
 using Oracle.ManagedDataAccess.StandIn;
 using Xunit;
 
+using static EVDARIA.Group.Infrastructure.Tests.Calls;
+
 namespace EVDARIA.Group.Infrastructure.Tests
 {
     public class BillSubmisionRepositoryTests : IDisposable
@@ -21,14 +23,13 @@ namespace EVDARIA.Group.Infrastructure.Tests
         public void Dispose() => unitOfWork.Commit();
 
         // The inputs as the procedure received them, '|' between parameters and ',' between array elements.
-        private static string J(OracleCall c, params string[] names) => string.Join("|", names.Select(n => c[n] is Array a ? string.Join(",", a.Cast<object>()) : c[n]?.ToString()));
 
         [Fact]
         public void BranchesAndBillsOfAStation()
         {
             OracleStandIn.Register("cp_billsubmision.GET_BRNCD", c => new object[]
             {
-                new[] { new { BRNCD = J(c, "STBILL", "DIVCD", "LGNBRN", "BILLSTN"), BRNNM = "Branch " + c["LGNBRN"] } },
+                new[] { new { BRNCD = Inputs(c, "STBILL", "DIVCD", "LGNBRN", "BILLSTN"), BRNNM = "Branch " + c["LGNBRN"] } },
                 new[] { new { BILLNO = c["BILLSTN"] + "/1", BILLDT = "01-12-2026" }, new { BILLNO = c["BILLSTN"] + "/2", BILLDT = "02-12-2026" } },
             });
 
@@ -43,7 +44,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         [Fact]
         public void CustomersOfAStation()
         {
-            OracleStandIn.Register("cp_billsubmision.GET_CUSTCD", c => new[] { new[] { new { CUSTCD = J(c, "BILLSTN"), CUSTNM = "C" } } });
+            OracleStandIn.Register("cp_billsubmision.GET_CUSTCD", c => new[] { new[] { new { CUSTCD = Inputs(c, "BILLSTN"), CUSTNM = "C" } } });
 
             var result = repository.getBillSubmisionRequestModel_GetCustcode(new BillSubmisionRequestModel_GetCustcode { BILLSTN = "DEL" });
 
@@ -53,7 +54,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         [Fact]
         public void ContactOfACustomer()
         {
-            OracleStandIn.Register("cp_billsubmision.GET_CUST_CONTACT_DTL", c => new[] { new[] { new { EMAILID = J(c, "BILLSTN", "CUSTCD"), CONTACTNO = "99" } } });
+            OracleStandIn.Register("cp_billsubmision.GET_CUST_CONTACT_DTL", c => new[] { new[] { new { EMAILID = Inputs(c, "BILLSTN", "CUSTCD"), CONTACTNO = "99" } } });
 
             var result = repository.getBillSubmisionRequestModel_GetCustcodeContactDtl(new BillSubmisionRequestModel_GetCustcodeContactDtl { BILLSTN = "DEL", CUSTCD = "C1" });
 
@@ -63,7 +64,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         [Fact]
         public void BillsOfACustomer()
         {
-            OracleStandIn.Register("cp_billsubmision.GET_BILDTL", c => new[] { new[] { new { BILLNO = J(c, "RBLTYP", "BILLSTN", "DIVCD", "CUSTCD", "ANNXRNO"), BRNCD = "BOM" } } });
+            OracleStandIn.Register("cp_billsubmision.GET_BILDTL", c => new[] { new[] { new { BILLNO = Inputs(c, "RBLTYP", "BILLSTN", "DIVCD", "CUSTCD", "ANNXRNO"), BRNCD = "BOM" } } });
 
             var result = repository.getBillSubmisionRequestModel_GetBilldtl(new BillSubmisionRequestModel_GetBilldtl { RBLTYP = "A", BILLSTN = "DEL", DIVCD = "4", CUSTCD = "C1", ANNXRNO = "X9" });
 
@@ -73,7 +74,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         [Fact]
         public void AnnexuresOfACustomer()
         {
-            OracleStandIn.Register("cp_billsubmision.GET_ANXRDTL", c => new[] { new[] { new { ANXRNO = J(c, "BILLSTN", "CUSTCD"), ANXRDT = "03-12-2026" } } });
+            OracleStandIn.Register("cp_billsubmision.GET_ANXRDTL", c => new[] { new[] { new { ANXRNO = Inputs(c, "BILLSTN", "CUSTCD"), ANXRDT = "03-12-2026" } } });
 
             var result = repository.getBillSubmisionRequestModel_GET_ANXRDTL(new BillSubmisionRequestModel_GET_ANXRDTL { BILLSTN = "DEL", CUSTCD = "C1" });
 
@@ -84,7 +85,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         public void SaveSendsTheBillsAsArrays()
         {
             string saved = null;
-            OracleStandIn.Register("cp_billsubmision.SAVEBTN", c => { saved = J(c, "SUBTYP", "STBILL", "BILSUBDT", "SUBMITTO", "EMAILID", "CONTACTNO", "PUSER", "ANXRNO", "BILLSTN", "CUSTCD", "T_BILLNO", "T_BILLDT", "T_BRNCD"); return null; });
+            OracleStandIn.Register("cp_billsubmision.SAVEBTN", c => { saved = Inputs(c, "SUBTYP", "STBILL", "BILSUBDT", "SUBMITTO", "EMAILID", "CONTACTNO", "PUSER", "ANXRNO", "BILLSTN", "CUSTCD", "T_BILLNO", "T_BILLDT", "T_BRNCD"); return null; });
 
             var result = repository.getBillSubmisionRequestModel_Save(new BillSubmisionRequestModel_Save
             {

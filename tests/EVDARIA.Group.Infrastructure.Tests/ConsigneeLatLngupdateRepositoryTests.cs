@@ -6,6 +6,8 @@ using EVDARIA.Group.Core.DataAccess.RepositoryInterface;
 using Oracle.ManagedDataAccess.StandIn;
 using Xunit;
 
+using static EVDARIA.Group.Infrastructure.Tests.Calls;
+
 namespace EVDARIA.Group.Infrastructure.Tests
 {
     public class ConsigneeLatLngupdateRepositoryTests : IDisposable
@@ -21,12 +23,10 @@ namespace EVDARIA.Group.Infrastructure.Tests
 
         public void Dispose() => unitOfWork.Commit();
 
-        private static string J(OracleCall c, params string[] names) => string.Join("|", names.Select(n => c[n] is Array a ? string.Join(",", a.Cast<object>()) : c[n]?.ToString()));
-
         // Registers the procedure with one row computed from the inputs named, and returns that row's KEY as the table gives it back.
         private static string Key(string procedure, string[] inputs, Func<DataTable> call)
         {
-            OracleStandIn.Register("CP_CNEE_LAT_LONG." + procedure, c => new[] { new[] { new { KEY = J(c, inputs), LAT = "19.07" } } });
+            OracleStandIn.Register("CP_CNEE_LAT_LONG." + procedure, c => new[] { new[] { new { KEY = Inputs(c, inputs), LAT = "19.07" } } });
             var table = call();
             Assert.Equal("19.07", table.Rows[0]["LAT"]);
             return (string)table.Rows.Cast<DataRow>().Single()["KEY"];
@@ -60,7 +60,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         public void SubmitSendsTheCoordinatesAsArrays()
         {
             string saved = null;
-            OracleStandIn.Register("CP_CNEE_LAT_LONG.BTN_SUBMIT", c => { saved = J(c, "TYP", "V_CCD", "V_LAT_L", "V_LONG_L", "V_CUSTOMER", "LGNUSR", "V_LAT", "V_LONG"); return null; });
+            OracleStandIn.Register("CP_CNEE_LAT_LONG.BTN_SUBMIT", c => { saved = Inputs(c, "TYP", "V_CCD", "V_LAT_L", "V_LONG_L", "V_CUSTOMER", "LGNUSR", "V_LAT", "V_LONG"); return null; });
 
             var result = repository.ConsigneeLatLngupdateSubmitData(new ConsigneeLatLngupdateSubmitReq
             {

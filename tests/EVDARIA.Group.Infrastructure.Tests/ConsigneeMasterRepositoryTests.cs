@@ -6,6 +6,8 @@ using EVDARIA.Group.Core.DataAccess.RepositoryInterface;
 using Oracle.ManagedDataAccess.StandIn;
 using Xunit;
 
+using static EVDARIA.Group.Infrastructure.Tests.Calls;
+
 namespace EVDARIA.Group.Infrastructure.Tests
 {
     public class ConsigneeMasterRepositoryTests : IDisposable
@@ -21,11 +23,9 @@ namespace EVDARIA.Group.Infrastructure.Tests
 
         public void Dispose() => unitOfWork.Commit();
 
-        private static string J(OracleCall c, params string[] names) => string.Join("|", names.Select(n => c[n]));
-
         // The procedure answers one cursor of one row, KEY = its inputs joined by '|'.
         private static void Table(string name, params string[] inputs) =>
-            OracleStandIn.Register("CP_CNEE_MAST." + name, c => new[] { new[] { new { KEY = J(c, inputs), NAME = name } } });
+            OracleStandIn.Register("CP_CNEE_MAST." + name, c => new[] { new[] { new { KEY = Inputs(c, inputs), NAME = name } } });
 
         [Fact]
         public void LoadAndConsigneeDetailReadEachCursor()
@@ -70,7 +70,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         {
             OracleStandIn.Register("CP_CNEE_MAST.BTN_SUBMIT", c =>
             {
-                c["MSG"] = J(c, "V_RTYPE", "V_BRN", "V_CNEECD", "V_CNEE_NM", "V_CNEE_ADD", "V_CITY", "V_STATE", "V_PIN", "V_CONTACT", "V_REGIS", "V_FRMLAT", "V_TOLONG", "V_FRMLONG", "V_TOLAT", "LGNUSR", "LGNBRN", "V_GST");
+                c["MSG"] = Inputs(c, "V_RTYPE", "V_BRN", "V_CNEECD", "V_CNEE_NM", "V_CNEE_ADD", "V_CITY", "V_STATE", "V_PIN", "V_CONTACT", "V_REGIS", "V_FRMLAT", "V_TOLONG", "V_FRMLONG", "V_TOLAT", "LGNUSR", "LGNBRN", "V_GST");
                 return null;
             });
             var submit = new ConsineeMasterSubmitReq

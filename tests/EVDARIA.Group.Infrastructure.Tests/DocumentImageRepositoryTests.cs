@@ -6,6 +6,8 @@ using EVDARIA.Group.Core.DataAccess.RepositoryInterface;
 using Oracle.ManagedDataAccess.StandIn;
 using Xunit;
 
+using static EVDARIA.Group.Infrastructure.Tests.Calls;
+
 namespace EVDARIA.Group.Infrastructure.Tests
 {
     public class DocumentImageRepositoryTests : IDisposable
@@ -21,9 +23,6 @@ namespace EVDARIA.Group.Infrastructure.Tests
 
         public void Dispose() => unitOfWork.Commit();
 
-        private static string J(OracleCall c, params string[] names) =>
-            string.Join("|", names.Select(n => c[n] is Array a ? string.Join(",", a.Cast<object>()) : c[n]));
-
         private static DocumentImageRequestDoc Doc(string typ) => new DocumentImageRequestDoc
         { ACYEAR = "2026", TYP = typ, DOCBRN = "BOM", DOCNO = "7", DOCDT = "01-12-2026", AcntrCode = "A1", CbsNo = "C1", EntryNo = "E1", v_user = "u" };
 
@@ -31,10 +30,10 @@ namespace EVDARIA.Group.Infrastructure.Tests
         public void ImagesServicesDivisionsAndCbs()
         {
             OracleStandIn.Register("CP_DOC_IMG.IMG_DATA", c => new[] { new[] { new { PANNO = c["V_PAN"], SRVCCD = c["V_SRVC"], IMGPATH = $"/{c["DIVCD"]}/a.jpg" } } });
-            OracleStandIn.Register("CP_DOC_IMG.PAN_SERVICE", c => new[] { new[] { new { SRVCCD = J(c, "V_PAN", "DIVCD"), SRVCNM = "Transport" } } });
+            OracleStandIn.Register("CP_DOC_IMG.PAN_SERVICE", c => new[] { new[] { new { SRVCCD = Inputs(c, "V_PAN", "DIVCD"), SRVCNM = "Transport" } } });
             OracleStandIn.Register("CP_DOC_IMG.DIV_DATA", c => new[] { new[] { new { DIVCD = "4", DIVNM = "SCS" }, new { DIVCD = "5", DIVNM = "Sea" } } });
-            OracleStandIn.Register("CP_DOC_IMG.CBS_NO_DATA", c => new[] { new[] { new { CBSNO = J(c, "V_ACCODE", "V_BRANCH") } } });
-            OracleStandIn.Register("CP_DOC_IMG.CBS_DTL_DATA", c => new[] { new[] { new { CBSNO = c["V_CBSNO"], ENTRYNO = c["V_ENTRYNO"], ACCODE = J(c, "V_ACCODE", "V_ACYEAR") } } });
+            OracleStandIn.Register("CP_DOC_IMG.CBS_NO_DATA", c => new[] { new[] { new { CBSNO = Inputs(c, "V_ACCODE", "V_BRANCH") } } });
+            OracleStandIn.Register("CP_DOC_IMG.CBS_DTL_DATA", c => new[] { new[] { new { CBSNO = c["V_CBSNO"], ENTRYNO = c["V_ENTRYNO"], ACCODE = Inputs(c, "V_ACCODE", "V_ACYEAR") } } });
 
             var image = repository.getDocumentImageResponeImgData(new DocumentImageRequestImgDataReq { panNumber = "PAN1", serviceCode = "S1", divisionCode = "4" }).documentImages.Single();
             Assert.Equal(("PAN1", "S1", "/4/a.jpg"), (image.PANNO, image.SRVCCD, image.IMGPATH));
@@ -50,10 +49,10 @@ namespace EVDARIA.Group.Infrastructure.Tests
         {
             OracleStandIn.Register("CP_DOC_IMG.get_docV", c =>
             {
-                var v = J(c, "TYP", "ACYEAR", "DOCBRN", "DOCNO", "DOCDT", "V_ACNTR", "V_CBSNO", "V_ENTRYNO", "v_user");
+                var v = Inputs(c, "TYP", "ACYEAR", "DOCBRN", "DOCNO", "DOCDT", "V_ACNTR", "V_CBSNO", "V_ENTRYNO", "v_user");
                 return new[] { new[] { new { BCSNO = v, MRNO = v, LHCNO = v, TCSNO = v, JOBCNO = v, VNO = v, CBSNO = v, DOCNO = v } } };
             });
-            OracleStandIn.Register("CP_DOC_IMG.DOC_TYPE", c => new[] { new[] { new { DOCTYP = c["TYP"], DOCNM = J(c, "ACYEAR", "DOCBRN", "DOCNO", "DOCDT") } } });
+            OracleStandIn.Register("CP_DOC_IMG.DOC_TYPE", c => new[] { new[] { new { DOCTYP = c["TYP"], DOCNM = Inputs(c, "ACYEAR", "DOCBRN", "DOCNO", "DOCDT") } } });
             string V(string typ) => typ + "|2026|BOM|7|01-12-2026|A1|C1|E1|u";
 
             Assert.Equal(V("BCS"), repository.DocumentImageDoc(Doc("BCS")).documentImageResponeDocBcs.Single().BCSNO);
@@ -74,8 +73,8 @@ namespace EVDARIA.Group.Infrastructure.Tests
         public void PrintAndVerifySendTheirInputs()
         {
             var seen = new List<string>();
-            OracleStandIn.Register("CP_DOC_IMG.get_docP", c => { seen.Add(J(c, "ACYEAR", "TYP", "DOCBRN", "DOCNO", "DOCDT", "V_ACNTR", "V_CBSNO", "V_ENTRYNO", "v_user")); return null; });
-            OracleStandIn.Register("CP_DOC_IMG.DOC_VER_UNVER", c => { seen.Add(J(c, "V_FLAG", "V_REMARK", "V_BY", "BRN_CD", "VNO", "V_TYPR", "ACYR", "V_MONTH", "V_DATE")); return null; });
+            OracleStandIn.Register("CP_DOC_IMG.get_docP", c => { seen.Add(Inputs(c, "ACYEAR", "TYP", "DOCBRN", "DOCNO", "DOCDT", "V_ACNTR", "V_CBSNO", "V_ENTRYNO", "v_user")); return null; });
+            OracleStandIn.Register("CP_DOC_IMG.DOC_VER_UNVER", c => { seen.Add(Inputs(c, "V_FLAG", "V_REMARK", "V_BY", "BRN_CD", "VNO", "V_TYPR", "ACYR", "V_MONTH", "V_DATE")); return null; });
 
             Assert.Null(repository.DocumentImageDocP(Doc("MR")).Status_Message);
             var rows = new[] { "1", "2" }.Select(i => new DocumentImageRequestImgVerifyunverity1 { V_FLAG = "V" + i, V_REMARK = "R" + i, V_BY = "U", BRN_CD = "BOM", VNO = i, V_TYPR = "MR", ACYR = "2026", V_MONTH = "12", V_DATE = "0" + i }).ToList();

@@ -4,6 +4,8 @@ using EVDARIA.Group.Core.DataAccess.RepositoryInterface;
 using Oracle.ManagedDataAccess.StandIn;
 using Xunit;
 
+using static EVDARIA.Group.Infrastructure.Tests.Calls;
+
 namespace EVDARIA.Group.Infrastructure.Tests
 {
     public class DriverChangeOwnVehicleRepositoryTests : RepositoryTests<IDriverChangeOwnVehicleRepository>

@@ -5,6 +5,8 @@ using EVDARIA.Group.Core.DataAccess.RepositoryInterface;
 using Oracle.ManagedDataAccess.StandIn;
 using Xunit;
 
+using static EVDARIA.Group.Infrastructure.Tests.Calls;
+
 namespace EVDARIA.Group.Infrastructure.Tests
 {
     public class DriverPaymentRepositoryTests : IDisposable
@@ -20,12 +22,10 @@ namespace EVDARIA.Group.Infrastructure.Tests
 
         public void Dispose() => unitOfWork.Commit();
 
-        private static string J(OracleCall c, params string[] names) => string.Join("|", names.Select(n => c[n] is Array a ? string.Join(",", a.Cast<object>()) : c[n]?.ToString()));
-
         [Fact]
         public void BankCodes()
         {
-            OracleStandIn.Register("CP_TCS_FLT_DRIVER.BNK_CODE", c => new[] { new[] { new { BNKCD = J(c, "V_BNKCD", "V_BRN"), BNKNM = "State Bank" } } });
+            OracleStandIn.Register("CP_TCS_FLT_DRIVER.BNK_CODE", c => new[] { new[] { new { BNKCD = Inputs(c, "V_BNKCD", "V_BRN"), BNKNM = "State Bank" } } });
 
             var row = repository.DriverPaymentBankCode(new DriverPaymentBankCodeRequestVM { BankCode = "SBI", BranchCode = "BOM" }).driverPaymentBankCodes.Single();
 
@@ -35,7 +35,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         [Fact]
         public void GridOfVouchers()
         {
-            OracleStandIn.Register("CP_TCS_FLT_DRIVER.GRID_DATA", c => new[] { new[] { new { RFID = J(c, "V_CCD", "V_BRN"), VOUNO = "11", VOUDT = "01-12-2026" } } });
+            OracleStandIn.Register("CP_TCS_FLT_DRIVER.GRID_DATA", c => new[] { new[] { new { RFID = Inputs(c, "V_CCD", "V_BRN"), VOUNO = "11", VOUDT = "01-12-2026" } } });
 
             var row = repository.DriverPaymentBindGridData(new DriverPaymentBindGridDataRequestVM { CustomerCode = "C1", BranchCode = "BOM" }).driverPaymentBindGridDatas.Single();
 
@@ -45,7 +45,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         [Fact]
         public void BranchDropDown()
         {
-            OracleStandIn.Register("CP_TCS_FLT_DRIVER.DRP_BRN", c => new[] { new[] { new { BRNCD = J(c, "V_BRN"), BRNNM = "Mumbai" } } });
+            OracleStandIn.Register("CP_TCS_FLT_DRIVER.DRP_BRN", c => new[] { new[] { new { BRNCD = Inputs(c, "V_BRN"), BRNNM = "Mumbai" } } });
 
             var row = repository.DriverPaymentDrpBranch(new DriverPaymentDrpBranchRequestVM { BranchCode = "BOM" }).driverPaymentDrpBranches.Single();
 
@@ -55,7 +55,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         [Fact]
         public void ExportData()
         {
-            OracleStandIn.Register("CP_TCS_FLT_DRIVER.BTN_EXPORT", c => new[] { new[] { new { RGNCD = J(c, "V_REGN", "V_ACNTR"), ACNTRCD = c["V_ACNTR"], VOUNO = "11" } } });
+            OracleStandIn.Register("CP_TCS_FLT_DRIVER.BTN_EXPORT", c => new[] { new[] { new { RGNCD = Inputs(c, "V_REGN", "V_ACNTR"), ACNTRCD = c["V_ACNTR"], VOUNO = "11" } } });
 
             var row = repository.DriverPaymentExportData(new DriverPaymentExportDataRequestVM { RegionCode = "W", AcntrCode = "A1" }).driverPaymentExportDatas.Single();
 
@@ -65,7 +65,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         [Fact]
         public void PayModeAccounts()
         {
-            OracleStandIn.Register("CP_TCS_FLT_DRIVER.PAY_MODE", c => new[] { new[] { new { BNKCD = J(c, "V_PAYMODE", "V_BRN"), BANKACNO = "0042" } } });
+            OracleStandIn.Register("CP_TCS_FLT_DRIVER.PAY_MODE", c => new[] { new[] { new { BNKCD = Inputs(c, "V_PAYMODE", "V_BRN"), BANKACNO = "0042" } } });
 
             var row = repository.DriverPaymentPayMode(new DriverPaymentPayModeRequestVM { PayMode = "NEFT", BranchCode = "BOM" }).driverPaymentPayModes.Single();
 
@@ -76,7 +76,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         public void SaveSendsTheVouchersAsArrays()
         {
             string saved = null;
-            OracleStandIn.Register("CP_TCS_FLT_DRIVER.BTN_SUBMIT", c => { saved = J(c, "V_TRANTYP", "V_CHQNO", "V_BRN", "LGNUSR", "V_PAYMD", "V_BNKCD", "V_BANKACNO", "V_CHQDT", "V_RFID", "V_VOUNO", "V_VOUDT"); return null; });
+            OracleStandIn.Register("CP_TCS_FLT_DRIVER.BTN_SUBMIT", c => { saved = Inputs(c, "V_TRANTYP", "V_CHQNO", "V_BRN", "LGNUSR", "V_PAYMD", "V_BNKCD", "V_BANKACNO", "V_CHQDT", "V_RFID", "V_VOUNO", "V_VOUDT"); return null; });
 
             var result = repository.DriverPaymentSaveData(new DriverPaymentSaveDataRequestVM
             {

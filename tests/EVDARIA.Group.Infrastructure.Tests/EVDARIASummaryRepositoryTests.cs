@@ -5,6 +5,8 @@ using EVDARIA.Group.Core.DataAccess.RepositoryInterface;
 using Oracle.ManagedDataAccess.StandIn;
 using Xunit;
 
+using static EVDARIA.Group.Infrastructure.Tests.Calls;
+
 namespace EVDARIA.Group.Infrastructure.Tests
 {
     public class EVDARIASummaryRepositoryTests : IDisposable
@@ -20,20 +22,18 @@ namespace EVDARIA.Group.Infrastructure.Tests
 
         public void Dispose() => unitOfWork.Commit();
 
-        private static string J(OracleCall c, params string[] names) => string.Join("|", names.Select(n => c[n]));
-
         // A check procedure that answers ERRMSG with the inputs it received.
         private static void Echo(string name, params string[] inputs) =>
-            OracleStandIn.Register("cp_tcs_summary." + name, c => { c["ERRMSG"] = J(c, inputs); return null; });
+            OracleStandIn.Register("cp_tcs_summary." + name, c => { c["ERRMSG"] = Inputs(c, inputs); return null; });
 
         [Fact]
         public void BranchesFleetsPenaltiesTripTypesAndGrid()
         {
-            OracleStandIn.Register("CP_TCS_SUMMARY.GET_BRN", c => new[] { new[] { new { BRNCD = J(c, "RGNCD", "ACNTR"), BRNNM = "Fleet branch" } } });
-            OracleStandIn.Register("cp_tcs_summary.get_fltdtl", c => new[] { new[] { new { FLTNO = J(c, "typ", "brnact", "brncd", "rgncd", "acntr"), FLTBRN = "BOM" } } });
-            OracleStandIn.Register("cp_tcs_summary.CHECK_ENROUTE_SRS", c => { c["INCENTMSG"] = "ok"; return new[] { new[] { new { PENTYP = J(c, "TYP", "SRSAMT", "REFID"), PENAMT = "100" } } }; });
+            OracleStandIn.Register("CP_TCS_SUMMARY.GET_BRN", c => new[] { new[] { new { BRNCD = Inputs(c, "RGNCD", "ACNTR"), BRNNM = "Fleet branch" } } });
+            OracleStandIn.Register("cp_tcs_summary.get_fltdtl", c => new[] { new[] { new { FLTNO = Inputs(c, "typ", "brnact", "brncd", "rgncd", "acntr"), FLTBRN = "BOM" } } });
+            OracleStandIn.Register("cp_tcs_summary.CHECK_ENROUTE_SRS", c => { c["INCENTMSG"] = "ok"; return new[] { new[] { new { PENTYP = Inputs(c, "TYP", "SRSAMT", "REFID"), PENAMT = "100" } } }; });
             OracleStandIn.Register("cp_tcs_summary.GETMNF_GETTRPTYP", c => { c["MNFGLG"] = "Y"; return new[] { new[] { new { TRPTYP = c["REFID"] + "/T", TRPNM = "Trip" } } }; });
-            OracleStandIn.Register("cp_tcs_summary.GV_SUMMARY", c => { c["TRIP_TO_DATE"] = "05-12-2026"; return new[] { new[] { new { HEAD = J(c, "TYP", "FLTNO", "USER", "BRNCD", "SUMMDT"), AMOUNT = "10" } } }; });
+            OracleStandIn.Register("cp_tcs_summary.GV_SUMMARY", c => { c["TRIP_TO_DATE"] = "05-12-2026"; return new[] { new[] { new { HEAD = Inputs(c, "TYP", "FLTNO", "USER", "BRNCD", "SUMMDT"), AMOUNT = "10" } } }; });
 
             Assert.Equal("W|A1", repository.GetFleetBranch(new EVDARIASummaryRequesFleetBranchtVM { RegionCode = "W", ACNTRCode = "A1" }).fleetBranches.Single().BRNCD);
             var fleet = new EVDARIASummaryRequestFleetNoVM { SettlementType = "T", BranchActivity = 3, BranchCode = "BOM", RegionCode = "W", ACNTRCode = "A1" };

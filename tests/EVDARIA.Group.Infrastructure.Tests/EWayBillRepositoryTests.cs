@@ -11,6 +11,8 @@ using EVDARIA.Group.Core.DataAccess.ResponseViewModel;
 using Oracle.ManagedDataAccess.StandIn;
 using Xunit;
 
+using static EVDARIA.Group.Infrastructure.Tests.Calls;
+
 namespace EVDARIA.Group.Infrastructure.Tests
 {
     public class EWayBillRepositoryTests : IDisposable
@@ -27,8 +29,6 @@ namespace EVDARIA.Group.Infrastructure.Tests
 
         public void Dispose() => unitOfWork.Commit();
 
-        private static string Join(OracleCall c, params string[] names) => string.Join("|", names.Select(n => c[n]));
-
         // One cursor: columns and values in pairs, one row (none when no pairs are given).
         private static DataTable Row(params object[] pairs)
         {
@@ -41,7 +41,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         }
 
         // Registers a procedure of one cursor whose one row holds the named inputs, joined, under `column`.
-        private static void Echo(string name, string column, params string[] inputs) => OracleStandIn.Register(name, c => new[] { Row(column, Join(c, inputs)) });
+        private static void Echo(string name, string column, params string[] inputs) => OracleStandIn.Register(name, c => new[] { Row(column, Inputs(c, inputs)) });
 
         [Fact]
         public void CreditPolicyIsSavedAndChecked()
@@ -98,7 +98,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         {
             string saved = null;
             Echo(Pkg + "cp_get_kamdtl", "KAMNAME", "LOGIN_BRN", "CNORPAN");
-            OracleStandIn.Register(Pkg + "cp_save_kamdtl", c => { saved = Join(c, "LOGIN_BRN", "CNSNO", "CNSDT", "CNORPAN", "KAMNAME"); return new[] { Row() }; });
+            OracleStandIn.Register(Pkg + "cp_save_kamdtl", c => { saved = Inputs(c, "LOGIN_BRN", "CNSNO", "CNSDT", "CNORPAN", "KAMNAME"); return new[] { Row() }; });
 
             Assert.Equal("BOM|PAN", repository.GetKamDetails(new EwayBillKamDetailsRequestVM { LoginBranch = "BOM", CnorPan = "PAN" }).ewayBillKamDetails.Single().KAMNAME);
             Assert.Null(repository.SaveKamDetails(new EwayBillSaveKamDetails { LoginBranch = "BOM", CnsNo = "9", CnsDate = "d", CnorPan = "PAN", KamName = "K" }).Status_Message);
@@ -110,8 +110,8 @@ namespace EVDARIA.Group.Infrastructure.Tests
         {
             OracleStandIn.Register(Pkg + "cp_otherchrg_rate", c => new[]
             {
-                Row("CHRG_CODE", Join(c, "Payment_At", "bkg_brn", "dly_brn", "cnor_code", "basis", "cnee_code", "segment", "door_dly", "cnsdate"), "CHRG_RATE", Join(c, "ACTWT")),
-                Row("DDLY_KM", Join(c, "DDLY_KM", "DCLY_KM"), "DDLY_RATE", "4"),
+                Row("CHRG_CODE", Inputs(c, "Payment_At", "bkg_brn", "dly_brn", "cnor_code", "basis", "cnee_code", "segment", "door_dly", "cnsdate"), "CHRG_RATE", Inputs(c, "ACTWT")),
+                Row("DDLY_KM", Inputs(c, "DDLY_KM", "DCLY_KM"), "DDLY_RATE", "4"),
             });
             Echo(Pkg + "CP_CUST_WT", "CUST_WT", "BRN", "CCD");
 
@@ -125,7 +125,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         [Fact]
         public void ConsigneeDistanceAndBranchGstin()
         {
-            OracleStandIn.Register(Pkg + "cp_cnee_distance", c => { c["DISTANCE"] = Join(c, "BKGBRN", "DLYBRN", "CNEECD"); return null; });
+            OracleStandIn.Register(Pkg + "cp_cnee_distance", c => { c["DISTANCE"] = Inputs(c, "BKGBRN", "DLYBRN", "CNEECD"); return null; });
             OracleStandIn.Register("cp_GETBRN_GSTIN", c => { c["errm"] = "OK"; c["BRNGST"] = "27" + c["BRN"]; return new[] { Row() }; });
 
             Assert.Equal("BOM|DEL|C9", repository.GetCneeDist(new getCneeDistRequestModel { BKGBRN = "BOM", DLYBRN = "DEL", CNEECD = "C9" }).DISTANCE);
@@ -173,7 +173,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         public void SubmitCheck()
         {
             string seen = null;
-            OracleStandIn.Register(Pkg + "cp_submit_chk_new", c => { seen = Join(c, "bkg_brn", "ewbno", "ewbdate", "ewb_valid_dt", "dly_brn", "online_mr", "cnsbasis", "mrno", "mrdt", "segment", "cnor", "frt_rate", "old_frt_rate", "sac_hsn_code", "goods_exemp"); return new[] { Row() }; });
+            OracleStandIn.Register(Pkg + "cp_submit_chk_new", c => { seen = Inputs(c, "bkg_brn", "ewbno", "ewbdate", "ewb_valid_dt", "dly_brn", "online_mr", "cnsbasis", "mrno", "mrdt", "segment", "cnor", "frt_rate", "old_frt_rate", "sac_hsn_code", "goods_exemp"); return new[] { Row() }; });
 
             var result = repository.SaveCNS("996", "N", 7, "BOM", "E1", "d1", "d2", "DEL", "Y", 3, "M1", "d3", "S", 1.5, 2.5, "1");
 
@@ -185,9 +185,9 @@ namespace EVDARIA.Group.Infrastructure.Tests
         public void CustomerMobileAndOtp()
         {
             var seen = new System.Collections.Generic.List<string>();
-            OracleStandIn.Register("CP_CUSTMAST_PKG.cp_CHK_MOB_email", c => { seen.Add(Join(c, "CUSTTYPE", "CUSTCODE", "CUSTBRN", "CUST_PAN_NO", "cust_MOB_NO", "cust_emailid")); return new[] { Row() }; });
-            OracleStandIn.Register("CP_CUSTMAST_PKG.cp_save_otp", c => { seen.Add(Join(c, "CUSTCODE", "CUSTBRN", "CUST_PANNO", "MOB_NO", "MOB_VER", "EMAILID", "EMAILVER", "otp")); return new[] { Row() }; });
-            OracleStandIn.Register("CP_CUSTMAST_PKG.cp_VERIFY_otp", c => { seen.Add(Join(c, "CUSTCODE", "CUSTBRN", "CUST_PANNO", "MOB_NO", "otp")); return new[] { Row() }; });
+            OracleStandIn.Register("CP_CUSTMAST_PKG.cp_CHK_MOB_email", c => { seen.Add(Inputs(c, "CUSTTYPE", "CUSTCODE", "CUSTBRN", "CUST_PAN_NO", "cust_MOB_NO", "cust_emailid")); return new[] { Row() }; });
+            OracleStandIn.Register("CP_CUSTMAST_PKG.cp_save_otp", c => { seen.Add(Inputs(c, "CUSTCODE", "CUSTBRN", "CUST_PANNO", "MOB_NO", "MOB_VER", "EMAILID", "EMAILVER", "otp")); return new[] { Row() }; });
+            OracleStandIn.Register("CP_CUSTMAST_PKG.cp_VERIFY_otp", c => { seen.Add(Inputs(c, "CUSTCODE", "CUSTBRN", "CUST_PANNO", "MOB_NO", "otp")); return new[] { Row() }; });
 
             Assert.Null(repository.CheckCustomerMobileEmail("R", "1", "BOM", "P", "98", "a@x", "1").Status_Message);
             Assert.Null(repository.SaveCustomerMobileOtp("1", "BOM", "P", "98", "Y", "a@x", "N", "123", "1").Status_Message);
@@ -200,7 +200,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         {
             string seen = null;
             OracleStandIn.Register("insert into evdaria_sms_log(SMS_MESS, RECIEVERNO, SEND_TIME, AUD_BRANCH, AUD_USER, STATUS) values(:SMS_MESS,:RECIEVERNO,sysdate,:AUD_BRANCH,:AUD_USER, :STATUS)",
-                c => { seen = Join(c, "SMS_MESS", "RECIEVERNO", "AUD_BRANCH", "AUD_USER", "STATUS"); return null; });
+                c => { seen = Inputs(c, "SMS_MESS", "RECIEVERNO", "AUD_BRANCH", "AUD_USER", "STATUS"); return null; });
 
             Assert.Equal("SUCCESS", repository.SaveSmsLog("Hello", "98", "BOM", "u", "S", "1").Status_Message);
             Assert.Equal("Hello|98|BOM|u|S", seen);
@@ -216,7 +216,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
 
         private static void RegisterSave(string name, Func<OracleCall, string> message, System.Collections.Generic.List<string> seen) => OracleStandIn.Register(name, c =>
         {
-            seen.Add(Join(c, "ecnsno", "cns_no", "lcl_flag", "com_flag", "cnee_code", "ewbno", "ewb_valid_dt", "BILLING_CUST_CODE", "SCS_CUST_CODE", "DIVISION_CODE", "cnee_phone", "paymentat")
+            seen.Add(Inputs(c, "ecnsno", "cns_no", "lcl_flag", "com_flag", "cnee_code", "ewbno", "ewb_valid_dt", "BILLING_CUST_CODE", "SCS_CUST_CODE", "DIVISION_CODE", "cnee_phone", "paymentat")
                 + (c.Name.EndsWith("multi") ? "|" + string.Join(",", (string[])c["D_EWBNO"]) + "|" + string.Join(",", (double[])c["D_DECVAL"]) : ""));
             c["err_msg"] = message(c);
             return null;
@@ -303,7 +303,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
 
             // GetCneeDtl1 reads two cursors from cp_cnor_cnee, which declares one (p_CUST): the second read fails.
             string seen = null;
-            OracleStandIn.Register(Pkg + "cp_cnor_cnee", c => { seen = Join(c, "BRN", "CUST_GSTIN", "CUSTNAME", "TYP"); return new[] { Row("CUSTCD", "C1") }; });
+            OracleStandIn.Register(Pkg + "cp_cnor_cnee", c => { seen = Inputs(c, "BRN", "CUST_GSTIN", "CUSTNAME", "TYP"); return new[] { Row("CUSTCD", "C1") }; });
             Assert.ThrowsAny<ObjectDisposedException>(() => repository.GetCneeDtl1("BOM", "G", "Acme", "T"));
             Assert.Equal("BOM|G|Acme|T", seen);
             OracleStandIn.Register(Pkg + "cp_TOWN_NAME", c => throw new InvalidOperationException("down"));

@@ -4,6 +4,8 @@ using Oracle.ManagedDataAccess.StandIn;
 using Xunit;
 using static EVDARIA.Group.Common.RequestModel.EnrouteAdviceV1RequestVM;
 
+using static EVDARIA.Group.Infrastructure.Tests.Calls;
+
 namespace EVDARIA.Group.Infrastructure.Tests
 {
     public class EnrouteAdviceV1RepositoryTests : RepositoryTests<IEnrouteAdviceV1Repository>

@@ -5,6 +5,8 @@ using EVDARIA.Group.Core.DataAccess.RepositoryInterface;
 using Oracle.ManagedDataAccess.StandIn;
 using Xunit;
 
+using static EVDARIA.Group.Infrastructure.Tests.Calls;
+
 namespace EVDARIA.Group.Infrastructure.Tests
 {
     public class LoadTallyReportRepositoryTests : IDisposable
@@ -20,15 +22,13 @@ namespace EVDARIA.Group.Infrastructure.Tests
 
         public void Dispose() => unitOfWork.Commit();
 
-        private static string J(OracleCall c, params string[] names) => string.Join("|", names.Select(n => c[n]));
-
         [Fact]
         public void PickupPointsAndShipTosOfACustomer()
         {
             OracleStandIn.Register("cp_loadtally_rpt.CUSTCD_SELECTEDINDEXCHANGED", c => new object[]
             {
-                new[] { new { PKPCD = J(c, "CUSTCD") + "-P", PKPNM = "Pickup" } },
-                new[] { new { SHIPTOCD = J(c, "CUSTCD") + "-S", SHIPTONM = "Ship to" } },
+                new[] { new { PKPCD = Inputs(c, "CUSTCD") + "-P", PKPNM = "Pickup" } },
+                new[] { new { SHIPTOCD = Inputs(c, "CUSTCD") + "-S", SHIPTONM = "Ship to" } },
             });
 
             var result = repository.LoadTallyReportCustCodeChangeList(new LoadTallyReportCustCodeChangeRequestVM { CustomerCode = "C1" });
@@ -40,7 +40,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         [Fact]
         public void ExcelRows()
         {
-            OracleStandIn.Register("cp_loadtally_rpt.BTN_EXCL", c => new[] { new[] { new { BRNCD = J(c, "LGNBRN", "CUSTCD", "SHIPTO"), SHIPTO = "S1" } } });
+            OracleStandIn.Register("cp_loadtally_rpt.BTN_EXCL", c => new[] { new[] { new { BRNCD = Inputs(c, "LGNBRN", "CUSTCD", "SHIPTO"), SHIPTO = "S1" } } });
 
             var result = repository.LoadTallyReportExcelDataList(new LoadTallyReportExcelDataRequestVM { LoginBranch = "BOM", CustomerCode = "C1", ShipTo = "S1" });
 
@@ -52,7 +52,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         {
             OracleStandIn.Register("cp_loadtally_rpt.PAGE_LAOD", c =>
             {
-                c["FLG"] = "F:" + J(c, "LGNBRN", "CUSTCD");
+                c["FLG"] = "F:" + Inputs(c, "LGNBRN", "CUSTCD");
                 return new object[] { new[] { new { BRNCD = c["LGNBRN"], BRNNM = "Mumbai" } }, new[] { new { SHIPTOCD = "S1", SHIPTONM = "Ship" } }, new[] { new { PKPCD = "P1", PKPNM = "Pick" } } };
             });
 
@@ -65,7 +65,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         [Fact]
         public void ManifestNumbers()
         {
-            OracleStandIn.Register("cp_loadtally_rpt.GET_MENIFESTNO", c => new[] { new[] { new { MFNO = J(c, "CUSTCD", "FDATE", "TDATE"), MFDT = c["TDATE"] } } });
+            OracleStandIn.Register("cp_loadtally_rpt.GET_MENIFESTNO", c => new[] { new[] { new { MFNO = Inputs(c, "CUSTCD", "FDATE", "TDATE"), MFDT = c["TDATE"] } } });
 
             var result = repository.LoadTallyReportMenifestList(new LoadTallyReportMenifestRequestVM { CustomerCode = "C1", FromeDate = "01-12-2026", ToDate = "05-12-2026" });
 
@@ -75,7 +75,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         [Fact]
         public void FirstMisReport()
         {
-            OracleStandIn.Register("cp_loadtally_rpt.BTN_MIS1", c => new[] { new[] { new { BRNCD = J(c, "LGNBRN"), CUSTCD = "C1" } } });
+            OracleStandIn.Register("cp_loadtally_rpt.BTN_MIS1", c => new[] { new[] { new { BRNCD = Inputs(c, "LGNBRN"), CUSTCD = "C1" } } });
 
             var result = repository.LoadTallyReportMis1List(new LoadTallyReportMis1RequestVM { LoginBranch = "BOM" });
 
@@ -88,7 +88,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
             OracleStandIn.Register("cp_loadtally_rpt.BTN_MIS2", c =>
             {
                 c["FLGSTA"] = "Y";
-                return new[] { new[] { new { BRNCD = J(c, "LGNBRN", "BRNCD", "CUSTCD", "PUSER", "FDATE", "TDATE"), CUSTCD = c["CUSTCD"] } } };
+                return new[] { new[] { new { BRNCD = Inputs(c, "LGNBRN", "BRNCD", "CUSTCD", "PUSER", "FDATE", "TDATE"), CUSTCD = c["CUSTCD"] } } };
             });
 
             var result = repository.LoadTallyReportMis2List(new LoadTallyReportMis2RequestVM { LoginBranch = "BOM", BranchCode = "PNQ", CustomerCode = "C1", Puser = "U1", FromDate = "01-12-2026", ToDate = "05-12-2026" });

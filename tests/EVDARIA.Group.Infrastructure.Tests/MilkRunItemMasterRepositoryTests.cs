@@ -5,6 +5,8 @@ using EVDARIA.Group.Core.DataAccess.RepositoryInterface;
 using Oracle.ManagedDataAccess.StandIn;
 using Xunit;
 
+using static EVDARIA.Group.Infrastructure.Tests.Calls;
+
 namespace EVDARIA.Group.Infrastructure.Tests
 {
     public class MilkRunItemMasterRepositoryTests : IDisposable
@@ -20,17 +22,14 @@ namespace EVDARIA.Group.Infrastructure.Tests
 
         public void Dispose() => unitOfWork.Commit();
 
-        private static string J(OracleCall c, params string[] names) =>
-            string.Join("|", names.Select(n => c[n] is Array a ? string.Join(",", a.Cast<object>()) : c[n]));
-
         [Fact]
         public void BranchSupplierCustomerAndItemLists()
         {
             OracleStandIn.Register("CP_MILK_RUN_MAST.LOAD_DATA", c => new[] { new[] { new { CUSTCD = c["V_BRN"] + "01", CUSTNM = "First" } } });
-            OracleStandIn.Register("CP_MILK_RUN_MAST.DRPCUST", c => new[] { new[] { new { SUPPCD = J(c, "V_BRN", "V_CCD"), SUPPNM = "Supplier" } } });
-            OracleStandIn.Register("CP_MILK_RUN_MAST.GET_CUST", c => new[] { new[] { new { CUSTCD = "C1", CUSTNM = "Cust", BRNCD = J(c, "V_BRN", "LGNBRN") } } });
-            OracleStandIn.Register("CP_MILK_RUN_MAST.TXT_ITEM", c => new[] { new[] { new { ITEMCODE = c["V_TXT_ITEM"] + "1", DESCRIPTION = J(c, "V_BRN", "V_CCD"), SUPPCD = c["V_SUPP"] } } });
-            OracleStandIn.Register("CP_MILK_RUN_MAST.DRP_SUPP", c => new[] { new[] { new { ITEMCODE = c["DRP_OLD"], DESCRIPTION = J(c, "V_BRN", "V_CCD"), SUPPCD = c["V_SUPP"] } } });
+            OracleStandIn.Register("CP_MILK_RUN_MAST.DRPCUST", c => new[] { new[] { new { SUPPCD = Inputs(c, "V_BRN", "V_CCD"), SUPPNM = "Supplier" } } });
+            OracleStandIn.Register("CP_MILK_RUN_MAST.GET_CUST", c => new[] { new[] { new { CUSTCD = "C1", CUSTNM = "Cust", BRNCD = Inputs(c, "V_BRN", "LGNBRN") } } });
+            OracleStandIn.Register("CP_MILK_RUN_MAST.TXT_ITEM", c => new[] { new[] { new { ITEMCODE = c["V_TXT_ITEM"] + "1", DESCRIPTION = Inputs(c, "V_BRN", "V_CCD"), SUPPCD = c["V_SUPP"] } } });
+            OracleStandIn.Register("CP_MILK_RUN_MAST.DRP_SUPP", c => new[] { new[] { new { ITEMCODE = c["DRP_OLD"], DESCRIPTION = Inputs(c, "V_BRN", "V_CCD"), SUPPCD = c["V_SUPP"] } } });
 
             Assert.Equal("BOM01", repository.MilkRunItemMasterBranchDataList(new MilkRunItemMasterBranchDataRequestVM { BranchCode = "BOM" }).milkRunItemMasterBranchDatas.Single().CUSTCD);
             Assert.Equal("BOM|42", repository.MilkRunItemMasterSupplierDataList(new MilkRunItemMasterSupplierDataRequestVM { BranchCode = "BOM", CustomerCode = 42 }).milkRunItemMasterSupplierDatas.Single().SUPPCD);
@@ -47,7 +46,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
             string seen = null;
             OracleStandIn.Register("CP_MILK_RUN_MAST.BTN_SUBMIT", c =>
             {
-                seen = J(c, "V_SUPP", "V_BRN", "V_CCD", "LGNUSR", "V_GRP", "V_ItemCode", "V_DISC", "V_PKG", "V_WTUOM", "V_VolUOM", "V_BATCHNO", "V_BATCHDT", "V_EFFECTFRM", "V_EFFECTTO",
+                seen = Inputs(c, "V_SUPP", "V_BRN", "V_CCD", "LGNUSR", "V_GRP", "V_ItemCode", "V_DISC", "V_PKG", "V_WTUOM", "V_VolUOM", "V_BATCHNO", "V_BATCHDT", "V_EFFECTFRM", "V_EFFECTTO",
                     "V_NETWT", "V_GRWT", "V_LNGTH", "V_WIDTH", "V_HIGH", "V_PackCode", "V_CMT", "V_SKU_MODEL", "V_SKU_DOCK_CODE", "V_ITEM_VALUE", "V_IsValid", "V_STACKABLE", "V_FLAG");
                 return null;
             });

@@ -5,6 +5,8 @@ using EVDARIA.Group.Core.DataAccess.RepositoryInterface;
 using Oracle.ManagedDataAccess.StandIn;
 using Xunit;
 
+using static EVDARIA.Group.Infrastructure.Tests.Calls;
+
 namespace EVDARIA.Group.Infrastructure.Tests
 {
     public class PickUpSheetPrintingRepositoryTests : IDisposable
@@ -20,12 +22,10 @@ namespace EVDARIA.Group.Infrastructure.Tests
 
         public void Dispose() => unitOfWork.Commit();
 
-        private static string J(OracleCall c, params string[] names) => string.Join("|", names.Select(n => c[n]));
-
         [Fact]
         public void CustomersOfAPickupBranch()
         {
-            OracleStandIn.Register("CP_PCKUPSHT_PRINT.GET_CUSTDTL", c => new[] { new[] { new { CUSTCD = J(c, "PKUPBRN") + "01", CUSTNM = "Acme" } } });
+            OracleStandIn.Register("CP_PCKUPSHT_PRINT.GET_CUSTDTL", c => new[] { new[] { new { CUSTCD = Inputs(c, "PKUPBRN") + "01", CUSTNM = "Acme" } } });
 
             var row = repository.PickUpSheetPrintingCustomerDetailsList(new PickUpSheetPrintingCustomerDetailsRequestVM { PickUpBranch = "BOM" }).pickUpSheetPrintingCustomerDetails.Single();
 
@@ -35,7 +35,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         [Fact]
         public void Branches()
         {
-            OracleStandIn.Register("CP_PCKUPSHT_PRINT.GET_BRN", c => new[] { new[] { new { BRNCD = J(c, "XDOCBRN"), BRNNM = "Mumbai" } } });
+            OracleStandIn.Register("CP_PCKUPSHT_PRINT.GET_BRN", c => new[] { new[] { new { BRNCD = Inputs(c, "XDOCBRN"), BRNNM = "Mumbai" } } });
 
             var row = repository.PickUpSheetPrintingGetBranchList(new PickUpSheetPrintingGetBranchRequestVM { BranchCode = "BOM" }).pickUpSheetPrintingGetBranches.Single();
 
@@ -45,7 +45,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         [Fact]
         public void PickupsOfACustomer()
         {
-            OracleStandIn.Register("CP_PCKUPSHT_PRINT.GET_PKPSDTL", c => new[] { new[] { new { PKPNO = J(c, "PKUPBRN", "CUSTCD", "FDATE", "TDATE"), PKPDT = c["FDATE"] } } });
+            OracleStandIn.Register("CP_PCKUPSHT_PRINT.GET_PKPSDTL", c => new[] { new[] { new { PKPNO = Inputs(c, "PKUPBRN", "CUSTCD", "FDATE", "TDATE"), PKPDT = c["FDATE"] } } });
 
             var row = repository.PickUpSheetPrintingPickDetailsList(new PickUpSheetPrintingPickDetailsRequestVM { PickupBranch = "BOM", CustomerCode = "C1", FromDate = "01-12-2026", ToDate = "05-12-2026" }).pickUpSheetPrintingPickDetails.Single();
 
@@ -58,7 +58,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
             OracleStandIn.Register("CP_PCKUPSHT_PRINT.PRINT_MRN", c =>
             {
                 c["GSTINNO"] = "27" + c["BRNCD"];
-                return new object[] { new[] { new { BRNCD = J(c, "LGNBRN", "BRNCD", "PKPNO", "PKPDT", "PBRN", "PUSER", "MTRNO"), BRNNM = "Mumbai" } }, new[] { new { PKPNO = c["PKPNO"], PKPDT = c["PKPDT"] } }, new[] { new { MTRNO = c["MTRNO"], CUSTNM = "Acme" } } };
+                return new object[] { new[] { new { BRNCD = Inputs(c, "LGNBRN", "BRNCD", "PKPNO", "PKPDT", "PBRN", "PUSER", "MTRNO"), BRNNM = "Mumbai" } }, new[] { new { PKPNO = c["PKPNO"], PKPDT = c["PKPDT"] } }, new[] { new { MTRNO = c["MTRNO"], CUSTNM = "Acme" } } };
             });
 
             var result = repository.PickUpSheetPrintingPrintMrnList(new PickUpSheetPrintingPrintMrnRequestVM { LoginBranch = "BOM", BranchCode = "PNQ", PkpNo = "7", PkpDate = "01-12-2026", PkpBranch = "PNQ", Puser = "U1", MtrNo = "M9" });
@@ -71,7 +71,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         [Fact]
         public void PickupPrintGivesThreeLists()
         {
-            OracleStandIn.Register("CP_PCKUPSHT_PRINT.PRINT_PKP", c => new object[] { new[] { new { BRNCD = J(c, "BRNCD", "PKPNO", "PKPDT"), BRNNM = "Mumbai" } }, new[] { new { CUSTCD = "C1", CUSTNM = "Acme" } }, new[] { new { PKPNO = c["PKPNO"], PKPDT = c["PKPDT"] } } });
+            OracleStandIn.Register("CP_PCKUPSHT_PRINT.PRINT_PKP", c => new object[] { new[] { new { BRNCD = Inputs(c, "BRNCD", "PKPNO", "PKPDT"), BRNNM = "Mumbai" } }, new[] { new { CUSTCD = "C1", CUSTNM = "Acme" } }, new[] { new { PKPNO = c["PKPNO"], PKPDT = c["PKPDT"] } } });
 
             var result = repository.PickUpSheetPrintingPrintPickupList(new PickUpSheetPrintingPrintPickupRequestVM { BranchCode = "BOM", PkpNo = "7", PkpDate = "01-12-2026" });
 

@@ -5,6 +5,8 @@ using EVDARIA.Group.Core.DataAccess.RepositoryInterface;
 using Oracle.ManagedDataAccess.StandIn;
 using Xunit;
 
+using static EVDARIA.Group.Infrastructure.Tests.Calls;
+
 namespace EVDARIA.Group.Infrastructure.Tests
 {
     public class PickupSuppEventRepositoryTests : IDisposable
@@ -20,12 +22,10 @@ namespace EVDARIA.Group.Infrastructure.Tests
 
         public void Dispose() => unitOfWork.Commit();
 
-        private static string J(OracleCall c, params string[] names) => string.Join("|", names.Select(n => c[n] is Array a ? string.Join(",", a.Cast<object>()) : c[n]?.ToString()));
-
         [Fact]
         public void EventsOfAPickup()
         {
-            OracleStandIn.Register("CP_PCKUP_SUPP_EVENT.PCKUP_EVENT", c => new[] { new[] { new { PCKNO = J(c, "V_PCKNO", "V_PCKDT", "V_PCKBRN"), PCKDT = c["V_PCKDT"], PCKBRN = c["V_PCKBRN"] } } });
+            OracleStandIn.Register("CP_PCKUP_SUPP_EVENT.PCKUP_EVENT", c => new[] { new[] { new { PCKNO = Inputs(c, "V_PCKNO", "V_PCKDT", "V_PCKBRN"), PCKDT = c["V_PCKDT"], PCKBRN = c["V_PCKBRN"] } } });
 
             var row = repository.GetPickupSuppEventData(new PickupSuppEventRequestVM.PickupSuppEventData { V_PCKNO = 7, V_PCKDT = "01-12-2026", V_PCKBRN = "BOM" }).pickupSuppEventsDatas.Single();
 
@@ -35,7 +35,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         [Fact]
         public void PickupsToShow()
         {
-            OracleStandIn.Register("CP_PCKUP_SUPP_EVENT.GET_DATA", c => new[] { new[] { new { PCKNO = J(c, "R_TYP", "V_FRMDT", "V_TODT", "V_BRN", "V_GCC"), PCKBRN = c["V_BRN"] } } });
+            OracleStandIn.Register("CP_PCKUP_SUPP_EVENT.GET_DATA", c => new[] { new[] { new { PCKNO = Inputs(c, "R_TYP", "V_FRMDT", "V_TODT", "V_BRN", "V_GCC"), PCKBRN = c["V_BRN"] } } });
 
             var row = repository.GetPickupSuppEventGetData(new PickupSuppEventRequestVM.PickupSuppEventGetData { R_TYP = "P", V_FRMDT = "01-12-2026", V_TODT = "05-12-2026", V_BRN = "BOM", V_GCC = "G1" }).pickupSuppEventShowDatas.Single();
 
@@ -45,7 +45,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         [Fact]
         public void LoadDataOfACustomer()
         {
-            OracleStandIn.Register("CP_PCKUP_SUPP_EVENT.LOAD_DATA", c => new[] { new[] { new { CUSTCD = J(c, "V_CCD"), CUSTNM = "Acme" } } });
+            OracleStandIn.Register("CP_PCKUP_SUPP_EVENT.LOAD_DATA", c => new[] { new[] { new { CUSTCD = Inputs(c, "V_CCD"), CUSTNM = "Acme" } } });
 
             var row = repository.GetPickupSuppEventLoadData(new PickupSuppEventRequestVM.PickupSuppEventLoad { V_CCD = "C1" }).pickupSuppEventLoadDatas.Single();
 
@@ -58,7 +58,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
             string saved = null;
             OracleStandIn.Register("CP_PCKUP_SUPP_EVENT.SAVE_BTN", c =>
             {
-                saved = J(c, "LGNUSR", "V_SUPP_I", "V_SUPP_O", "V_PLAN_I", "V_PLAN_O", "V_BRN", "V_CCD", "V_PCKNO", "V_PCKDT", "V_SUPCD", "V_REGIS");
+                saved = Inputs(c, "LGNUSR", "V_SUPP_I", "V_SUPP_O", "V_PLAN_I", "V_PLAN_O", "V_BRN", "V_CCD", "V_PCKNO", "V_PCKDT", "V_SUPCD", "V_REGIS");
                 c["MSG"] = "Record Saved Successfully !";
                 return null;
             });

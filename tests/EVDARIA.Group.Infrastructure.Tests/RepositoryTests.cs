@@ -1,6 +1,4 @@
 using System;
-using System.Linq;
-using Oracle.ManagedDataAccess.StandIn;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
@@ -17,9 +15,5 @@ namespace EVDARIA.Group.Infrastructure.Tests
         }
 
         public void Dispose() => unitOfWork.Commit();
-
-        /// <summary>The values of the named inputs of a call, joined with '|': what the procedure received.</summary>
-        protected static string Inputs(OracleCall call, params string[] names) =>
-            string.Join("|", names.Select(n => call[n] is Array a ? string.Join(",", a.Cast<object>()) : call[n]));
     }
 }

@@ -6,6 +6,8 @@ using Oracle.ManagedDataAccess.StandIn;
 using Xunit;
 using static EVDARIA.Group.Common.RequestModel.SRSInventoryAppRequestVM;
 
+using static EVDARIA.Group.Infrastructure.Tests.Calls;
+
 namespace EVDARIA.Group.Infrastructure.Tests
 {
     public class SRSInventoryAppRepositoryTests : IDisposable
@@ -21,10 +23,6 @@ namespace EVDARIA.Group.Infrastructure.Tests
         }
 
         public void Dispose() => unitOfWork.Commit();
-
-        // The inputs named, as the procedure received them: arrays joined by '+', inputs by '|'.
-        private static string Got(OracleCall call, string names) =>
-            string.Join("|", names.Split(',').Select(n => call[n] is Array a ? string.Join("+", a.Cast<object>()) : call[n]));
 
         [Fact]
         public void GridOfACostCentreWithItsUrl()

@@ -6,6 +6,8 @@ using Oracle.ManagedDataAccess.StandIn;
 using Xunit;
 using static EVDARIA.Group.Common.RequestModel.SRSWorkOrderCreationRequestVM;
 
+using static EVDARIA.Group.Infrastructure.Tests.Calls;
+
 namespace EVDARIA.Group.Infrastructure.Tests
 {
     public class SRSWorkOrderCreationRepositoryTests : IDisposable
@@ -20,9 +22,6 @@ namespace EVDARIA.Group.Infrastructure.Tests
         }
 
         public void Dispose() => unitOfWork.Commit();
-
-        private static string J(OracleCall c, params string[] names) =>
-            string.Join("|", names.Select(n => c[n] is Array a ? string.Join(",", a.Cast<object>()) : c[n]));
 
         [Fact]
         public void BatteryItemsAndJobs()
@@ -75,7 +74,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
             string seen = null;
             OracleStandIn.Register("cp_srs_work_order_creation.SAVE_WO", c =>
             {
-                seen = J(c, "LGNBRN", "LRYNO", "JOBBRN", "JOBDT", "DIVCD", "WO_DATE", "PUSER", "VNDCD", "MECHANIC", "LABRFLAG", "ITMCD", "APPQTY", "APPRATE", "SRNO", "APPAMT", "LABAMT", "BATTRYNO", "BATTEXPDT",
+                seen = Inputs(c, "LGNBRN", "LRYNO", "JOBBRN", "JOBDT", "DIVCD", "WO_DATE", "PUSER", "VNDCD", "MECHANIC", "LABRFLAG", "ITMCD", "APPQTY", "APPRATE", "SRNO", "APPAMT", "LABAMT", "BATTRYNO", "BATTEXPDT",
                     "ITMGRP", "BAT_HDI", "NEWTYRENO", "NEWTYREPOSITION", "OLDTYRENO", "OLDTYREBRAND", "OLDTYREMODEL", "OLDTYRETYPE", "REASON");
                 c["PKPS_NO"] = "WO/" + c["LRYNO"];
                 c["BATVLT"] = 12.6;

@@ -5,6 +5,8 @@ using EVDARIA.Group.Core.DataAccess.RepositoryInterface;
 using Oracle.ManagedDataAccess.StandIn;
 using Xunit;
 
+using static EVDARIA.Group.Infrastructure.Tests.Calls;
+
 namespace EVDARIA.Group.Infrastructure.Tests
 {
     public class SchedulePrintRepositoryTests : IDisposable
@@ -20,12 +22,10 @@ namespace EVDARIA.Group.Infrastructure.Tests
 
         public void Dispose() => unitOfWork.Commit();
 
-        private static string J(OracleCall c, params string[] names) => string.Join("|", names.Select(n => c[n]));
-
         [Fact]
         public void Vouchers()
         {
-            OracleStandIn.Register("CP_VOUCHER_PRINT.VOU_DATA", c => new[] { new[] { new { VOUNO = J(c, "ACYRCD", "BRNCD", "VOUTYP", "FDATE", "TDATE", "APPFLG"), VOUDT = c["FDATE"] } } });
+            OracleStandIn.Register("CP_VOUCHER_PRINT.VOU_DATA", c => new[] { new[] { new { VOUNO = Inputs(c, "ACYRCD", "BRNCD", "VOUTYP", "FDATE", "TDATE", "APPFLG"), VOUDT = c["FDATE"] } } });
 
             var result = repository.getVoucherPrint_GetData(new VouchePrintRequestModel_GetVoudata { ACYRCD = 26, BRNCD = "BOM", VOUTYP = "J", FDATE = "01-12-2026", TDATE = "05-12-2026", APPFLG = "Y" });
 
@@ -36,7 +36,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         public void ItcRegisterProcessAndExport()
         {
             string processed = null;
-            OracleStandIn.Register("CP_ITC_REGISTER.BTNPROCESS", c => { processed = J(c, "RDRRCM", "YEARCODE", "FDATE", "TDATE"); return null; });
+            OracleStandIn.Register("CP_ITC_REGISTER.BTNPROCESS", c => { processed = Inputs(c, "RDRRCM", "YEARCODE", "FDATE", "TDATE"); return null; });
             OracleStandIn.Register("CP_ITC_REGISTER.BTNEXPORT", c => new[] { new[] { new { INVNO = "I" + processed, INVDT = "05-12-2026" } } });
 
             var process = repository.getItc_Register_dataprocess(new Itc_Register_dataprocess { RDRRCM = "R", YEARCODE = "26", FDATE = "01-12-2026", TDATE = "05-12-2026" });
@@ -50,7 +50,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         [Fact]
         public void PageLoadRegionsAndAccountCentres()
         {
-            OracleStandIn.Register("cp_schedule_print.PAGELOAD", c => new object[] { new[] { new { RGNCD = J(c, "BRNTYP", "DIVCD"), RGNNM = "West" } }, new[] { new { ACNTRCD = "A1", ACNTRNM = "Acc" } } });
+            OracleStandIn.Register("cp_schedule_print.PAGELOAD", c => new object[] { new[] { new { RGNCD = Inputs(c, "BRNTYP", "DIVCD"), RGNNM = "West" } }, new[] { new { ACNTRCD = "A1", ACNTRNM = "Acc" } } });
 
             var result = repository.getSchedulePrint_GetPageload(new Schedule_print_pageload { BRNTYP = "R", DIVCD = "4" });
 
@@ -60,7 +60,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         [Fact]
         public void AccountCentresOfARegion()
         {
-            OracleStandIn.Register("cp_schedule_print.GET_ACNTR", c => new[] { new[] { new { ACNTRCD = J(c, "RGNCD") + "1", ACNTRNM = "Acc" } } });
+            OracleStandIn.Register("cp_schedule_print.GET_ACNTR", c => new[] { new[] { new { ACNTRCD = Inputs(c, "RGNCD") + "1", ACNTRNM = "Acc" } } });
 
             Assert.Equal("W1", repository.getSchedulePrint_GetAcenter(new Schedule_print_acenter { RGNCD = "W" }).SchedulePrint_accenterlist.Single().ACNTRCD);
         }
@@ -68,7 +68,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         [Fact]
         public void BranchesOfARegion()
         {
-            OracleStandIn.Register("cp_schedule_print.GET_BRNDTL", c => new[] { new[] { new { BRNCD = J(c, "DIVCD", "RGNCD"), BRNNM = "Br" } } });
+            OracleStandIn.Register("cp_schedule_print.GET_BRNDTL", c => new[] { new[] { new { BRNCD = Inputs(c, "DIVCD", "RGNCD"), BRNNM = "Br" } } });
 
             Assert.Equal("4|W", repository.getSchedulePrint_GetBrnData(new Schedule_print_brndata { DIVCD = "4", RGNCD = "W" }).SchedulePrint_brndatalist.Single().BRNCD);
         }
@@ -76,8 +76,8 @@ namespace EVDARIA.Group.Infrastructure.Tests
         [Fact]
         public void ScheduleAndAccountBranchExcel()
         {
-            OracleStandIn.Register("cp_schedule_print.BTN_SCHEDULE_EXL", c => new[] { new[] { new { RGNCD = J(c, "ACYRCD", "DIVCD", "TDATE", "RGNCD", "ACNTRCD", "GSTIN"), GSTIN = c["GSTIN"] } } });
-            OracleStandIn.Register("cp_schedule_print.BTN_ACCOUNTBRN_EXL", c => new[] { new[] { new { RGNCD = J(c, "ACYRCD", "DIVCD", "TDATE", "RGNCD", "ACNTRCD"), ACNTRCD = c["ACNTRCD"] } } });
+            OracleStandIn.Register("cp_schedule_print.BTN_SCHEDULE_EXL", c => new[] { new[] { new { RGNCD = Inputs(c, "ACYRCD", "DIVCD", "TDATE", "RGNCD", "ACNTRCD", "GSTIN"), GSTIN = c["GSTIN"] } } });
+            OracleStandIn.Register("cp_schedule_print.BTN_ACCOUNTBRN_EXL", c => new[] { new[] { new { RGNCD = Inputs(c, "ACYRCD", "DIVCD", "TDATE", "RGNCD", "ACNTRCD"), ACNTRCD = c["ACNTRCD"] } } });
             var request = new Schedule_print_excel { ACYRCD = "26", DIVCD = "4", TDATE = "05-12-2026", RGNCD = "W", ACNTRCD = "A1", GSTIN = "27AAA" };
 
             var schedule = repository.getSchedulePrint_GetExcel(request).SchedulePrint_excellist.Single();
@@ -90,7 +90,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         [Fact]
         public void GstinReport()
         {
-            OracleStandIn.Register("cp_schedule_print.BTN_GSTIN", c => new[] { new[] { new { BRNCD = J(c, "ACYRCD", "DIVCD", "BRNCD", "TDATE", "RGNCD", "ACNTRCD", "GSTINNO"), GSTINNO = c["GSTINNO"] } } });
+            OracleStandIn.Register("cp_schedule_print.BTN_GSTIN", c => new[] { new[] { new { BRNCD = Inputs(c, "ACYRCD", "DIVCD", "BRNCD", "TDATE", "RGNCD", "ACNTRCD", "GSTINNO"), GSTINNO = c["GSTINNO"] } } });
 
             var row = repository.getSchedulePrint_GetGstin(new Schedule_print_gstin { ACYRCD = "26", DIVCD = "4", BRNCD = "BOM", TDATE = "05-12-2026", RGNCD = "W", ACNTRCD = "A1", GSTINNO = "27AAA" }).SchedulePrint_gstinlist.Single();
 

@@ -6,6 +6,8 @@ using Oracle.ManagedDataAccess.StandIn;
 using Xunit;
 using static EVDARIA.Group.Common.RequestModel.SrsInventoryReqRequestVM;
 
+using static EVDARIA.Group.Infrastructure.Tests.Calls;
+
 namespace EVDARIA.Group.Infrastructure.Tests
 {
     public class SrsInventoryReqRepositoryTests : IDisposable
@@ -21,16 +23,13 @@ namespace EVDARIA.Group.Infrastructure.Tests
 
         public void Dispose() => unitOfWork.Commit();
 
-        private static string J(OracleCall c, params string[] names) =>
-            string.Join("|", names.Select(n => c[n] is Array a ? string.Join(",", a.Cast<object>()) : c[n]));
-
         [Fact]
         public void ListsComeBackWithCode200()
         {
             OracleStandIn.Register("cp_srs_inventory_req.GET_BRN", c => new[] { new[] { new { BRNCD = c["ACNTRCD"] + "1", BRNNM = "One" }, new { BRNCD = c["ACNTRCD"] + "2", BRNNM = "Two" } } });
             OracleStandIn.Register("cp_srs_inventory_req.GET_FUELBRN", c => new[] { new[] { new { FUELBRN = c["FUELBRN"], BRNNM = "Fuel" } } });
-            OracleStandIn.Register("cp_srs_inventory_req.GRID_BIND", c => new[] { new[] { new { ITMCD = c["TYP"] + "1", ITMDES = "Oil", RATE = J(c, "VRATE", "MINRATE") } } });
-            OracleStandIn.Register("cp_srs_inventory_req.GET_SUPP_CODE", c => new[] { new[] { new { SUPPCD = J(c, "TYP", "BRNCD"), SUPPNM = "Supp" } } });
+            OracleStandIn.Register("cp_srs_inventory_req.GRID_BIND", c => new[] { new[] { new { ITMCD = c["TYP"] + "1", ITMDES = "Oil", RATE = Inputs(c, "VRATE", "MINRATE") } } });
+            OracleStandIn.Register("cp_srs_inventory_req.GET_SUPP_CODE", c => new[] { new[] { new { SUPPCD = Inputs(c, "TYP", "BRNCD"), SUPPNM = "Supp" } } });
 
             var branches = repository.GetSrsInventoryReqBranches(new SrsInventoryReqBranches { ACNTRCD = "A" });
             Assert.Equal(new[] { "A1", "A2" }, branches.srsInventoryReqBranchDatas.Select(b => b.BRNCD));
@@ -44,7 +43,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         [Fact]
         public void RefNoAndTyreQuantitiesFromOutputs()
         {
-            OracleStandIn.Register("cp_srs_inventory_req.GET_REFNO", c => { c["UPDNO"] = J(c, "BRNCD", "DTYP").Length; return null; });
+            OracleStandIn.Register("cp_srs_inventory_req.GET_REFNO", c => { c["UPDNO"] = Inputs(c, "BRNCD", "DTYP").Length; return null; });
             OracleStandIn.Register("cp_srs_inventory_req.TYREALLOWQTY", c => { c["TOTQTY"] = ((string)c["BRNCD"]).Length; c["TYREQTY"] = 2; return null; });
 
             var refNo = repository.GetSrsInventoryReqRefNo(new SrsInventoryReqRefNo { BRNCD = "BOM", DTYP = "IR" });
@@ -59,7 +58,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
             string seen = null;
             OracleStandIn.Register("cp_srs_inventory_req.SAVE_INV", c =>
             {
-                seen = J(c, "ITMCD", "ITMDES", "ACCD", "RATE", "MINRATE", "STATUS", "LGNBRN", "BRNCD", "REFID", "TYP", "REQ_QTY", "USER", "COSTCD", "NARR", "INDNO", "TOTAMT", "VENDRNM");
+                seen = Inputs(c, "ITMCD", "ITMDES", "ACCD", "RATE", "MINRATE", "STATUS", "LGNBRN", "BRNCD", "REFID", "TYP", "REQ_QTY", "USER", "COSTCD", "NARR", "INDNO", "TOTAMT", "VENDRNM");
                 c["MSG1"] = "Indent " + c["INDNO"];
                 c["MSG2"] = "Ref " + c["REFID"];
                 c["ERRMSG"] = "DONE";

@@ -5,6 +5,8 @@ using EVDARIA.Group.Core.DataAccess.RepositoryInterface;
 using Oracle.ManagedDataAccess.StandIn;
 using Xunit;
 
+using static EVDARIA.Group.Infrastructure.Tests.Calls;
+
 namespace EVDARIA.Group.Infrastructure.Tests
 {
     public class SrsItemMasterRepositoryTests : IDisposable
@@ -19,8 +21,6 @@ namespace EVDARIA.Group.Infrastructure.Tests
         }
 
         public void Dispose() => unitOfWork.Commit();
-
-        private static string J(OracleCall c, params string[] names) => string.Join("|", names.Select(n => c[n] is Array a ? string.Join(",", a.Cast<object>()) : c[n]?.ToString()));
 
         [Fact]
         public void PageLoadGivesTheNextItemCodeAndTheGroups()
@@ -41,7 +41,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
             {
                 c["HAS_ROW_GRID_DATA"] = 1.0;
                 c["HAS_ROW_ITEM_CODE_DATA"] = 2.0;
-                return new object[] { new[] { new { ITEM_GRPCD = J(c, "P_ITEM_GRPCD", "P_ITEM_CD"), ITEM_CD = "7" } }, new[] { new { ITEM_CD = "7", ITEM_DESC = "A" }, new { ITEM_CD = "8", ITEM_DESC = "B" } } };
+                return new object[] { new[] { new { ITEM_GRPCD = Inputs(c, "P_ITEM_GRPCD", "P_ITEM_CD"), ITEM_CD = "7" } }, new[] { new { ITEM_CD = "7", ITEM_DESC = "A" }, new { ITEM_CD = "8", ITEM_DESC = "B" } } };
             });
 
             var result = repository.SrsItemMasterOnChangeItemGrpCode(new SrsItemMasterRequestOnItemGrpCode { P_ITEM_GRPCD = "G1", P_ITEM_CD = "7" });
@@ -54,7 +54,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         public void SaveSendsTheUpdatedItemsAsArrays()
         {
             string saved = null;
-            OracleStandIn.Register("CP_SRS_ITEM_MASTER.SAVE_DATA", c => { saved = J(c, "P_RDO", "P_TXT_ITEMCD", "P_TXT_ITEMDECS", "P_ITEM_GRPCD", "P_ITEM_CAT", "P_ACCOUNTCD", "P_STATUS", "P_EXPIRE_DATE", "P_LGNUSR", "P_LGNBRN", "P_RATE", "P_TXT_LABOURCHRG", "P_GSTRT", "P_BATTERY", "P_SAC_HSN", "V_ITEM_CODE", "V_RATE", "V_LABOUR_CHARGE", "V_GST_RATE", "V_SAC_HSN"); return null; });
+            OracleStandIn.Register("CP_SRS_ITEM_MASTER.SAVE_DATA", c => { saved = Inputs(c, "P_RDO", "P_TXT_ITEMCD", "P_TXT_ITEMDECS", "P_ITEM_GRPCD", "P_ITEM_CAT", "P_ACCOUNTCD", "P_STATUS", "P_EXPIRE_DATE", "P_LGNUSR", "P_LGNBRN", "P_RATE", "P_TXT_LABOURCHRG", "P_GSTRT", "P_BATTERY", "P_SAC_HSN", "V_ITEM_CODE", "V_RATE", "V_LABOUR_CHARGE", "V_GST_RATE", "V_SAC_HSN"); return null; });
 
             var result = repository.SrsItemMasterOnSave(new SrsItemMasterRequestOnSave
             {
@@ -70,7 +70,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         [Fact]
         public void UpdateShowData()
         {
-            OracleStandIn.Register("CP_SRS_ITEM_MASTER.UPD_SHOW_DATA", c => new[] { new[] { new { ITEM_CD = J(c, "P_RADIO", "P_TXT_SEARCH"), ITEM_DESC = "Tube" } } });
+            OracleStandIn.Register("CP_SRS_ITEM_MASTER.UPD_SHOW_DATA", c => new[] { new[] { new { ITEM_CD = Inputs(c, "P_RADIO", "P_TXT_SEARCH"), ITEM_DESC = "Tube" } } });
 
             var row = repository.SrsItemMasterOnChangeUpdShowData(new SrsItemMasterUpdateShowDataMethod { P_RADIO = "D", P_TXT_SEARCH = "tu" }).srsItemMasterUpdShowDataLists.Single();
 
@@ -80,8 +80,8 @@ namespace EVDARIA.Group.Infrastructure.Tests
         [Fact]
         public void UpdateExportDataAndGroupCodeShow()
         {
-            OracleStandIn.Register("CP_SRS_ITEM_MASTER.UPD_EXPORT_DATA", c => new[] { new[] { new { ITEM_GRPCD = "E:" + J(c, "P_ITEM_GROUP_CODE", "P_ITEM_CODE"), ITEM_CD = c["P_ITEM_CODE"] } } });
-            OracleStandIn.Register("CP_SRS_ITEM_MASTER.GROUP_CODE_SHOW", c => new[] { new[] { new { ITEM_GRPCD = "S:" + J(c, "P_ITEM_GROUP_CODE", "P_ITEM_CODE"), ITEM_CD = c["P_ITEM_CODE"] } } });
+            OracleStandIn.Register("CP_SRS_ITEM_MASTER.UPD_EXPORT_DATA", c => new[] { new[] { new { ITEM_GRPCD = "E:" + Inputs(c, "P_ITEM_GROUP_CODE", "P_ITEM_CODE"), ITEM_CD = c["P_ITEM_CODE"] } } });
+            OracleStandIn.Register("CP_SRS_ITEM_MASTER.GROUP_CODE_SHOW", c => new[] { new[] { new { ITEM_GRPCD = "S:" + Inputs(c, "P_ITEM_GROUP_CODE", "P_ITEM_CODE"), ITEM_CD = c["P_ITEM_CODE"] } } });
 
             var export = repository.SrsItemMasterOnChangeUpdExportData(new SrsItemMasterUpdateExportDataMethod { P_ITEM_GROUP_CODE = "G1", P_ITEM_CODE = "7" }).srsItemMasterUpdExportDataLists.Single();
             var show = repository.SrsItemMasterGroupCodeShow(new SrsItemMasterGroupCodeShowMethod { P_ITEM_GROUP_CODE = "G2", P_ITEM_CODE = "8" }).srsItemMasterGroupCodeShowLists.Single();
@@ -94,7 +94,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         public void MessagesDefaultArraysAndFailures()
         {
             string saved = null;
-            OracleStandIn.Register("CP_SRS_ITEM_MASTER.SAVE_DATA", c => { saved = J(c, "V_ITEM_CODE", "V_RATE"); c["MSG"] = "Item exists"; return null; });
+            OracleStandIn.Register("CP_SRS_ITEM_MASTER.SAVE_DATA", c => { saved = Inputs(c, "V_ITEM_CODE", "V_RATE"); c["MSG"] = "Item exists"; return null; });
             OracleStandIn.Register("CP_SRS_ITEM_MASTER.FILL_GRID", c => { c["MSG"] = "No group " + c["P_ITEM_GRPCD"]; return null; });
             OracleStandIn.Register("CP_SRS_ITEM_MASTER.UPD_SHOW_DATA", c => throw new InvalidOperationException("ORA-01722"));
 

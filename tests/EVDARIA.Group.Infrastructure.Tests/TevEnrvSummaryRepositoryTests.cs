@@ -5,6 +5,8 @@ using EVDARIA.Group.Core.DataAccess.RepositoryInterface;
 using Oracle.ManagedDataAccess.StandIn;
 using Xunit;
 
+using static EVDARIA.Group.Infrastructure.Tests.Calls;
+
 namespace EVDARIA.Group.Infrastructure.Tests
 {
     public class TevEnrvSummaryRepositoryTests : IDisposable
@@ -20,12 +22,10 @@ namespace EVDARIA.Group.Infrastructure.Tests
 
         public void Dispose() => unitOfWork.Commit();
 
-        private static string J(OracleCall c, params string[] names) => string.Join("|", names.Select(n => c[n] is Array a ? string.Join(",", a.Cast<object>()) : c[n]?.ToString()));
-
         [Fact]
         public void AccountCentres()
         {
-            OracleStandIn.Register("CP_TEV_ENRV_SMRY.ACNTR_DATA", c => new[] { new[] { new { ACNTRCD = J(c, "V_REGN", "V_ACNTR"), ACNTRNM = "Acc" } } });
+            OracleStandIn.Register("CP_TEV_ENRV_SMRY.ACNTR_DATA", c => new[] { new[] { new { ACNTRCD = Inputs(c, "V_REGN", "V_ACNTR"), ACNTRNM = "Acc" } } });
 
             var row = repository.TevEnrvSummaryAnctrDataList(new TevEnrvSummaryAnctrDataRequestVM { RegionCode = "W", AcntrCode = "A1" }).tevEnrvSummaryAnctrDatas.Single();
 
@@ -35,7 +35,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         [Fact]
         public void SummaryOfAFleet()
         {
-            OracleStandIn.Register("CP_TEV_ENRV_SMRY.BIND_SMRY", c => new[] { new[] { new { FLTNO = J(c, "V_FLTNO", "V_FRMDT", "V_TODT"), VOUNO = "11", VOUDT = c["V_TODT"] } } });
+            OracleStandIn.Register("CP_TEV_ENRV_SMRY.BIND_SMRY", c => new[] { new[] { new { FLTNO = Inputs(c, "V_FLTNO", "V_FRMDT", "V_TODT"), VOUNO = "11", VOUDT = c["V_TODT"] } } });
 
             var row = repository.TevEnrvSummaryBindSmDataList(new TevEnrvSummaryBindDataRequestVM { FltNo = 42, FromDate = "01-12-2026", ToDate = "05-12-2026" }).tevEnrvSummaryBindDatas.Single();
 
@@ -45,7 +45,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         [Fact]
         public void Branches()
         {
-            OracleStandIn.Register("CP_TEV_ENRV_SMRY.BRN_DATA", c => new[] { new[] { new { BRNCD = J(c, "V_BRN"), BRNNM = "Mumbai" } } });
+            OracleStandIn.Register("CP_TEV_ENRV_SMRY.BRN_DATA", c => new[] { new[] { new { BRNCD = Inputs(c, "V_BRN"), BRNNM = "Mumbai" } } });
 
             var row = repository.TevEnrvSummaryBranchDataList(new TevEnrvSummaryBranchDataRequestVM { BranchCode = "BOM" }).tevEnrvSummaryBranchDatas.Single();
 
@@ -55,7 +55,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         [Fact]
         public void DataOfAFleet()
         {
-            OracleStandIn.Register("CP_TEV_ENRV_SMRY.BIND_DATA", c => new[] { new[] { new { FLTNO = J(c, "V_FLTNO"), VEHNO = "MH01" } } });
+            OracleStandIn.Register("CP_TEV_ENRV_SMRY.BIND_DATA", c => new[] { new[] { new { FLTNO = Inputs(c, "V_FLTNO"), VEHNO = "MH01" } } });
 
             var row = repository.TevEnrvSummaryDataList(new TevEnrvSummaryDataRequestVM { FleetNo = 42 }).tevEnrvSummaryDatas.Single();
 
@@ -65,7 +65,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         [Fact]
         public void ReferenceNumberComesBackAsTheStatusCode()
         {
-            OracleStandIn.Register("CP_TEV_ENRV_SMRY.GET_REFNO", c => { c["PCKUP_STNO"] = "REF/" + J(c, "V_BRN", "V_FLG"); return null; });
+            OracleStandIn.Register("CP_TEV_ENRV_SMRY.GET_REFNO", c => { c["PCKUP_STNO"] = "REF/" + Inputs(c, "V_BRN", "V_FLG"); return null; });
 
             var result = repository.TevEnrvSummaryGetRefNo(new TevEnrvSummaryGetRefNoRequestVM { BranchCode = "BOM", Flag = "N" });
 
@@ -76,7 +76,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         [Fact]
         public void Regions()
         {
-            OracleStandIn.Register("CP_TEV_ENRV_SMRY.REGN_DATA", c => new[] { new[] { new { RGNCD = J(c, "V_REGN"), RGNNM = "West" } } });
+            OracleStandIn.Register("CP_TEV_ENRV_SMRY.REGN_DATA", c => new[] { new[] { new { RGNCD = Inputs(c, "V_REGN"), RGNNM = "West" } } });
 
             var row = repository.TevEnrvSummaryRegionDataList(new TevEnrvSummaryRegionDataRequestVM { RegionCode = "W" }).tevEnrvSummaryRegionDatas.Single();
 
@@ -87,7 +87,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         public void SaveSendsTheVouchersAsArrays()
         {
             string saved = null;
-            OracleStandIn.Register("CP_TEV_ENRV_SMRY.BTN_SUBMIT", c => { saved = J(c, "V_VOUTYP", "V_SMRYNO", "V_SMRYDT", "V_FLTNO", "V_BRN", "V_VOUNO", "V_RFID", "LGNUSR", "LGNBRN"); return null; });
+            OracleStandIn.Register("CP_TEV_ENRV_SMRY.BTN_SUBMIT", c => { saved = Inputs(c, "V_VOUTYP", "V_SMRYNO", "V_SMRYDT", "V_FLTNO", "V_BRN", "V_VOUNO", "V_RFID", "LGNUSR", "LGNBRN"); return null; });
 
             var result = repository.TevEnrvSummarySaveData(new TevEnrvSummarySaveDataRequestVM
             {

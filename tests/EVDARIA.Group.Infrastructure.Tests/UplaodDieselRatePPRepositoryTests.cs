@@ -2,11 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using EVDARIA.Group.Common.RequestModel.UplaodDieselRatePPRequestVM;
 using EVDARIA.Group.Core.DataAccess.RepositoryInterface;
 using Oracle.ManagedDataAccess.StandIn;
 using Xunit;
+
+using static EVDARIA.Group.Infrastructure.Tests.Calls;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
@@ -24,34 +25,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
 
         public void Dispose() => unitOfWork.Commit();
 
-        // The inputs named, as the procedure received them: arrays joined by '+', inputs by '|'.
-        private static string Got(OracleCall call, string names) =>
-            string.Join("|", names.Split(',', StringSplitOptions.RemoveEmptyEntries).Select(n => call[n] is Array a ? string.Join("+", a.Cast<object>()) : call[n]));
-
-        // A procedure whose one cursor has one row: its first column holds the inputs named, the others their own names.
-        private static void Register(string proc, string inputs, string columns) => OracleStandIn.Register(Pkg + proc, call =>
-        {
-            var table = new DataTable();
-            var names = columns.Split(',');
-            foreach (var name in names) table.Columns.Add(name);
-            table.Rows.Add(names.Select((n, i) => i == 0 ? Got(call, inputs) : n).ToArray<object>());
-            return new[] { table };
-        });
-
-        // A request whose every string and number differs: its property name, or a count.
-        private static T Fill<T>(int seed = 0) where T : new()
-        {
-            var request = new T();
-            foreach (var p in Props(typeof(T)))
-                p.SetValue(request, p.PropertyType == typeof(string) ? p.Name + seed : Convert.ChangeType(++seed, p.PropertyType));
-            return request;
-        }
-
-        // The rows' values, property by property, as Got gives them.
-        private static string Values(params object[] rows) =>
-            string.Join("|", Props(rows[0].GetType()).Select(p => string.Join("+", rows.Select(r => p.GetValue(r)))));
-
-        private static IEnumerable<PropertyInfo> Props(Type type) => type.GetProperties().Where(p => !p.PropertyType.IsGenericType);
+        private static void Register(string proc, string inputs, string columns) => Calls.Register(Pkg + proc, inputs, columns);
 
         [Fact]
         public void BranchesCentresRatesTypesGridAndSuppliers()

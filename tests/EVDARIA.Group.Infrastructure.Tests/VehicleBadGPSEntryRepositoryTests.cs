@@ -5,6 +5,8 @@ using EVDARIA.Group.Core.DataAccess.RepositoryInterface;
 using Oracle.ManagedDataAccess.StandIn;
 using Xunit;
 
+using static EVDARIA.Group.Infrastructure.Tests.Calls;
+
 namespace EVDARIA.Group.Infrastructure.Tests
 {
     public class VehicleBadGPSEntryRepositoryTests : IDisposable
@@ -20,12 +22,10 @@ namespace EVDARIA.Group.Infrastructure.Tests
 
         public void Dispose() => unitOfWork.Commit();
 
-        private static string J(OracleCall c, params string[] names) => string.Join("|", names.Select(n => c[n] is Array a ? string.Join(",", a.Cast<object>()) : c[n]?.ToString()));
-
         [Fact]
         public void BranchesOfARegion()
         {
-            OracleStandIn.Register("CP_VEH_BAD_GPS.GET_BRN", c => new[] { new[] { new { BRNCD = J(c, "DIVCD", "RGNCD"), BRNNM = "Mumbai" } } });
+            OracleStandIn.Register("CP_VEH_BAD_GPS.GET_BRN", c => new[] { new[] { new { BRNCD = Inputs(c, "DIVCD", "RGNCD"), BRNNM = "Mumbai" } } });
 
             var row = repository.getVehicleBadGPSEntryBrnDtlData(new VehicleBadGPSEntryReqBrnDtl { divCode = 4, regionCode = "W" }).entryBrnDtls.Single();
 
@@ -35,7 +35,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         [Fact]
         public void VehicleTypes()
         {
-            OracleStandIn.Register("CP_VEH_BAD_GPS.GET_VEHTYP", c => new[] { new[] { new { BDYTYP = J(c, "DIVCD"), BDYTYPNM = "Trailer" } } });
+            OracleStandIn.Register("CP_VEH_BAD_GPS.GET_VEHTYP", c => new[] { new[] { new { BDYTYP = Inputs(c, "DIVCD"), BDYTYPNM = "Trailer" } } });
 
             var row = repository.getVehicleBadGPSEntryVehTypeData(new VehicleBadGPSEntryReqVehType { divCode = 6 }).entryVehTypes.Single();
 
@@ -45,7 +45,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         [Fact]
         public void ShowButton()
         {
-            OracleStandIn.Register("CP_VEH_BAD_GPS.SHOWBTN", c => new[] { new[] { new { VEHNO = J(c, "TYP", "DIVCD", "LGNBRN", "RGNCD", "FLTBRN", "VEHNO"), FLTBRN = c["FLTBRN"] } } });
+            OracleStandIn.Register("CP_VEH_BAD_GPS.SHOWBTN", c => new[] { new[] { new { VEHNO = Inputs(c, "TYP", "DIVCD", "LGNBRN", "RGNCD", "FLTBRN", "VEHNO"), FLTBRN = c["FLTBRN"] } } });
 
             var row = repository.getVehicleBadGPSEntryShowData(new VehicleBadGPSEntryReqShow { type = "V", divCode = 4, loginBrn = "BOM", regionCode = "W", fleetBrn = "PNQ", vehNo = "MH01" }).entryShows.Single();
 
@@ -56,7 +56,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         public void StatesAndDistricts()
         {
             OracleStandIn.Register("CP_VEH_BAD_GPS.GET_STATE", c => new[] { new[] { new { STATECD = "27", STATENM = "Maharashtra" }, new { STATECD = "29", STATENM = "Karnataka" } } });
-            OracleStandIn.Register("CP_VEH_BAD_GPS.GET_DIST", c => new[] { new[] { new { DIST = J(c, "STATECD") + "01", DISTNM = "Pune" } } });
+            OracleStandIn.Register("CP_VEH_BAD_GPS.GET_DIST", c => new[] { new[] { new { DIST = Inputs(c, "STATECD") + "01", DISTNM = "Pune" } } });
 
             var states = repository.getVehicleBadGPSEntryStateData(new VehicleBadGPSEntryReqState()).entryStates;
             var district = repository.getVehicleBadGPSEntryDistrictData(new VehicleBadGPSEntryReqDistrict { stateCode = "27" }).entryDistricts.Single();
@@ -69,7 +69,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         public void SaveSendsTheEventsAsArrays()
         {
             string saved = null;
-            OracleStandIn.Register("CP_VEH_BAD_GPS.BTNSAVE", c => { saved = J(c, "PUSER", "FLTBRN", "VEHNO", "DOCTYP", "DOCBRN", "DOCNO", "DOCDATE", "STATECD", "DIST", "LOC", "EVNTTYP", "EVNTDT"); return null; });
+            OracleStandIn.Register("CP_VEH_BAD_GPS.BTNSAVE", c => { saved = Inputs(c, "PUSER", "FLTBRN", "VEHNO", "DOCTYP", "DOCBRN", "DOCNO", "DOCDATE", "STATECD", "DIST", "LOC", "EVNTTYP", "EVNTDT"); return null; });
 
             var result = repository.VehicleBadGPSEntrySaveData(new VehicleBadGPSEntryReqSave
             {
@@ -88,7 +88,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         [Fact]
         public void GridViewGivesTwoLists()
         {
-            OracleStandIn.Register("CP_VEH_BAD_GPS.GRIDVIEW", c => new object[] { new[] { new { REFID = J(c, "REFID", "DOCTYP", "EVNTTYP"), DOCTYP = c["DOCTYP"] } }, new[] { new { REFID = c["REFID"], EVNTTYP = c["EVNTTYP"] } } });
+            OracleStandIn.Register("CP_VEH_BAD_GPS.GRIDVIEW", c => new object[] { new[] { new { REFID = Inputs(c, "REFID", "DOCTYP", "EVNTTYP"), DOCTYP = c["DOCTYP"] } }, new[] { new { REFID = c["REFID"], EVNTTYP = c["EVNTTYP"] } } });
 
             var result = repository.VehicleBadGPSEntryGridViewData(new VehicleBadGPSEntryReqGridView { refId = "R1", docTyp = "T", evntTyp = "E" });
 

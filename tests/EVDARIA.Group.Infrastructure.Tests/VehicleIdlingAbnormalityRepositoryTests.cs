@@ -5,6 +5,8 @@ using EVDARIA.Group.Core.DataAccess.RepositoryInterface;
 using Oracle.ManagedDataAccess.StandIn;
 using Xunit;
 
+using static EVDARIA.Group.Infrastructure.Tests.Calls;
+
 namespace EVDARIA.Group.Infrastructure.Tests
 {
     public class VehicleIdlingAbnormalityRepositoryTests : IDisposable
@@ -20,8 +22,6 @@ namespace EVDARIA.Group.Infrastructure.Tests
 
         public void Dispose() => unitOfWork.Commit();
 
-        private static string J(OracleCall c, params string[] names) => string.Join("|", names.Select(n => c[n] is Array a ? string.Join(",", a.Cast<object>()) : c[n]?.ToString()));
-
         [Fact]
         public void AbnormalityList()
         {
@@ -36,7 +36,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         [Fact]
         public void Branches()
         {
-            OracleStandIn.Register("CP_VEH_ABNORMALITY.BRN_DATA", c => new[] { new[] { new { BRNCD = J(c, "V_BRN"), BRNNM = "Mumbai" } } });
+            OracleStandIn.Register("CP_VEH_ABNORMALITY.BRN_DATA", c => new[] { new[] { new { BRNCD = Inputs(c, "V_BRN"), BRNNM = "Mumbai" } } });
 
             var row = repository.VehicleIdlingAbnormalityBranchDataList(new VehicleIdlingAbnormalityBranchDataRequestVM { BranchCode = "BOM" }).vehicleIdlingAbnormalityBranchDatas.Single();
 
@@ -46,7 +46,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         [Fact]
         public void DataOfAFleet()
         {
-            OracleStandIn.Register("CP_VEH_ABNORMALITY.GET_DATA", c => new[] { new[] { new { FLTNO = J(c, "V_FLTNO"), FRMDT = "01-12-2026", TODT = "02-12-2026" } } });
+            OracleStandIn.Register("CP_VEH_ABNORMALITY.GET_DATA", c => new[] { new[] { new { FLTNO = Inputs(c, "V_FLTNO"), FRMDT = "01-12-2026", TODT = "02-12-2026" } } });
 
             var row = repository.VehicleIdlingAbnormalityDataList(new VehicleIdlingAbnormalityRequestDataVM { FleetNo = "42" }).vehicleIdlingAbnormalityDatas.Single();
 
@@ -56,7 +56,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         [Fact]
         public void Regions()
         {
-            OracleStandIn.Register("CP_VEH_ABNORMALITY.CP_REGN_DATA", c => new[] { new[] { new { RGNCD = J(c, "V_REGN"), RGNNM = "West" } } });
+            OracleStandIn.Register("CP_VEH_ABNORMALITY.CP_REGN_DATA", c => new[] { new[] { new { RGNCD = Inputs(c, "V_REGN"), RGNNM = "West" } } });
 
             var row = repository.VehicleIdlingAbnormalityRegionDataList(new VehicleIdlingAbnormalityRegionDataRequestVM { RegionCode = "W" }).vehicleIdlingAbnormalityRegionDatas.Single();
 
@@ -67,7 +67,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         public void SaveSendsThePeriodsAsArrays()
         {
             string saved = null;
-            OracleStandIn.Register("CP_VEH_ABNORMALITY.BTN_SUBMIT", c => { saved = J(c, "V_DDLDOC", "LGNUSR", "LGNBRN", "V_REGN", "V_BRN", "V_FLTNO", "V_FRMDT", "V_FRMHH", "V_FRMMI", "V_TODT", "V_TOHH", "V_TOMI", "V_RSN", "V_RMKS", "V_FRMLOC"); return null; });
+            OracleStandIn.Register("CP_VEH_ABNORMALITY.BTN_SUBMIT", c => { saved = Inputs(c, "V_DDLDOC", "LGNUSR", "LGNBRN", "V_REGN", "V_BRN", "V_FLTNO", "V_FRMDT", "V_FRMHH", "V_FRMMI", "V_TODT", "V_TOHH", "V_TOMI", "V_RSN", "V_RMKS", "V_FRMLOC"); return null; });
 
             var result = repository.VehicleIdlingAbnormalitySaveData(new VehicleIdlingAbnormalitySaveDataRequestVM
             {
