@@ -8,19 +8,8 @@ using Xunit;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class AuthenticateRepositoryTests : IDisposable
+    public class AuthenticateRepositoryTests : RepositoryTests<IAuthenticateRepository>
     {
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly IAuthenticateRepository repository;
-
-        public AuthenticateRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<IAuthenticateRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
-
         private static readonly AuthenticateRequestModel User = new AuthenticateRequestModel { UserCode = "E7", Password = "pw", Branch = "BOM", Type = "L", AcYear = "2026" };
 
         [Fact]

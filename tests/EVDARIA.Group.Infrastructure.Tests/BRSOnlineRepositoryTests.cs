@@ -8,19 +8,8 @@ using Xunit;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class BRSOnlineRepositoryTests : IDisposable
+    public class BRSOnlineRepositoryTests : RepositoryTests<IBRSOnlineRepository>
     {
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly IBRSOnlineRepository repository;
-
-        public BRSOnlineRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<IBRSOnlineRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
-
         private static string Inputs(OracleCall call, string names) => string.Join(",", names.Split(',').Select(n => call[n] is Array a ? string.Join("+", a.Cast<object>()) : call[n]));
 
         private static IEnumerable Cursor(object row) => new[] { new[] { row } };

@@ -8,19 +8,8 @@ using Xunit;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class BillPrintRepositoryTests : IDisposable
+    public class BillPrintRepositoryTests : RepositoryTests<IBillPrintRepository>
     {
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly IBillPrintRepository repository;
-
-        public BillPrintRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<IBillPrintRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
-
         [Fact]
         public void CustomersOfABranch()
         {

@@ -9,19 +9,8 @@ using static EVDARIA.Group.Infrastructure.Tests.Calls;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class BillSubmisionRepositoryTests : IDisposable
+    public class BillSubmisionRepositoryTests : RepositoryTests<IBillSubmisionRepository>
     {
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly IBillSubmisionRepository repository;
-
-        public BillSubmisionRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<IBillSubmisionRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
-
         // The inputs as the procedure received them, '|' between parameters and ',' between array elements.
 
         [Fact]

@@ -10,19 +10,8 @@ using static EVDARIA.Group.Infrastructure.Tests.Calls;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class ChallanRepositoryTests : IDisposable
+    public class ChallanRepositoryTests : RepositoryTests<IChallanRepository>
     {
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly IChallanRepository repository;
-
-        public ChallanRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<IChallanRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
-
         [Fact]
         public void VehicleCheckGivesItsValidation()
         {

@@ -7,19 +7,8 @@ using Xunit;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class ChallanToTEVRepositoryTests : IDisposable
+    public class ChallanToTEVRepositoryTests : RepositoryTests<IChallanToTEVRepository>
     {
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly IChallanToTEVRepository repository;
-
-        public ChallanToTEVRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<IChallanToTEVRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
-
         private static void Branches(string procedure, params string[] inputs) =>
             OracleStandIn.Register("CP_TCS_ADD_CHALLAN." + procedure, call => new[] { new[] { new { BRNCD = string.Join("/", inputs.Select(n => call[n])), BRNNM = procedure } } });
 

@@ -9,19 +9,8 @@ using static EVDARIA.Group.Common.RequestModel.ChallanUnloadRequestVM;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class ChallanUnloadRepositoryTests : IDisposable
+    public class ChallanUnloadRepositoryTests : RepositoryTests<IChallanUnloadRepository>
     {
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly IChallanUnloadRepository repository;
-
-        public ChallanUnloadRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<IChallanUnloadRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
-
         // Gives each property of a request a value made of its name (text) or of n (numbers).
         private static T Filled<T>(int n) where T : new()
         {

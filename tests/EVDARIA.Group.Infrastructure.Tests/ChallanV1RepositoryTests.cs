@@ -10,19 +10,9 @@ using static EVDARIA.Group.Infrastructure.Tests.Calls;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class ChallanV1RepositoryTests : IDisposable
+    public class ChallanV1RepositoryTests : RepositoryTests<IChallanV1Repository>
     {
         private const string Pkg = "CP_OUTGOING_CHALLAN.";
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly IChallanV1Repository repository;
-
-        public ChallanV1RepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<IChallanV1Repository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
 
         [Fact]
         public void PageLoadGivesTheNextChallan()

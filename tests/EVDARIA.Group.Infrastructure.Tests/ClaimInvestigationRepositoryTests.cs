@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using EVDARIA.Group.Common.RequestModel.ClaimInvestigationFormRequestVM;
 using EVDARIA.Group.Core.DataAccess.RepositoryInterface;
@@ -7,19 +6,8 @@ using Xunit;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class ClaimInvestigationRepositoryTests : IDisposable
+    public class ClaimInvestigationRepositoryTests : RepositoryTests<IClaimInvestigationRepository>
     {
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly IClaimInvestigationRepository repository;
-
-        public ClaimInvestigationRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<IClaimInvestigationRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
-
         // A request whose every text property holds its own name.
         private static T Filled<T>() where T : new()
         {

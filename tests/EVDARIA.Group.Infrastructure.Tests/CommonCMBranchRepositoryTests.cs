@@ -8,19 +8,8 @@ using Xunit;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class CommonCMBranchRepositoryTests : IDisposable
+    public class CommonCMBranchRepositoryTests : RepositoryTests<ICommonCMBranchRepository>
     {
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly ICommonCMBranchRepository repository;
-
-        public CommonCMBranchRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<ICommonCMBranchRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
-
         // A procedure whose one cursor holds a row made of the inputs it received, joined by '/'.
         private static void Echo(string procedure, params string[] inputs) =>
             OracleStandIn.Register(procedure, call => new[] { new[] { new { BRNCD = string.Join("/", inputs.Select(n => call[n])), BRNNM = procedure } } });

@@ -10,19 +10,8 @@ using static EVDARIA.Group.Infrastructure.Tests.Calls;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class ConsigneeLatLngupdateRepositoryTests : IDisposable
+    public class ConsigneeLatLngupdateRepositoryTests : RepositoryTests<IConsigneeLatLngupdateRepository>
     {
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly IConsigneeLatLngupdateRepository repository;
-
-        public ConsigneeLatLngupdateRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<IConsigneeLatLngupdateRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
-
         // Registers the procedure with one row computed from the inputs named, and returns that row's KEY as the table gives it back.
         private static string Key(string procedure, string[] inputs, Func<DataTable> call)
         {

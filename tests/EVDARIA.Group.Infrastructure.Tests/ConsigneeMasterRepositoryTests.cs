@@ -10,19 +10,8 @@ using static EVDARIA.Group.Infrastructure.Tests.Calls;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class ConsigneeMasterRepositoryTests : IDisposable
+    public class ConsigneeMasterRepositoryTests : RepositoryTests<IConsigneeMasterRepository>
     {
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly IConsigneeMasterRepository repository;
-
-        public ConsigneeMasterRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<IConsigneeMasterRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
-
         // The procedure answers one cursor of one row, KEY = its inputs joined by '|'.
         private static void Table(string name, params string[] inputs) =>
             OracleStandIn.Register("CP_CNEE_MAST." + name, c => new[] { new[] { new { KEY = Inputs(c, inputs), NAME = name } } });

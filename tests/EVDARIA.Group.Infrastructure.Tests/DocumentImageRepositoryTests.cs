@@ -10,19 +10,8 @@ using static EVDARIA.Group.Infrastructure.Tests.Calls;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class DocumentImageRepositoryTests : IDisposable
+    public class DocumentImageRepositoryTests : RepositoryTests<IDocumentImageRepository>
     {
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly IDocumentImageRepository repository;
-
-        public DocumentImageRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<IDocumentImageRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
-
         private static DocumentImageRequestDoc Doc(string typ) => new DocumentImageRequestDoc
         { ACYEAR = "2026", TYP = typ, DOCBRN = "BOM", DOCNO = "7", DOCDT = "01-12-2026", AcntrCode = "A1", CbsNo = "C1", EntryNo = "E1", v_user = "u" };
 

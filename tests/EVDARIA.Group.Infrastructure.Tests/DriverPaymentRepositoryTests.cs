@@ -9,19 +9,8 @@ using static EVDARIA.Group.Infrastructure.Tests.Calls;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class DriverPaymentRepositoryTests : IDisposable
+    public class DriverPaymentRepositoryTests : RepositoryTests<IDriverPaymentRepository>
     {
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly IDriverPaymentRepository repository;
-
-        public DriverPaymentRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<IDriverPaymentRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
-
         [Fact]
         public void BankCodes()
         {

@@ -9,19 +9,8 @@ using static EVDARIA.Group.Infrastructure.Tests.Calls;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class EVDARIASummaryRepositoryTests : IDisposable
+    public class EVDARIASummaryRepositoryTests : RepositoryTests<IEVDARIASummaryRepository>
     {
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly IEVDARIASummaryRepository repository;
-
-        public EVDARIASummaryRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<IEVDARIASummaryRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
-
         // A check procedure that answers ERRMSG with the inputs it received.
         private static void Echo(string name, params string[] inputs) =>
             OracleStandIn.Register("cp_tcs_summary." + name, c => { c["ERRMSG"] = Inputs(c, inputs); return null; });

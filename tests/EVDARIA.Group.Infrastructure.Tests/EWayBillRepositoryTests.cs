@@ -15,19 +15,9 @@ using static EVDARIA.Group.Infrastructure.Tests.Calls;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class EWayBillRepositoryTests : IDisposable
+    public class EWayBillRepositoryTests : RepositoryTests<IEWayBillRepository>
     {
         private const string Pkg = "CP_CNSENTRY_PKG.";
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly IEWayBillRepository repository;
-
-        public EWayBillRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<IEWayBillRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
 
         // One cursor: columns and values in pairs, one row (none when no pairs are given).
         private static DataTable Row(params object[] pairs)

@@ -9,19 +9,8 @@ using static EVDARIA.Group.Common.RequestModel.EmptyRunningAuthVoucherRequestVM;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class EmptyRunningAuthVoucherRepositoryTests : IDisposable
+    public class EmptyRunningAuthVoucherRepositoryTests : RepositoryTests<IEmptyRunningAuthVoucherRepository>
     {
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly IEmptyRunningAuthVoucherRepository repository;
-
-        public EmptyRunningAuthVoucherRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<IEmptyRunningAuthVoucherRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
-
         // The named inputs of a call as "a|b|c".
         private static string In(OracleCall call, string names) => string.Join("|", names.Split(' ').Select(n => call[n]));
 

@@ -9,19 +9,8 @@ using Xunit;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class ExceptionRepositoryTests : IDisposable
+    public class ExceptionRepositoryTests : RepositoryTests<IExceptionRepository>
     {
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly IExceptionRepository repository;
-
-        public ExceptionRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<IExceptionRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
-
         private static ExceptionLog Log(string serverPath = null) => new ExceptionLog { UserId = "U1", ClassName = "C", MethodName = "M", ErrorLineNumber = "12", InnerException = "I", ErrorMessage = "boom", StackTrace = "at M()", ErrorSource = "S", ServerPath = serverPath };
 
         [Fact]

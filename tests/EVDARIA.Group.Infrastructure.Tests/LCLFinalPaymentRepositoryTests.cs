@@ -9,19 +9,8 @@ using Xunit;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class LCLFinalPaymentRepositoryTests : IDisposable
+    public class LCLFinalPaymentRepositoryTests : RepositoryTests<ILCLFinalPaymentRepository>
     {
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly ILCLFinalPaymentRepository repository;
-
-        public LCLFinalPaymentRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<ILCLFinalPaymentRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
-
         private static readonly LCLFinalPaymentCheckBoxRequestVM Lcl = new LCLFinalPaymentCheckBoxRequestVM { LclBranch = "BOM", LclNo = "L9", LclDate = "01-12-2026" };
 
         [Fact]

@@ -8,19 +8,8 @@ using Xunit;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class LoaReceivedAndVerifyRepositoryTests : IDisposable
+    public class LoaReceivedAndVerifyRepositoryTests : RepositoryTests<ILoaReceivedAndVerifyRepository>
     {
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly ILoaReceivedAndVerifyRepository repository;
-
-        public LoaReceivedAndVerifyRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<ILoaReceivedAndVerifyRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
-
         private static string Arrays(OracleCall call, params string[] names) => string.Join("|", names.Select(n => string.Join(",", (string[])call[n])));
 
         [Fact]

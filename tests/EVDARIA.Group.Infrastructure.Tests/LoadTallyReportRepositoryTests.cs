@@ -9,19 +9,8 @@ using static EVDARIA.Group.Infrastructure.Tests.Calls;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class LoadTallyReportRepositoryTests : IDisposable
+    public class LoadTallyReportRepositoryTests : RepositoryTests<ILoadTallyReportRepository>
     {
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly ILoadTallyReportRepository repository;
-
-        public LoadTallyReportRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<ILoadTallyReportRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
-
         [Fact]
         public void PickupPointsAndShipTosOfACustomer()
         {

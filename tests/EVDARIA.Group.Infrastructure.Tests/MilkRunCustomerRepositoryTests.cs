@@ -11,19 +11,9 @@ using static EVDARIA.Group.Infrastructure.Tests.Calls;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class MilkRunCustomerRepositoryTests : IDisposable
+    public class MilkRunCustomerRepositoryTests : RepositoryTests<IMilkRunCustomerRepository>
     {
         private const string Pkg = "cp_ps_miklrun_cust.";
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly IMilkRunCustomerRepository repository;
-
-        public MilkRunCustomerRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<IMilkRunCustomerRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
 
         [Fact]
         public void CustomersBillsGridAndNewRowAsTables()

@@ -9,19 +9,8 @@ using static EVDARIA.Group.Infrastructure.Tests.Calls;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class MilkRunItemMasterRepositoryTests : IDisposable
+    public class MilkRunItemMasterRepositoryTests : RepositoryTests<IMilkRunItemMasterRepository>
     {
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly IMilkRunItemMasterRepository repository;
-
-        public MilkRunItemMasterRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<IMilkRunItemMasterRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
-
         [Fact]
         public void BranchSupplierCustomerAndItemLists()
         {

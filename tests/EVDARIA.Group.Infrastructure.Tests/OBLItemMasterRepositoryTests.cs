@@ -7,19 +7,8 @@ using Xunit;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class OBLItemMasterRepositoryTests : IDisposable
+    public class OBLItemMasterRepositoryTests : RepositoryTests<IOBLItemMasterRepository>
     {
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly IOBLItemMasterRepository repository;
-
-        public OBLItemMasterRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<IOBLItemMasterRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
-
         [Fact]
         public void BranchesAndCustomers()
         {

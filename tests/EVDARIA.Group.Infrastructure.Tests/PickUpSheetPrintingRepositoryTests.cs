@@ -9,19 +9,8 @@ using static EVDARIA.Group.Infrastructure.Tests.Calls;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class PickUpSheetPrintingRepositoryTests : IDisposable
+    public class PickUpSheetPrintingRepositoryTests : RepositoryTests<IPickUpSheetPrintingRepository>
     {
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly IPickUpSheetPrintingRepository repository;
-
-        public PickUpSheetPrintingRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<IPickUpSheetPrintingRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
-
         [Fact]
         public void CustomersOfAPickupBranch()
         {

@@ -9,19 +9,8 @@ using static EVDARIA.Group.Infrastructure.Tests.Calls;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class PickupSuppEventRepositoryTests : IDisposable
+    public class PickupSuppEventRepositoryTests : RepositoryTests<IPickupSuppEventRepository>
     {
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly IPickupSuppEventRepository repository;
-
-        public PickupSuppEventRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<IPickupSuppEventRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
-
         [Fact]
         public void EventsOfAPickup()
         {

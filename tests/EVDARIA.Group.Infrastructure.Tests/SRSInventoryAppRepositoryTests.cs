@@ -10,19 +10,9 @@ using static EVDARIA.Group.Infrastructure.Tests.Calls;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class SRSInventoryAppRepositoryTests : IDisposable
+    public class SRSInventoryAppRepositoryTests : RepositoryTests<ISRSInventoryAppRepository>
     {
         private const string Pkg = "CP_SRS_INVENTORY_APRVL.";
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly ISRSInventoryAppRepository repository;
-
-        public SRSInventoryAppRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<ISRSInventoryAppRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
 
         [Fact]
         public void GridOfACostCentreWithItsUrl()

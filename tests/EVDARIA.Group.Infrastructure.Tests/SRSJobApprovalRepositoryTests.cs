@@ -11,19 +11,8 @@ using static EVDARIA.Group.Infrastructure.Tests.Calls;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class SRSJobApprovalRepositoryTests : IDisposable
+    public class SRSJobApprovalRepositoryTests : RepositoryTests<ISRSJobApprovalRepository>
     {
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly ISRSJobApprovalRepository repository;
-
-        public SRSJobApprovalRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<ISRSJobApprovalRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
-
         [Fact]
         public void CostDocumentsFleetAndJobsOfALorry()
         {

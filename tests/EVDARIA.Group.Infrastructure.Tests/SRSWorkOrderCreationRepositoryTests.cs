@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using EVDARIA.Group.Core.DataAccess.RepositoryInterface;
@@ -10,19 +9,8 @@ using static EVDARIA.Group.Infrastructure.Tests.Calls;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class SRSWorkOrderCreationRepositoryTests : IDisposable
+    public class SRSWorkOrderCreationRepositoryTests : RepositoryTests<ISRSWorkOrderCreationRepository>
     {
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly ISRSWorkOrderCreationRepository repository;
-
-        public SRSWorkOrderCreationRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<ISRSWorkOrderCreationRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
-
         [Fact]
         public void BatteryItemsAndJobs()
         {

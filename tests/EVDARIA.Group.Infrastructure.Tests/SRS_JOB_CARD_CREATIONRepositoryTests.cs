@@ -11,19 +11,9 @@ using static EVDARIA.Group.Infrastructure.Tests.Calls;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class SRS_JOB_CARD_CREATIONRepositoryTests : IDisposable
+    public class SRS_JOB_CARD_CREATIONRepositoryTests : RepositoryTests<ISRS_JOB_CARD_CREATIONRepository>
     {
         private const string Pkg = "CP_SRS_JOB_CARD_CREATION.";
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly ISRS_JOB_CARD_CREATIONRepository repository;
-
-        public SRS_JOB_CARD_CREATIONRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<ISRS_JOB_CARD_CREATIONRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
 
         private static void Register(string proc, string inputs, params string[] cursors) => Calls.Register(Pkg + proc, inputs, cursors);
 

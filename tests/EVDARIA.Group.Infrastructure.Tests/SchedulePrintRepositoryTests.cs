@@ -9,19 +9,8 @@ using static EVDARIA.Group.Infrastructure.Tests.Calls;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class SchedulePrintRepositoryTests : IDisposable
+    public class SchedulePrintRepositoryTests : RepositoryTests<ISchedulePrintRepository>
     {
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly ISchedulePrintRepository repository;
-
-        public SchedulePrintRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<ISchedulePrintRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
-
         [Fact]
         public void Vouchers()
         {

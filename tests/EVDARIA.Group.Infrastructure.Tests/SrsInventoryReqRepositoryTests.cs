@@ -10,19 +10,8 @@ using static EVDARIA.Group.Infrastructure.Tests.Calls;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class SrsInventoryReqRepositoryTests : IDisposable
+    public class SrsInventoryReqRepositoryTests : RepositoryTests<ISrsInventoryReqRepository>
     {
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly ISrsInventoryReqRepository repository;
-
-        public SrsInventoryReqRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<ISrsInventoryReqRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
-
         [Fact]
         public void ListsComeBackWithCode200()
         {

@@ -9,19 +9,8 @@ using static EVDARIA.Group.Infrastructure.Tests.Calls;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class SrsItemMasterRepositoryTests : IDisposable
+    public class SrsItemMasterRepositoryTests : RepositoryTests<ISrsItemMasterRepository>
     {
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly ISrsItemMasterRepository repository;
-
-        public SrsItemMasterRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<ISrsItemMasterRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
-
         [Fact]
         public void PageLoadGivesTheNextItemCodeAndTheGroups()
         {

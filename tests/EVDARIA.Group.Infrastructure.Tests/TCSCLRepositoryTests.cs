@@ -10,19 +10,8 @@ using static EVDARIA.Group.Common.RequestModel.TCSCLCheckSaveRequestModel;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class TCSCLRepositoryTests : IDisposable
+    public class TCSCLRepositoryTests : RepositoryTests<ITCSCLRepository>
     {
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly ITCSCLRepository repository;
-
-        public TCSCLRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<ITCSCLRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
-
         // The named inputs of a call as "a|b|c" (an associative array as "x,y").
         private static string In(OracleCall call, string names) =>
             string.Join("|", names.Split(' ').Select(n => call[n] is Array a ? string.Join(",", a.Cast<object>()) : call[n]));

@@ -7,19 +7,9 @@ using Xunit;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class TcvOpenRepositoryTests : IDisposable
+    public class TcvOpenRepositoryTests : RepositoryTests<ITcvOpenRepository>
     {
         private static readonly string[] Inputs = { "ACYEARCD", "login_brn", "brnact", "VEHNO", "IN_FLG", "TCSDT", "ROUTECD", "VIA1", "VIA2", "GRADE", "RATE", "USER", "TO_LOCATION", "MACADD" };
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly ITcvOpenRepository repository;
-
-        public TcvOpenRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<ITcvOpenRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
 
         private static GetTcvOpenRequestModel Request(string flag) => new GetTcvOpenRequestModel
         {

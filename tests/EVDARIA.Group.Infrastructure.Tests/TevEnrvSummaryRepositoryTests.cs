@@ -9,19 +9,8 @@ using static EVDARIA.Group.Infrastructure.Tests.Calls;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class TevEnrvSummaryRepositoryTests : IDisposable
+    public class TevEnrvSummaryRepositoryTests : RepositoryTests<ITevEnrvSummaryRepository>
     {
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly ITevEnrvSummaryRepository repository;
-
-        public TevEnrvSummaryRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<ITevEnrvSummaryRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
-
         [Fact]
         public void AccountCentres()
         {

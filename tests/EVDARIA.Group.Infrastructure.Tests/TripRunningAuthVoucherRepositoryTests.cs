@@ -16,19 +16,8 @@ using Way = EVDARIA.Group.Common.RequestModel.TripRunningAuthVoucherDRouteWaySeq
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class TripRunningAuthVoucherRepositoryTests : IDisposable
+    public class TripRunningAuthVoucherRepositoryTests : RepositoryTests<ITripRunningAuthVoucherRepository>
     {
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly ITripRunningAuthVoucherRepository repository;
-
-        public TripRunningAuthVoucherRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<ITripRunningAuthVoucherRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
-
         // The named inputs as the procedure received them, joined with "/" (an array's items with ",").
         private static string In(OracleCall call, params string[] names) =>
             string.Join("/", names.Select(n => call[n] is Array a ? string.Join(",", a.Cast<object>()) : call[n]));

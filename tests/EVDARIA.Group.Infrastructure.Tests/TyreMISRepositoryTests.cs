@@ -7,19 +7,8 @@ using static EVDARIA.Group.Common.RequestModel.TyreMISRequestVM;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class TyreMISRepositoryTests : IDisposable
+    public class TyreMISRepositoryTests : RepositoryTests<ITyreMISRepository>
     {
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly ITyreMISRepository repository;
-
-        public TyreMISRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<ITyreMISRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
-
         private static string Join(OracleCall call, params string[] names) => string.Join("/", names.Select(n => call[n]));
 
         [Fact]

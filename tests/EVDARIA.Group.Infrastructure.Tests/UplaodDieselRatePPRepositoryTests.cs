@@ -11,19 +11,9 @@ using static EVDARIA.Group.Infrastructure.Tests.Calls;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class UplaodDieselRatePPRepositoryTests : IDisposable
+    public class UplaodDieselRatePPRepositoryTests : RepositoryTests<IUplaodDieselRatePPRepository>
     {
         private const string Pkg = "CP_UPLOAD_DIESEL_RATE.";
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly IUplaodDieselRatePPRepository repository;
-
-        public UplaodDieselRatePPRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<IUplaodDieselRatePPRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
 
         private static void Register(string proc, string inputs, string columns) => Calls.Register(Pkg + proc, inputs, columns);
 

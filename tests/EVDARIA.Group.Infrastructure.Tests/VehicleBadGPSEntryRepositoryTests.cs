@@ -9,19 +9,8 @@ using static EVDARIA.Group.Infrastructure.Tests.Calls;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class VehicleBadGPSEntryRepositoryTests : IDisposable
+    public class VehicleBadGPSEntryRepositoryTests : RepositoryTests<IVehicleBadGPSEntryRepository>
     {
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly IVehicleBadGPSEntryRepository repository;
-
-        public VehicleBadGPSEntryRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<IVehicleBadGPSEntryRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
-
         [Fact]
         public void BranchesOfARegion()
         {

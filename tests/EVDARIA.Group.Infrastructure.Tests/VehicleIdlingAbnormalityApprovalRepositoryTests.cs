@@ -8,19 +8,8 @@ using Xunit;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class VehicleIdlingAbnormalityApprovalRepositoryTests : IDisposable
+    public class VehicleIdlingAbnormalityApprovalRepositoryTests : RepositoryTests<IVehicleIdlingAbnormalityApprovalRepository>
     {
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly IVehicleIdlingAbnormalityApprovalRepository repository;
-
-        public VehicleIdlingAbnormalityApprovalRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<IVehicleIdlingAbnormalityApprovalRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
-
         [Fact]
         public void GpsDataOfAVehicle()
         {

@@ -9,19 +9,8 @@ using static EVDARIA.Group.Infrastructure.Tests.Calls;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class VehicleIdlingAbnormalityRepositoryTests : IDisposable
+    public class VehicleIdlingAbnormalityRepositoryTests : RepositoryTests<IVehicleIdlingAbnormalityRepository>
     {
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly IVehicleIdlingAbnormalityRepository repository;
-
-        public VehicleIdlingAbnormalityRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<IVehicleIdlingAbnormalityRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
-
         [Fact]
         public void AbnormalityList()
         {

@@ -8,19 +8,8 @@ using Xunit;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class YMSGateInRepositoryTests : IDisposable
+    public class YMSGateInRepositoryTests : RepositoryTests<IYMSGateInRepository>
     {
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly IYMSGateInRepository repository;
-
-        public YMSGateInRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<IYMSGateInRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
-
         // A request whose every property holds its own name.
         private static T Named<T>() where T : new()
         {

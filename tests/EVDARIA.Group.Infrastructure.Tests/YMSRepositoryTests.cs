@@ -8,19 +8,8 @@ using Xunit;
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class YMSRepositoryTests : IDisposable
+    public class YMSRepositoryTests : RepositoryTests<IYMSRepository>
     {
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly IYMSRepository repository;
-
-        public YMSRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<IYMSRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
-
         // A procedure that answers MSG with the inputs it received, joined by '|' (arrays by ',').
         private static void Echo(string name, params string[] inputs) => OracleStandIn.Register("CP_YMS_PKG." + name, c =>
         {

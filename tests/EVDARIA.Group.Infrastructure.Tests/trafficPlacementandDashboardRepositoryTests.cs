@@ -8,19 +8,8 @@ using static EVDARIA.Group.Common.RequestModel.trafficPlacementandDashboardReque
 
 namespace EVDARIA.Group.Infrastructure.Tests
 {
-    public class trafficPlacementandDashboardRepositoryTests : IDisposable
+    public class trafficPlacementandDashboardRepositoryTests : RepositoryTests<ItrafficPlacementandDashboardRepository>
     {
-        private readonly UnitOfWork unitOfWork = Settings.UnitOfWork();
-        private readonly ItrafficPlacementandDashboardRepository repository;
-
-        public trafficPlacementandDashboardRepositoryTests()
-        {
-            repository = unitOfWork.GetRepository<ItrafficPlacementandDashboardRepository>();
-            unitOfWork.Begin();
-        }
-
-        public void Dispose() => unitOfWork.Commit();
-
         private static string Inputs(OracleCall call, string names) => string.Join(",", names.Split(',').Select(n => call[n] is Array a ? string.Join("+", a.Cast<object>()) : call[n]));
 
         // One cursor of one row.
