@@ -1,7 +1,7 @@
+// Part of the replacement for Dapper.Oracle: the call form with the type and direction before the value.
 using System.Data;
-using Dapper.Oracle;
 
-namespace EVDARIA.Group.Infrastructure.Repository
+namespace Dapper.Oracle
 {
     /// <summary>Dapper.Oracle's Add with the type and direction before the value, as the SaveTev piece of
     /// TripRunningAuthVoucherRepository calls it: <c>Add(":LGNBRN", OracleMappingType.Varchar2, ParameterDirection.Input, value)</c>.</summary>
