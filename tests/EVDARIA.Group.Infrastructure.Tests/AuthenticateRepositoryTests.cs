@@ -73,12 +73,14 @@ namespace EVDARIA.Group.Infrastructure.Tests
         public void MessagesAndNoRowsFillTheError()
         {
             OracleStandIn.Register("cp_emp_check", call => { call["p_error"] = "Wrong password"; return null; });
+            OracleStandIn.Register("cp_brn_data", call => { call["p_error"] = "No branch access"; return null; });
             OracleStandIn.Register("cp_get_acyear", call => new[] { Array.Empty<object>().Select(_ => new { ACYRCD = "" }) });
             OracleStandIn.Register("VOU_FT", call => { call["MSG"] = "No voucher type"; return new[] { new[] { new { VTYP = "X" } } }; });
             OracleStandIn.Register("CP_PKUPGETITEMCNF.GET_INFO", call => { call["ERRMSG"] = "Closed year"; return null; });
             OracleStandIn.Register("CP_BRN_COMMON", call => { call["MSG"] = "No branch"; return null; });
 
             Assert.Equal("Wrong password", repository.Authenticate(User).Error.Status_Message);
+            Assert.Equal("No branch access", Assert.Throws<ArgumentException>(() => repository.GetSessionData(User)).Message);
             Assert.Equal("No Data Found", repository.AcYear(User).Error.Status_Message);
             var vouchers = repository.VoucherDeatils(new VoucherDetailsRequestVM());
             Assert.Equal("No voucher type", vouchers.Error.Status_Message);

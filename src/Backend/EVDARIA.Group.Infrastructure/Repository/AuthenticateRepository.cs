@@ -81,15 +81,12 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 parameter.Add(":p_error", dbType: OracleMappingType.Varchar2, size: 500, direction: ParameterDirection.Output);
 
                 string _sp_data = "cp_brn_data";
+                UserSessionLst = DbConnection.QueryFirstOrDefault<UserSessionVM>(_sp_data, parameter, commandType: CommandType.StoredProcedure);
                 var error = parameter.Get<string>("@p_error");
-                string error_1 = "";
+                string error_1 = error;
                 if (!(string.IsNullOrEmpty(error_1)))
                 {
                     throw new ArgumentException(error_1);
-                }
-                else
-                {
-                    UserSessionLst = DbConnection.QueryFirstOrDefault<UserSessionVM>(_sp_data, parameter, commandType: CommandType.StoredProcedure);
                 }
                 return UserSessionLst;
             }
