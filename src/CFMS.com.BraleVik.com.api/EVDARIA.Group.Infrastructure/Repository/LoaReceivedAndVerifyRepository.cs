@@ -56,6 +56,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                         objResult.verifyLoaNos = objData;
                     }
                 }
+                v_MultipleResult.Dispose();
                 return objResult;
             }
             catch (Exception objException)
@@ -109,6 +110,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 {
                     status.Status_Message = outputError.ToString();
                 }
+                v_MultipleResult.Dispose();
 
                 // Result
                 return status;
@@ -163,6 +165,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                         data.Load(myDataReader);
                     }
                 }
+                v_MultipleResult.Dispose();
                 return data;
             }
             catch (Exception objException)
@@ -221,6 +224,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                         data.Load(myDataReader);
                     }
                 }
+                v_MultipleResult.Dispose();
                 return data;
             }
             catch (Exception objException)
@@ -292,6 +296,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                         data.Load(myDataReader);
                     }
                 }
+                v_MultipleResult.Dispose();
                 return data;
             }
             catch (Exception objException)
@@ -353,6 +358,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                         objResult.loaDatas = objLoaData;
                     }
                 }
+                v_MultipleResult.Dispose();
                 return objResult;
             }
             catch (Exception objException)
