@@ -228,7 +228,7 @@ namespace EVDARIA.Group.Infrastructure.Tests
         [Fact]
         public void MessagesFromTheProcedureFillError()
         {
-            foreach (var name in new[] { "cp_save_credit_req", "cp_chk_credit_app", "cp_CHK_WHATSAPP_CUST", "cp_save_kamdtl", "cp_cnee_distance", "cp_credit_check", "cp_fetch_rate", "cp_GOOD_CODE_BYPASS", "CP_EWB_DATA", "cp_dly_brn", "cp_cnor_cnee" })
+            foreach (var name in new[] { "cp_save_credit_req", "cp_chk_credit_app", "cp_CHK_WHATSAPP_CUST", "cp_save_kamdtl", "cp_cnee_distance", "cp_credit_check", "cp_fetch_rate", "cp_GOOD_CODE_BYPASS", "CP_EWB_DATA", "cp_dly_brn", "cp_cnor_cnee", "cp_get_kamdtl", "cp_otherchrg_rate", "CP_CUST_WT" })
                 OracleStandIn.Register(Pkg + name, c => { c["p_error"] = "No " + c.Name.Substring(Pkg.Length); return new[] { Row("STATUS", "X", "DISTANCE", "9") }; });
             OracleStandIn.Register("CP_CUSTMAST_PKG.cp_CHK_MOB_email", c => { c["p_error"] = "Mobile in use by " + c["CUSTCODE"]; return new[] { Row() }; });
             OracleStandIn.Register("cp_GETBRN_GSTIN", c => { c["errm"] = "No GSTIN for " + c["BRN"]; return new[] { Row() }; });
@@ -244,6 +244,9 @@ namespace EVDARIA.Group.Infrastructure.Tests
             Assert.Equal(("No cp_chk_credit_app", "X"), (app.Error.Status_Message, app.STATUS));
             Assert.Equal("No cp_CHK_WHATSAPP_CUST", repository.GetWhatsappCustData("BOM", "1", "1").Error.Status_Message);
             Assert.Equal("No cp_save_kamdtl", repository.SaveKamDetails(new EwayBillSaveKamDetails()).Status_Message);
+            Assert.Equal("No cp_get_kamdtl", repository.GetKamDetails(new EwayBillKamDetailsRequestVM()).Error.Status_Message);
+            Assert.Equal("No cp_otherchrg_rate", repository.GetOtherCharges(new EwayBillOtherChargesRequestVM()).Error.Status_Message);
+            Assert.Equal("No CP_CUST_WT", repository.GetCutomerCharges(new EwayBillCutomerWeightRequestVM()).Error.Status_Message);
             var distance = repository.GetCneeDist(new getCneeDistRequestModel());
             Assert.Equal("No cp_cnee_distance", distance.Error.Status_Message);
             Assert.Null(distance.DISTANCE);
@@ -291,11 +294,10 @@ namespace EVDARIA.Group.Infrastructure.Tests
             var check = repository.SaveCNS("996", "N", 7, "BOM", "E1", "d1", "d2", "DEL", "Y", 3, "M1", "d3", "S", 1.5, 2.5, "1");
             Assert.Equal(((string)null, "Check rate"), (check.Status_Message, check.Status_Code));
 
-            // GetCneeDtl1 reads two cursors from cp_cnor_cnee, which declares one (p_CUST): the second read fails.
-            string seen = null;
-            OracleStandIn.Register(Pkg + "cp_cnor_cnee", c => { seen = Inputs(c, "BRN", "CUST_GSTIN", "CUSTNAME", "TYP"); return new[] { Row("CUSTCD", "C1") }; });
-            Assert.ThrowsAny<ObjectDisposedException>(() => repository.GetCneeDtl1("BOM", "G", "Acme", "T"));
-            Assert.Equal("BOM|G|Acme|T", seen);
+            // GetCneeDtl1 reads the one cursor of cp_cnor_cnee (p_CUST); the second list stays empty.
+            OracleStandIn.Register(Pkg + "cp_cnor_cnee", c => new[] { Row("CUSTCD", Inputs(c, "BRN", "CUST_GSTIN", "CUSTNAME", "TYP")) });
+            var (cnors, cnees) = repository.GetCneeDtl1("BOM", "G", "Acme", "T");
+            Assert.Equal(("BOM|G|Acme|T", 0), (cnors.Single().CUSTCD, cnees.Count));
             OracleStandIn.Register(Pkg + "cp_TOWN_NAME", c => throw new InvalidOperationException("down"));
             Assert.Equal("down", Assert.Throws<InvalidOperationException>(() => repository.GetTownName(new TownRequestModel())).Message);
         }

@@ -114,6 +114,8 @@ namespace EVDARIA.Group.Infrastructure.Repository
                     string s_Status = data.Get<string>("@p_error");
                     if (s_Status != null)
                     {
+                        ErrorMsg.Status_Message = s_Status;
+                        EwayBillKamDetailsList.Error = ErrorMsg;
                     }
                     else
                     {
@@ -203,6 +205,8 @@ namespace EVDARIA.Group.Infrastructure.Repository
                     string s_Status = data.Get<string>("@p_error");
                     if (s_Status != null)
                     {
+                        ErrorMsg.Status_Message = s_Status;
+                        billOtherChargesRateList.Error = ErrorMsg;
                     }
                     else
                     {
@@ -237,6 +241,13 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 string quy = "CP_CNSENTRY_PKG.CP_CUST_WT";
                 using (var multi = DbConnection.QueryMultiple(quy, data, commandType: CommandType.StoredProcedure))
                 {
+                    string s_Status = data.Get<string>("@p_error");
+                    if (s_Status != null)
+                    {
+                        ErrorMsg.Status_Message = s_Status;
+                        EwayBillCutomerWeightList.Error = ErrorMsg;
+                        return EwayBillCutomerWeightList;
+                    }
                     ewayBillCutomerWeights = multi.Read<EwayBillCutomerWeight>(buffered: true).ToList();
                     EwayBillCutomerWeightList.ewayBillCutomerWeights = ewayBillCutomerWeights;
                     return EwayBillCutomerWeightList;

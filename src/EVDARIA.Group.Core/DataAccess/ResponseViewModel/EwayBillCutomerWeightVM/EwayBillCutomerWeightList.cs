@@ -4,6 +4,7 @@ namespace EVDARIA.Group.Core.DataAccess.ResponseViewModel.EwayBillCutomerWeightV
 {
     public class EwayBillCutomerWeightList
     {
+        public ErrorModelcs Error { get; set; }
         public List<EwayBillCutomerWeight> ewayBillCutomerWeights { get; set; }
     }
 }
