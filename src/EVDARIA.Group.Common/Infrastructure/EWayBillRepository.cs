@@ -89,7 +89,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
 
 
                 var GetItem = "CP_CNSENTRY_PKG.cp_ITEM_DATA";
-                var result = DbConnection.QueryMultiple(GetItem, parameters, commandType: CommandType.StoredProcedure);
+                using var result = DbConnection.QueryMultiple(GetItem, parameters, commandType: CommandType.StoredProcedure);
                 var error = parameters.Get<string>("@p_error");
               
                 if (error != null)
@@ -149,7 +149,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
 
 
                 var GetUOM = "CP_CNSENTRY_PKG.cp_get_uom";
-                var result = DbConnection.QueryMultiple(GetUOM, parameters, commandType: CommandType.StoredProcedure);
+                using var result = DbConnection.QueryMultiple(GetUOM, parameters, commandType: CommandType.StoredProcedure);
                 var error = parameters.Get<string>("@p_error");
 
                 if (error != null)
@@ -203,7 +203,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
 
 
                 var GetUOM = "CP_CNSENTRY_PKG.cp_get_trdays";
-                var result = DbConnection.QueryMultiple(GetUOM, parameters, commandType: CommandType.StoredProcedure);
+                using var result = DbConnection.QueryMultiple(GetUOM, parameters, commandType: CommandType.StoredProcedure);
                 var error = parameters.Get<string>("@p_error");
 
                 if (error != null)
