@@ -8,11 +8,11 @@ namespace EVDARIA.Group.Common
     {
         public static string TripRunningAuthVoucherShowBtnReq(TripRunningAuthVoucherShowBtnRequestVM.TripRunningAuthVoucherShowBtnReqList request) =>
             "SELECT CLNNO, TO_CHAR(CLNDT, 'DD-MM-YYYY') CLNDT, FRMBRN, TOBRN, CITY FROM CHALLAN_MST" +
-            $" WHERE CLNNO = '{request.V_CLNNO}' AND CLNDT = TO_DATE('{request.V_CLNDT}', 'DD-MM-YYYY')" +
-            $" AND FRMBRN = '{request.V_FRMBRN}' AND TOBRN = '{request.V_TOBRN}' AND CITY = '{request.V_CITY}'";
+            $" WHERE CLNNO = '{Literal(request.V_CLNNO)}' AND CLNDT = TO_DATE('{Literal(request.V_CLNDT)}', 'DD-MM-YYYY')" +
+            $" AND FRMBRN = '{Literal(request.V_FRMBRN)}' AND TOBRN = '{Literal(request.V_TOBRN)}' AND CITY = '{Literal(request.V_CITY)}'";
 
         public static string TripRunningAuthVoucherIBLFUNINCHARGECHECK(TripRunningAuthVoucherShowBtnIBLRequestVM.TripRunningAuthVoucherShowBtnIBLReqlist request) =>
-            $"SELECT FN_IBL_INCHARGE_CHECK('{request.V_CLNNO}', '{request.V_FRMBRN}', TO_DATE('{request.V_CLNDT}', 'DD-MM-YYYY'), '{request.V_TOBRN}') FROM DUAL";
+            $"SELECT FN_IBL_INCHARGE_CHECK('{Literal(request.V_CLNNO)}', '{Literal(request.V_FRMBRN)}', TO_DATE('{Literal(request.V_CLNDT)}', 'DD-MM-YYYY'), '{Literal(request.V_TOBRN)}') FROM DUAL";
 
         public static string TripRunningAuthVoucherRailCostReq(TripRunningAuthVoucherCostRequestVM request) =>
             "SELECT CLNNO, CLNBR, TO_CHAR(CLNDT, 'DD-MM-YYYY') CLNDT, RAILCOST FROM RAIL_COST_DTL WHERE " + ChallansIn(Constants.CLNNO, Constants.CLNBR, Constants.CLNDT);
@@ -41,6 +41,9 @@ namespace EVDARIA.Group.Common
 
         // A bind variable holds a comma-separated list of values: the column's value must be one of them.
         private static string In(string column, string bindName) => $"INSTR(',' || :{bindName} || ',', ',' || {column} || ',') > 0";
+
+        // A value written inside a quoted SQL literal: each quote in it is doubled.
+        private static string Literal(object value) => value?.ToString()?.Replace("'", "''");
 
         private static string ChallansIn(string clnNo, string clnBr, string clnDt) =>
             In("CLNNO", clnNo) + (clnBr == null ? "" : " AND " + In("CLNBR", clnBr)) + " AND " + In("TO_CHAR(CLNDT, 'DD-MM-YYYY')", clnDt);
