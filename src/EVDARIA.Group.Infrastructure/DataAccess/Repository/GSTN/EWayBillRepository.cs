@@ -42,7 +42,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 dynamicParameters.Add(":p_DATA", null, OracleMappingType.RefCursor, ParameterDirection.Output);
                 dynamicParameters.Add(":p_error", null, OracleMappingType.Varchar2, ParameterDirection.Output, size: 500);
                 var sp = "CP_CNSENTRY_PKG.cp_credit_check";
-                var result = DbConnection.QueryMultiple(sp, dynamicParameters, commandType: System.Data.CommandType.StoredProcedure);
+                using var result = DbConnection.QueryMultiple(sp, dynamicParameters, commandType: System.Data.CommandType.StoredProcedure);
                 string ErrorSaveMessage = dynamicParameters.Get<string>("@p_error");
 
                 if (ErrorSaveMessage != null)
@@ -101,7 +101,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 dynamicParameters.Add(":p_DATA", null, OracleMappingType.RefCursor, ParameterDirection.Output);
                 dynamicParameters.Add(":p_error", null, OracleMappingType.Varchar2, ParameterDirection.Output, size: 500);
                 var sp = "CP_CNSENTRY_PKG.cp_submit_chk_new";
-                var result = DbConnection.QueryMultiple(sp, dynamicParameters, commandType: System.Data.CommandType.StoredProcedure);
+                using var result = DbConnection.QueryMultiple(sp, dynamicParameters, commandType: System.Data.CommandType.StoredProcedure);
                 string ErrorSaveMessage = dynamicParameters.Get<string>("@p_error");
                 string Validatenmae = dynamicParameters.Get<string>("@p_validation");
 
