@@ -94,6 +94,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                   commandType: CommandType.StoredProcedure);
 
                 var message = OParam.Get<string>("@ERRMSG");
+                taskvoudtl.Dispose();
 
                 if (message != null)
                 {
@@ -150,6 +151,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                     }
                 }
 
+                task.Dispose();
                 return dt;
             }
             catch (Exception)
@@ -200,6 +202,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                     }
                 }
 
+                task.Dispose();
                 return dt;
             }
             catch (Exception)
@@ -250,6 +253,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                         dt.Load(reader);
                     }
                 }
+                task.Dispose();
                 return dt;
             }
             catch (Exception)
