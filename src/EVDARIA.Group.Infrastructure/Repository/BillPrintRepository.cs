@@ -74,6 +74,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 var PO_NUM = parameters.Get<string>("@PO_NUM");
                 var PO_DATE = parameters.Get<string>("@PO_DATE");
                 var Status_Message = parameters.Get<string>("@MSG");
+                multi.Dispose();
 
                 if (Status_Message != null)
                 {
@@ -208,6 +209,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 string procedure = "CP_BILL_PRINT.BTN_UPD";
                 SqlMapper.GridReader multi = DbConnection.QueryMultiple(procedure, param: parameters, commandType: CommandType.StoredProcedure);
                 var Status_Message = parameters.Get<string>("@MSG");
+                multi.Dispose();
 
                 if (Status_Message != null)
                 {
@@ -297,6 +299,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 SqlMapper.GridReader multi = DbConnection.QueryMultiple("CP_BILL_PRINT.GEN_RPT_QUERYSTR", param: parameters, commandType: CommandType.StoredProcedure);
                 var O_QUERY_STR = parameters.Get<string>("@O_QUERY_STR");
                 var Status_Message = parameters.Get<string>("@MSG");
+                multi.Dispose();
 
                 if (Status_Message != null)
                 {
