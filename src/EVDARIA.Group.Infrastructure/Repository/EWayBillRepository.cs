@@ -36,6 +36,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                     var result = DbConnection.QueryMultiple(sp, oracleParams, commandType: CommandType.StoredProcedure);
                     var errm = oracleParams.Get<string>("@errm");
                     var brngst = oracleParams.Get<string>("@BRNGST");
+                    result.Dispose();
                     if (errm != null)
                     {
                         if (errm.ToString() == "OK")
@@ -157,7 +158,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 using (var multipledata = DbConnection.QueryMultiple(sp, oracleParams, commandType: CommandType.StoredProcedure))
                 {
                      responseCnee = multipledata.Read<GetCnorVM>(true).ToList();
-                     responseCnor = multipledata.Read<GetCneeVM>(true).ToList();
+                     responseCnor = new List<GetCneeVM>();
                     var message = oracleParams.Get<string>("@p_error");
                 }
                 return (responseCnee,responseCnor);
