@@ -23,7 +23,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 sqlParameters.Add(":TDATE", inputParameter.ToDate, OracleMappingType.Varchar2, ParameterDirection.Input);
                 sqlParameters.Add(":DTL_CUR", null, OracleMappingType.RefCursor, ParameterDirection.Output);
                 sqlParameters.Add(":ERRMSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, size: 500);
-                var reader = DbConnection.QueryMultiple("CP_CNSOBL_PRINT.BTNSHOW", sqlParameters, commandType: CommandType.StoredProcedure);
+                using var reader = DbConnection.QueryMultiple("CP_CNSOBL_PRINT.BTNSHOW", sqlParameters, commandType: CommandType.StoredProcedure);
                 string errmsg = sqlParameters.Get<string>("@ERRMSG");
                 if (errmsg != null)
                 {
