@@ -124,8 +124,11 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 OracleDynamicParameters parameters = new OracleDynamicParameters();
                 parameters.Add(":V_FRMDT", inputParameter.FromDate, OracleMappingType.Varchar2, ParameterDirection.Input);
                 parameters.Add(":MSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, size: 500);
-                var reader = DbConnection.QueryMultiple("CP_KPI_REPORTS.BTN_PROCESS", parameters, commandType: CommandType.StoredProcedure);
-                string errmsg = parameters.Get<string>("@MSG");
+                string errmsg;
+                using (var reader = DbConnection.QueryMultiple("CP_KPI_REPORTS.BTN_PROCESS", parameters, commandType: CommandType.StoredProcedure))
+                {
+                    errmsg = parameters.Get<string>("@MSG");
+                }
                 if (errmsg != null)
                 {
                     errorModelcs.Status_Message = errmsg;
