@@ -625,6 +625,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
 
                                 var v_flag = parameters1.Get<string>("@V_FLAG");
                                 var errmsg = parameters1.Get<string>("@MSG");
+                                reader1.Dispose();
                                 f_data.Rows.Add(c_brn, c_lclno, c_lcldt, c_totamt, c_advamt, c_balamt, c_tdsflg, c_tdsper, c_netamt, c_cnscln, c_vndrcd, c_panno, c_paymadeto, c_lcltot, c_lcltot2, c_Broker, strgst, c_gstin, c_vgstin, v_flag);
                             }
                         }
