@@ -49,6 +49,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                         _result_dtl.Load(result1);
                     }
                 }
+                result2.Dispose();
                 #endregion
                 return _result_dtl;
             }
@@ -96,6 +97,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                     }
 
                 }
+                result2.Dispose();
                 #endregion
 
                 return _result_dtl;
@@ -143,6 +145,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                         _result_dtl.Load(result1);
                     }
                 }
+                result6.Dispose();
                 #endregion
                 return _result_dtl;
             }
@@ -187,6 +190,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                         _result_dtl.Load(result1);
                     }
                 }
+                result7.Dispose();
                 #endregion
                 return _result_dtl;
             }
@@ -235,6 +239,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                     milkRunCustomerItemDataBoundList.itemDataBoundZones = milkRunCustomerItemDataBoundZones;
                     milkRunCustomerItemDataBoundList.DOCBRN = _DOCBRN;
                 }
+                result1.Dispose();
                 #endregion
                 return milkRunCustomerItemDataBoundList;
             }
@@ -321,6 +326,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
             var proc_Name = "cp_ps_miklrun_cust.BTN_SUBMIT";
             var result1 = DbConnection.QueryMultiple(proc_Name, queryParameters4, commandType: CommandType.StoredProcedure);
             var message3 = queryParameters4.Get<string>("@ERRMSG");
+            result1.Dispose();
             if (message3 != null)
             {
                 errorModelcs.Status_Message = message3;
@@ -347,6 +353,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
             var proc_Name = "cp_ps_miklrun_cust.BTN_UPDATE";
             var result1 = DbConnection.QueryMultiple(proc_Name, queryParameters17, commandType: CommandType.StoredProcedure);
             var message3 = queryParameters17.Get<string>("@ERRMSG");
+            result1.Dispose();
             if (message3 != null)
             {
                 errorModelcs.Status_Message = message3;
@@ -383,6 +390,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
             var proc_Name = "cp_ps_miklrun_cust.BTN_SUBMIT_2";
             var result1 = DbConnection.QueryMultiple(proc_Name, queryParameters18, commandType: CommandType.StoredProcedure);
             var message3 = queryParameters18.Get<string>("@ERRMSG");
+            result1.Dispose();
             if (message3 != null)
             {
                 errorModelcs.Status_Message = message3;
