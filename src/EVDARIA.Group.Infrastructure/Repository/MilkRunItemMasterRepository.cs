@@ -337,6 +337,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
 
 
                 var Result = DbConnection.QueryMultiple("CP_MILK_RUN_MAST.BTN_SUBMIT", parameters, commandType: CommandType.StoredProcedure);
+                Result.Dispose();
                 var MSG = parameters.Get<string>("@MSG");
 
                 if (MSG != null)
