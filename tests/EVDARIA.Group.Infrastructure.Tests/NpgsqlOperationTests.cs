@@ -59,5 +59,14 @@ END $$;");
             var table = data.Tables.Cast<DataTable>().Single();
             Assert.Equal("Branch is required", table.Rows[0]["Status_Message"]);
         }
+
+        [Fact]
+        public void EachCallEndsItsTransaction()
+        {
+            operation.ProcGetTwoTables("SELECT * FROM test_branch_refs(@p_brn)", Branch("DEL"));
+            var data = operation.ProcGetDataSet("SELECT test_branch(@p_brn)", Branch("PNQ"));
+
+            Assert.Equal("PNQ", NpgsqlOperation.ConvertToList<SRSInvBranchesData>(data.Tables[0]).Single().BRNCD);
+        }
     }
 }

@@ -34,33 +34,40 @@ namespace EVDARIA.Group.Infrastructure.Repository
             }
 
             NTran = NpgsqlConnection1.BeginTransaction();
-
-            NpgsqlDataAdapter DAParam;
-
-            DAParam = new NpgsqlDataAdapter(SqlStr, NpgsqlConnection1);
-            DAParam.SelectCommand.Transaction = NTran;
-            NpgsqlParameter NpgParam;
-
-            for (int I = 0; I < Param.Length; I++)
+            try
             {
-                NpgParam = new NpgsqlParameter();
-                NpgParam.ParameterName = Param[I].ParameterName;
-                NpgParam.Value = Param[I].Value;
-                NpgParam.NpgsqlDbType = Param[I].NpgsqlDbType;
-                NpgParam.Direction = Param[I].Direction;
-                DAParam.SelectCommand.Parameters.Add(NpgParam);
+                NpgsqlDataAdapter DAParam;
 
+                DAParam = new NpgsqlDataAdapter(SqlStr, NpgsqlConnection1);
+                DAParam.SelectCommand.Transaction = NTran;
+                NpgsqlParameter NpgParam;
+
+                for (int I = 0; I < Param.Length; I++)
+                {
+                    NpgParam = new NpgsqlParameter();
+                    NpgParam.ParameterName = Param[I].ParameterName;
+                    NpgParam.Value = Param[I].Value;
+                    NpgParam.NpgsqlDbType = Param[I].NpgsqlDbType;
+                    NpgParam.Direction = Param[I].Direction;
+                    DAParam.SelectCommand.Parameters.Add(NpgParam);
+
+                }
+
+                DAParam.Fill(DSGet, "Cns");
+
+                if (DSGet.Tables[0].Rows.Count > 0)
+                {   
+                    DataTable D = new DataTable();
+                    NComd = new NpgsqlCommand("FETCH ALL IN \"" + DSGet.Tables[0].Rows[0][0].ToString().Replace("\"", "\"\"") + "\"", NpgsqlConnection1);
+                    DAParam = new NpgsqlDataAdapter(NComd);
+                    DAParam.Fill(D);
+                    DSReturn.Tables.Add(D);
+                }
             }
-
-            DAParam.Fill(DSGet, "Cns");
-
-            if (DSGet.Tables[0].Rows.Count > 0)
-            {   
-                DataTable D = new DataTable();
-                NComd = new NpgsqlCommand("FETCH ALL IN \"" + DSGet.Tables[0].Rows[0][0].ToString().Replace("\"", "\"\"") + "\"", NpgsqlConnection1);
-                DAParam = new NpgsqlDataAdapter(NComd);
-                DAParam.Fill(D);
-                DSReturn.Tables.Add(D);
+            finally
+            {
+                NComd?.Dispose();
+                NTran.Dispose();
             }
 
             return DSReturn;
@@ -80,62 +87,69 @@ namespace EVDARIA.Group.Infrastructure.Repository
             }
 
             NTran = NpgsqlConnection1.BeginTransaction();
-
-            NpgsqlDataAdapter DAParam;
-
-            DAParam = new NpgsqlDataAdapter(SqlStr, NpgsqlConnection1);
-            DAParam.SelectCommand.Transaction = NTran;
-            NpgsqlParameter NpgParam;
-
-            for (int I = 0; I < Param.Length; I++)
+            try
             {
-                NpgParam = new NpgsqlParameter();
-                NpgParam.ParameterName = Param[I].ParameterName;
-                NpgParam.Value = Param[I].Value;
-                NpgParam.NpgsqlDbType = Param[I].NpgsqlDbType;
-                NpgParam.Direction = Param[I].Direction;
-                DAParam.SelectCommand.Parameters.Add(NpgParam);
+                NpgsqlDataAdapter DAParam;
 
+                DAParam = new NpgsqlDataAdapter(SqlStr, NpgsqlConnection1);
+                DAParam.SelectCommand.Transaction = NTran;
+                NpgsqlParameter NpgParam;
+
+                for (int I = 0; I < Param.Length; I++)
+                {
+                    NpgParam = new NpgsqlParameter();
+                    NpgParam.ParameterName = Param[I].ParameterName;
+                    NpgParam.Value = Param[I].Value;
+                    NpgParam.NpgsqlDbType = Param[I].NpgsqlDbType;
+                    NpgParam.Direction = Param[I].Direction;
+                    DAParam.SelectCommand.Parameters.Add(NpgParam);
+
+                }
+
+                DAParam.Fill(DSGet, "Cns");
+
+                if (DSGet.Tables[0].Rows.Count > 0)
+                {
+                    if (DSGet.Tables[0].Rows[0][2].ToString() != "")
+                    {
+                        ErrorModelcs CommonOutput = new ErrorModelcs();
+                        DataTable DtError = new DataTable();
+                        CommonOutput.Status_Message = DSGet.Tables[0].Rows[0][2].ToString();
+
+                        DataRow newRow = null;
+                        DataColumn dc = new DataColumn("Status_Message");
+                        dc.DataType = System.Type.GetType("System.String");
+                        DtError.Columns.Add(dc);
+                        newRow = DtError.NewRow();
+                        newRow[0] = CommonOutput.Status_Message;
+                        DtError.Rows.Add(newRow);
+
+                        DSReturn.Tables.Add(DtError);
+
+                    }
+
+                    else
+                    {
+                        DataTable D = new DataTable();
+
+                        NComd = new NpgsqlCommand("FETCH ALL IN \"" + DSGet.Tables[0].Rows[0][0].ToString().Replace("\"", "\"\"") + "\"", NpgsqlConnection1);
+                        DAParam = new NpgsqlDataAdapter(NComd);
+                        DAParam.Fill(D);
+                        DSReturn.Tables.Add(D);
+
+                        DataTable DS = new DataTable();
+
+                        NComd = new NpgsqlCommand("FETCH ALL IN \"" + DSGet.Tables[0].Rows[0][1].ToString().Replace("\"", "\"\"") + "\"", NpgsqlConnection1);
+                        DAParam = new NpgsqlDataAdapter(NComd);
+                        DAParam.Fill(DS);
+                        DSReturn.Tables.Add(DS);
+                    }
+                }
             }
-
-            DAParam.Fill(DSGet, "Cns");
-
-            if (DSGet.Tables[0].Rows.Count > 0)
+            finally
             {
-                if (DSGet.Tables[0].Rows[0][2].ToString() != "")
-                {
-                    ErrorModelcs CommonOutput = new ErrorModelcs();
-                    DataTable DtError = new DataTable();
-                    CommonOutput.Status_Message = DSGet.Tables[0].Rows[0][2].ToString();
-
-                    DataRow newRow = null;
-                    DataColumn dc = new DataColumn("Status_Message");
-                    dc.DataType = System.Type.GetType("System.String");
-                    DtError.Columns.Add(dc);
-                    newRow = DtError.NewRow();
-                    newRow[0] = CommonOutput.Status_Message;
-                    DtError.Rows.Add(newRow);
-
-                    DSReturn.Tables.Add(DtError);
-
-                }
-
-                else
-                {
-                    DataTable D = new DataTable();
-
-                    NComd = new NpgsqlCommand("FETCH ALL IN \"" + DSGet.Tables[0].Rows[0][0].ToString().Replace("\"", "\"\"") + "\"", NpgsqlConnection1);
-                    DAParam = new NpgsqlDataAdapter(NComd);
-                    DAParam.Fill(D);
-                    DSReturn.Tables.Add(D);
-
-                    DataTable DS = new DataTable();
-
-                    NComd = new NpgsqlCommand("FETCH ALL IN \"" + DSGet.Tables[0].Rows[0][1].ToString().Replace("\"", "\"\"") + "\"", NpgsqlConnection1);
-                    DAParam = new NpgsqlDataAdapter(NComd);
-                    DAParam.Fill(DS);
-                    DSReturn.Tables.Add(DS);
-                }
+                NComd?.Dispose();
+                NTran.Dispose();
             }
 
             return DSReturn;
