@@ -277,9 +277,8 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 parameter.Add(name: ":V_WB", value: arrayWB, dbType: OracleMappingType.Double, direction: ParameterDirection.Input, collectionType: OracleMappingCollectionType.PLSQLAssociativeArray);
                 parameter.Add(name: ":V_GC", value: arrayGC, dbType: OracleMappingType.Double, direction: ParameterDirection.Input, collectionType: OracleMappingCollectionType.PLSQLAssociativeArray);
                 parameter.Add(name: ":MSG", dbType: OracleMappingType.Varchar2, direction: ParameterDirection.Output, size: 500);
+                using (var multi = Dapper.SqlMapper.QueryMultiple(DbConnection, "CP_OBL_ITEM_MAST.BTN_SUBMIT", parameter, commandType: System.Data.CommandType.StoredProcedure))
                 {
-
-                    var multi = Dapper.SqlMapper.QueryMultiple(DbConnection, "CP_OBL_ITEM_MAST.BTN_SUBMIT", parameter, commandType: System.Data.CommandType.StoredProcedure);
                     string msg = parameter.Get<string>("@MSG");
                     if (msg != null)
                     {
