@@ -29,7 +29,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 paramet.Add(":ACNTRCD", inputPrameter.AcntrCode, OracleMappingType.Varchar2, ParameterDirection.Input);
                 paramet.Add(":BRN_CUR", null, OracleMappingType.RefCursor, ParameterDirection.Output);
                 paramet.Add(":ERRMSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
-                var mutipleData = DbConnection.QueryMultiple("CP_OFLHV_RPT.GET_FLTBRN", paramet, commandType: CommandType.StoredProcedure);
+                using var mutipleData = DbConnection.QueryMultiple("CP_OFLHV_RPT.GET_FLTBRN", paramet, commandType: CommandType.StoredProcedure);
                 string error = paramet.Get<string>("@ERRMSG");
                 if (error != null)
                 {
@@ -74,7 +74,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 paramet.Add(":ACNTRCD", inputPrameter.AcntrCode, OracleMappingType.Varchar2, ParameterDirection.Input);
                 paramet.Add(":FLT_CUR", null, OracleMappingType.RefCursor, ParameterDirection.Output);
                 paramet.Add(":ERRMSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
-                var mutipleData = DbConnection.QueryMultiple("CP_OFLHV_RPT.GET_FLTNO", paramet, commandType: CommandType.StoredProcedure);
+                using var mutipleData = DbConnection.QueryMultiple("CP_OFLHV_RPT.GET_FLTNO", paramet, commandType: CommandType.StoredProcedure);
                 string error = paramet.Get<string>("@ERRMSG");
                 if (error != null)
                 {
@@ -124,7 +124,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 paramet.Add(":FLTNO", inputPrameter.FltNo, OracleMappingType.Varchar2, ParameterDirection.Input);
                 paramet.Add(":RPT_CUR", null, OracleMappingType.RefCursor, ParameterDirection.Output);
                 paramet.Add(":ERRMSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
-                var mutipleData = DbConnection.QueryMultiple("CP_OFLHV_RPT.BTNSHOW", paramet, commandType: CommandType.StoredProcedure);
+                using var mutipleData = DbConnection.QueryMultiple("CP_OFLHV_RPT.BTNSHOW", paramet, commandType: CommandType.StoredProcedure);
                 string error = paramet.Get<string>("@ERRMSG");
                 if (error != null)
                 {
