@@ -32,7 +32,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 oracleDynamicParameters.Add(":R_DATA", dbType: OracleMappingType.RefCursor, direction: ParameterDirection.Output);
                 oracleDynamicParameters.Add(":MSG", dbType: OracleMappingType.Varchar2, direction: ParameterDirection.Output,size:500);
                 string query = @"CP_PIS_RECEIPT.ACCNTR_DATA";
-                var multi = DbConnection.QueryMultiple(query, oracleDynamicParameters, commandType: CommandType.StoredProcedure);
+                using var multi = DbConnection.QueryMultiple(query, oracleDynamicParameters, commandType: CommandType.StoredProcedure);
                 string Err_Msg = oracleDynamicParameters.Get<string>("@MSG");
                 if (Err_Msg != null)
                 {
@@ -87,7 +87,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 oracleDynamicParameters.Add(":P_DATA", dbType: OracleMappingType.RefCursor, direction: ParameterDirection.Output);
                 oracleDynamicParameters.Add(":MSG", dbType: OracleMappingType.Varchar2, direction: ParameterDirection.Output, size: 500);
                 string query = @"CP_PIS_RECEIPT.DRP_BRN";
-                var multi = DbConnection.QueryMultiple(query, oracleDynamicParameters, commandType: CommandType.StoredProcedure);
+                using var multi = DbConnection.QueryMultiple(query, oracleDynamicParameters, commandType: CommandType.StoredProcedure);
                 string Err_Msg = oracleDynamicParameters.Get<string>("@MSG");
                 if (Err_Msg != null)
                 {
@@ -170,7 +170,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 oracleDynamicParameters.Add(":MSG", dbType: OracleMappingType.Varchar2, direction: ParameterDirection.Output, size: 500);
 
                 string query = @"CP_PIS_RECEIPT.BTN_SAVE";
-                var multi = DbConnection.QueryMultiple(query, oracleDynamicParameters, commandType: CommandType.StoredProcedure);
+                using var multi = DbConnection.QueryMultiple(query, oracleDynamicParameters, commandType: CommandType.StoredProcedure);
                 string Err_Msg = oracleDynamicParameters.Get<string>("@MSG");
                 if (!Err_Msg.Contains("Record Saved Successfully!"))
                 {
