@@ -24,7 +24,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 parameters.Add(":TDATE", inputParameter.ToDate, OracleMappingType.Varchar2, ParameterDirection.Input);
                 parameters.Add(":DTL_CUR", null, OracleMappingType.RefCursor, ParameterDirection.Output);
                 parameters.Add(":ERRMSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
-                var userReader = DbConnection.QueryMultiple("CP_CNSOBL_PRINTV5.BTNSHOW",
+                using var userReader = DbConnection.QueryMultiple("CP_CNSOBL_PRINTV5.BTNSHOW",
                     parameters, null, null, CommandType.StoredProcedure);
                 var errmsg = parameters.Get<string>("@ERRMSG");
                 if (errmsg != null)
