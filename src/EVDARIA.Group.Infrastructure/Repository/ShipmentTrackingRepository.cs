@@ -45,7 +45,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
 
                 string spName = "CP_CNS_TRACKING.CNS_TRACK";
 
-                SqlMapper.GridReader reader = DbConnection.QueryMultiple(spName, oracleParameter, commandType: CommandType.StoredProcedure);
+                using SqlMapper.GridReader reader = DbConnection.QueryMultiple(spName, oracleParameter, commandType: CommandType.StoredProcedure);
 
                 var status_message = oracleParameter.Get<string>("@MSG");
                 var cnsTracking = oracleParameter.Get<string>("@TRANS_DT");
