@@ -27,7 +27,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
 
                 string spName = "CP_SIEMENS_PO.CUST_DATA";
 
-                SqlMapper.GridReader reader = DbConnection.QueryMultiple(spName, oracleParameter, commandType: CommandType.StoredProcedure);
+                using SqlMapper.GridReader reader = DbConnection.QueryMultiple(spName, oracleParameter, commandType: CommandType.StoredProcedure);
 
                 var status_message = oracleParameter.Get<string>("@MSG");
                 if (status_message != null)
@@ -78,7 +78,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
 
                 string spName = "CP_SIEMENS_PO.SAVE_DATA";
 
-                SqlMapper.GridReader reader = DbConnection.QueryMultiple(spName, oracleParameter, commandType: CommandType.StoredProcedure);
+                using SqlMapper.GridReader reader = DbConnection.QueryMultiple(spName, oracleParameter, commandType: CommandType.StoredProcedure);
 
                 var status_message = oracleParameter.Get<string>("@MSG");
                 if (status_message != null)
