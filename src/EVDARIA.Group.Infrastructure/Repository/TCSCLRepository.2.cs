@@ -308,6 +308,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 var proc = "CP_TCS_PKG.cp_save_data";
 
                 var multi = Dapper.SqlMapper.QueryMultiple(DbConnection, proc, param: parameters, commandType: CommandType.StoredProcedure);
+                multi.Dispose();
                 string response = parameters.Get<string>("@p_error");
                 if (response != null)
                 {
