@@ -172,8 +172,11 @@ namespace EVDARIA.Group.Infrastructure.Repository
 
 
             var procedureName = "CP_TCS_PKG.cp_CHK_data";
-            var reader = DbConnection.QueryMultiple(procedureName, dependentArgs, commandType: System.Data.CommandType.StoredProcedure);
-            string Result = dependentArgs.Get<string>("@p_error");
+            string Result;
+            using (var reader = DbConnection.QueryMultiple(procedureName, dependentArgs, commandType: System.Data.CommandType.StoredProcedure))
+            {
+                Result = dependentArgs.Get<string>("@p_error");
+            }
             if (Result != null)
             {
                 returnStatus.Status_Message = Result;
