@@ -202,6 +202,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                     }
                 }
 
+                multi.Dispose();
                 return dataTable;
 
             }
@@ -256,6 +257,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                     }
                 }
 
+                multi.Dispose();
                 return dataTable;
 
             }
@@ -309,6 +311,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                     }
                 }
 
+                multi.Dispose();
                 return dataTable;
 
             }
