@@ -45,6 +45,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                         dt.Load(reader);
                     }
                 }
+                reps.Dispose();
                 return dt;
             }
             catch (Exception ex)
