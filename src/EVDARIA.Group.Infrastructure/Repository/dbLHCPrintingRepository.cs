@@ -22,6 +22,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 string procedureName = "CP_LHC_SR_PRINT.PRINT_CHK";
                 var reader = DbConnection.QueryMultiple(procedureName, Parameters, commandType: CommandType.StoredProcedure);
                 var errmsg = Parameters.Get<string>("@MSG");
+                reader.Dispose();
                 if (errmsg != null)
                 {
                     error.Status_Message = errmsg;
@@ -72,6 +73,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                         dt.Load(reader);
                     }
                 }
+                reps.Dispose();
                 return dt;
             }
             catch (Exception ex)
