@@ -116,6 +116,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 GridReader multidata;
                 string ErrorStatement;
                 multidata = DbConnection.QueryMultiple(Storeprocedurename, _outputdata, commandType: CommandType.StoredProcedure);
+                multidata.Dispose();
                 ErrorStatement = _outputdata.Get<string>("@ERRMSG");
                 if ((ErrorStatement != null))
                 {
