@@ -27,7 +27,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 parameters.Add(":FTAGAMT", null, OracleMappingType.Double, ParameterDirection.Output, 500);
                 parameters.Add(":ERRMSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
 
-                var gridReader = DbConnection.QueryMultiple("cp_erav_pkg.GET_TOLLDTL", parameters, commandType: CommandType.StoredProcedure);
+                using var gridReader = DbConnection.QueryMultiple("cp_erav_pkg.GET_TOLLDTL", parameters, commandType: CommandType.StoredProcedure);
 
                 var TOLLCASH = parameters.Get<double>("@TOLLCASH");
                 var CASH_TOLL_AMT = parameters.Get<double>("@CASH_TOLL_AMT");
@@ -72,7 +72,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 parameters.Add(":DTL_CUR", null, OracleMappingType.RefCursor, ParameterDirection.Output);
                 parameters.Add(":ERRMSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
 
-                var gridReader = DbConnection.QueryMultiple("cp_erav_pkg.FUEL_BRN_CHNG", parameters, commandType: CommandType.StoredProcedure);
+                using var gridReader = DbConnection.QueryMultiple("cp_erav_pkg.FUEL_BRN_CHNG", parameters, commandType: CommandType.StoredProcedure);
 
                 var Status_Message = parameters.Get<string>("@ERRMSG");
 
@@ -119,7 +119,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 parameters.Add(":DTL_CUR", null, OracleMappingType.RefCursor, ParameterDirection.Output);
                 parameters.Add(":ERRMSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
 
-                var gridReader = DbConnection.QueryMultiple("cp_erav_pkg.GET_FITNESSALERT", parameters, commandType: CommandType.StoredProcedure);
+                using var gridReader = DbConnection.QueryMultiple("cp_erav_pkg.GET_FITNESSALERT", parameters, commandType: CommandType.StoredProcedure);
 
                 var Status_Message = parameters.Get<string>("@ERRMSG");
 
@@ -166,7 +166,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 parameters.Add(":DTL_CUR", null, OracleMappingType.RefCursor, ParameterDirection.Output);
                 parameters.Add(":ERRMSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
 
-                var gridReader = DbConnection.QueryMultiple("cp_erav_pkg.CHK_ERAVALLOWED", parameters, commandType: CommandType.StoredProcedure);
+                using var gridReader = DbConnection.QueryMultiple("cp_erav_pkg.CHK_ERAVALLOWED", parameters, commandType: CommandType.StoredProcedure);
 
                 var Status_Message = parameters.Get<string>("@ERRMSG");
 
@@ -215,7 +215,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 parameters.Add(":ERRMSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
                 string procedureName = "cp_erav_pkg.BTN_SUBMIT_CHK";
 
-                var gridReader = DbConnection.QueryMultiple(procedureName, parameters, commandType: CommandType.StoredProcedure);
+                using var gridReader = DbConnection.QueryMultiple(procedureName, parameters, commandType: CommandType.StoredProcedure);
 
                 var Status_Message = parameters.Get<string>("@ERRMSG");
 
