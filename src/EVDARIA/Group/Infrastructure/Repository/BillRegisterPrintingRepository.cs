@@ -33,6 +33,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 parameters.Add(":MSG", dbType: OracleMappingType.Varchar2, direction: ParameterDirection.Output, size: 500);
 
                 var reader = DbConnection.QueryMultiple(commandType: CommandType.StoredProcedure, sql: "CP_BILL_REGISTER.GET_CBS", param: parameters);
+                reader.Dispose();
 
                 String strCBS_DETAILS = parameters.Get<string>("@CBSDT");
                 String strReturnMessage = parameters.Get<string>("@MSG");
