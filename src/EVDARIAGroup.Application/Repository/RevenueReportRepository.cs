@@ -58,6 +58,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                         DtStatus.Load(dced);
                     }
                 }
+                result.Dispose();
                 return DtStatus;
             }
             catch (Exception)
