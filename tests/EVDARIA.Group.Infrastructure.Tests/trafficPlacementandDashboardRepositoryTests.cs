@@ -139,7 +139,10 @@ namespace EVDARIA.Group.Infrastructure.Tests
             Assert.Equal((null, null), (none.OrderDetailListDtl, none.Error));
             var bids = repository.GetBidData(new BidDataRequestVM());
             Assert.Equal((null, null, null), (bids.OwnVehDtl, bids.MarketVehDtl, bids.Error));
-            Assert.Null(repository.Getdata(new SMGetDataRequestVM { Flag = "S" }).sMGetData1s);
+            var summary = repository.Getdata(new SMGetDataRequestVM { Flag = "S" });
+            Assert.Equal((null, "No Data Found"), (summary.sMGetData1s, summary.Error.Status_Message));
+            OracleStandIn.Register("CP_SAVE_ORDERVSAVILOWN.get_save_data", call => new[] { Array.Empty<object>().Select(_ => new { REQID = "" }) });
+            Assert.Equal("No Data Found", repository.GetTrackOrder(new SMOrderTrackOraderRequestVM()).Error.Status_Message);
 
             OracleStandIn.Register("CP_GET_TRAFFIC_DATA", call => new[] { Array.Empty<object>().Select(_ => new { REQID = "" }) });
             var orders = repository.GetOrder(new SMOrderRequestModel());

@@ -145,6 +145,7 @@ namespace EVDARIA.Group.Core.DataAccess.ResponseViewModel
         }
         public class SMGetDataList
         {
+            public ErrorModelcs Error { get; set; }
             public List<SMGetData1> sMGetData1s { get; set; }
             public List<SMGetData2> sMGetData2s { get; set; }
         }
@@ -229,6 +230,7 @@ namespace EVDARIA.Group.Core.DataAccess.ResponseViewModel
         }
         public class SMOrderTrackOraderList
         {
+            public ErrorModelcs Error { get; set; }
             public List<SMOrderTrackOrader> sMOrderTrackOraders { get; set; }
         }
         public class VehAvailList

@@ -370,6 +370,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 SMGetDataList rsdl = new SMGetDataList();
                 List<SMGetData1> SMGetData1List1 = new List<SMGetData1>();
                 List<SMGetData2> SMGetData2List1 = new List<SMGetData2>();
+                rsdl.Error = errlst;
                 var repm = new OracleDynamicParameters();
                 repm.Add(":FLAG", inputParameter.Flag, OracleMappingType.Varchar2, ParameterDirection.Input);
                 repm.Add(":FZONE", inputParameter.FromZone, OracleMappingType.Varchar2, ParameterDirection.Input);
@@ -656,6 +657,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 ErrorModelcs errlst = new ErrorModelcs();
                 SMOrderTrackOraderList rsdl = new SMOrderTrackOraderList();
                 List<SMOrderTrackOrader> sMOrderTrackOrader1List = new List<SMOrderTrackOrader>();
+                rsdl.Error = errlst;
                 var repm = new OracleDynamicParameters();
                 repm.Add(":LOGIN_BRN", inputParameter.LOGIN_BRN, OracleMappingType.Varchar2, ParameterDirection.Input);
                 repm.Add(":FRMDT", inputParameter.FRMDT, OracleMappingType.Varchar2, ParameterDirection.Input);
