@@ -191,7 +191,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 para.Add(":P_STATE", null, OracleMappingType.Varchar2, ParameterDirection.Output, 100);
                 para.Add(":MSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
 
-                var multi = DbConnection.QueryMultiple("CP_OUTGOING_CHALLAN.BRNMUST_DATA_OK", para, null, null, CommandType.StoredProcedure);
+                using var multi = DbConnection.QueryMultiple("CP_OUTGOING_CHALLAN.BRNMUST_DATA_OK", para, null, null, CommandType.StoredProcedure);
 
                 string P_STATE = para.Get<string>("@P_STATE");
                 string msg = para.Get<string>("@MSG");
@@ -276,7 +276,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 para.Add(":P_DATA", null, OracleMappingType.RefCursor, ParameterDirection.Output);
                 para.Add(":MSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
 
-                var multi = DbConnection.QueryMultiple("CP_OUTGOING_CHALLAN.DIV_DATA", para, null, null, CommandType.StoredProcedure);
+                using var multi = DbConnection.QueryMultiple("CP_OUTGOING_CHALLAN.DIV_DATA", para, null, null, CommandType.StoredProcedure);
                 string msg = para.Get<string>("@MSG");
                 if (msg != null)
                 {
@@ -326,7 +326,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 para.Add(":P_ADVNO", null, OracleMappingType.Int32, ParameterDirection.Output);
                 para.Add(":MSG", null, OracleMappingType.Varchar2, ParameterDirection.Output,500);
 
-                var multi = DbConnection.QueryMultiple("CP_OUTGOING_CHALLAN.GET_OWNFLEET", para, null, null, CommandType.StoredProcedure);
+                using var multi = DbConnection.QueryMultiple("CP_OUTGOING_CHALLAN.GET_OWNFLEET", para, null, null, CommandType.StoredProcedure);
                 string msg = para.Get<string>("@MSG");
                 int POUNO = para.Get<int>("@P_VOUNO");
                 int PADVNO = para.Get<int>("@P_ADVNO");
@@ -423,7 +423,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 para.Add(":P_DATA", null, OracleMappingType.RefCursor, ParameterDirection.Output);
                 para.Add(":MSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
 
-                var multi = DbConnection.QueryMultiple("CP_OUTGOING_CHALLAN.LOAD_DATA2", para, null, null, CommandType.StoredProcedure);
+                using var multi = DbConnection.QueryMultiple("CP_OUTGOING_CHALLAN.LOAD_DATA2", para, null, null, CommandType.StoredProcedure);
                 string msg = para.Get<string>("@MSG");
                 if (msg != null)
                 {
