@@ -37,6 +37,15 @@ namespace EVDARIA.Group.Infrastructure.Tests
 
             Assert.Equal("G1|7", result.srsItemMasterOnItemGrpCodeLists.Single().ITEM_GRPCD);
             Assert.Equal(new[] { "A", "B" }, result.srsItemMasterOnItemCodeLists.Select(i => i.ITEM_DESC));
+
+            // An empty grid still comes first: the item codes are read from the second cursor.
+            OracleStandIn.Register("CP_SRS_ITEM_MASTER.FILL_GRID", c =>
+            {
+                c["HAS_ROW_ITEM_CODE_DATA"] = 1.0;
+                return new object[] { new[] { new { ITEM_GRPCD = "G1", ITEM_CD = "7" } }.Take(0), new[] { new { ITEM_CD = "8", ITEM_DESC = "B" } } };
+            });
+            var codesOnly = repository.SrsItemMasterOnChangeItemGrpCode(new SrsItemMasterRequestOnItemGrpCode { P_ITEM_GRPCD = "G1" });
+            Assert.Equal((null, "B"), (codesOnly.srsItemMasterOnItemGrpCodeLists, codesOnly.srsItemMasterOnItemCodeLists.Single().ITEM_DESC));
         }
 
         [Fact]

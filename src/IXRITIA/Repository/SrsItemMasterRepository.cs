@@ -65,9 +65,10 @@ namespace EVDARIA.Group.Infrastructure.Repository
             var L_ITEM_CODE_DATA_ROW_NUM = odp.Get<double>("@HAS_ROW_ITEM_CODE_DATA");
 
             if (MSG != null) { OutResult.Status_Message = MSG; OutResult.Status_Code = "202"; }
+            var gridDataList = L_GRID_DATA_ROW_NUM > 0 || L_ITEM_CODE_DATA_ROW_NUM > 0 ? multi.Read<SrsItemMasterOnItemGrpCodeList>().ToList() : null;
             if(L_GRID_DATA_ROW_NUM > 0)
             {
-                srsItemMasterOnItemGrpCodeLists = multi.Read<SrsItemMasterOnItemGrpCodeList>().ToList();
+                srsItemMasterOnItemGrpCodeLists = gridDataList;
              }           
             if(L_ITEM_CODE_DATA_ROW_NUM > 0)
             {
