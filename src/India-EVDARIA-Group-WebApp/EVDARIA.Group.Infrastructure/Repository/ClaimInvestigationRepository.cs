@@ -30,6 +30,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
 
                 if (msg != null)
                 {
+                    multipleList.Dispose();
                     result.Status_Message = msg;
                     outputResult.Error = result;
                     return outputResult;
@@ -37,6 +38,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 else
                 {
                     var claimInvestigationChasisNo = multipleList.Read<ClaimInvestigationChasisNo>().ToList();
+                    multipleList.Dispose();
                     outputResult.claimInvestigationChasisNo = claimInvestigationChasisNo;
                 }
 
@@ -124,7 +126,6 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 var multipleList = DbConnection.QueryMultiple("CP_CLAIM_INV.TXT_CNS", parameters, commandType: CommandType.StoredProcedure);
                 string msg = parameters.Get<string>("@MSG");
                 string Amt = parameters.Get<string>("@OUT_AMT");
-                var Sr = parameters.Get<double>("@SRNO");
                 if (msg != null)
                 {
                     result.Status_Message = msg;
@@ -140,6 +141,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                     var claimInvestigationCnsS = multipleList.Read<ClaimInvestigationCnsS>().ToList();
                     outputResult.claimInvestigationCnsS = claimInvestigationCnsS;
                     outputResult.Amount = Amt;
+                    var Sr = parameters.Get<double>("@SRNO");
                     outputResult.SrNo = Sr;
                 }
                 return outputResult;
@@ -247,6 +249,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 parameters.Add(":MSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
 
                 var multipleList = DbConnection.QueryMultiple("CP_CLAIM_INV.BTN_EDIT", parameters, commandType: CommandType.StoredProcedure);
+                multipleList.Dispose();
                 string msg = parameters.Get<string>("@MSG");
 
                 if (msg != null)
@@ -432,10 +435,6 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 string msg = parameters.Get<string>("@MSG");
                 string Cnsgr = parameters.Get<string>("@PP_CNSGR");
                 string Cnee = parameters.Get<string>("@PP_CNEE");
-                double Totpkgs = parameters.Get<double>("@PP_TOTPKGS");
-                double Chgwt = parameters.Get<double>("@PP_CHGWT");
-                double Grswt = parameters.Get<double>("@PP_GRSWT");
-                double Gvalue = parameters.Get<double>("@PP_GVALUE");
                 string Grp_desc = parameters.Get<string>("@PP_GRP_DESC");
                 string Gds_desc = parameters.Get<string>("@PP_GDS_DESC");
                 string Goods = parameters.Get<string>("@PP_GOODS");
@@ -467,6 +466,10 @@ namespace EVDARIA.Group.Infrastructure.Repository
                         {
                             outputResult.Cnee = Cnee.ToString();
                         }
+                        double Totpkgs = parameters.Get<double>("@PP_TOTPKGS");
+                        double Chgwt = parameters.Get<double>("@PP_CHGWT");
+                        double Grswt = parameters.Get<double>("@PP_GRSWT");
+                        double Gvalue = parameters.Get<double>("@PP_GVALUE");
                         outputResult.Totpkgs = Totpkgs;
                         outputResult.Chgwt = Chgwt;
                         outputResult.Grswt = Grswt;
