@@ -30,6 +30,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 var chkmsg = parameters.Get<string>("@ERRMSG");
                 if (chkmsg != null)
                 {
+                    resultMulti.Dispose();
                     _test.Status_Message = chkmsg;
                     _test.Status_Code = "202";
                     _data.Error = _test;
@@ -86,6 +87,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 var chkmsg = parameters.Get<string>("@ERRMSG");
                 if (chkmsg != null)
                 {
+                    resultMulti.Dispose();
                     _test.Status_Message = chkmsg;
                     _test.Status_Code = "202";
                     _data.Error = _test;
@@ -138,6 +140,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 var chkmsg = parameters.Get<string>("@ERRMSG");
                 if (chkmsg != null)
                 {
+                    resultMulti.Dispose();
                     _test.Status_Message = chkmsg;
                     _test.Status_Code = "202";
                     _data.Error = _test;
@@ -193,6 +196,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 var chkmsg = parameters.Get<string>("@ERRMSG");
                 if (chkmsg != null)
                 {
+                    resultMulti.Dispose();
                     _test.Status_Message = chkmsg;
                     _test.Status_Code = "202";
                     _data.Error = _test;
@@ -247,6 +251,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 var chkmsg = parameters.Get<string>("@ERRMSG");
                 if (chkmsg != null)
                 {
+                    resultMulti.Dispose();
                     _test.Status_Message = chkmsg;
                     _test.Status_Code = "202";
                     _data.Error = _test;
@@ -299,6 +304,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 var chkmsg = parameters.Get<string>("@ERRMSG");
                 if (chkmsg != null)
                 {
+                    resultMulti.Dispose();
                     _test.Status_Message = chkmsg;
                     _test.Status_Code = "202";
                     _data.Error = _test;
@@ -352,6 +358,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 var chkmsg = parameters.Get<string>("@ERRMSG");
                 if (chkmsg != null)
                 {
+                    resultMulti.Dispose();
                     _test.Status_Message = chkmsg;
                     _test.Status_Code = "202";
                     _data.Error = _test;
@@ -405,6 +412,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 var chkmsg = parameters.Get<string>("@ERRMSG");
                 if (chkmsg != null)
                 {
+                    resultMulti.Dispose();
                     _test.Status_Message = chkmsg;
                     _test.Status_Code = "202";
                     _data.Error = _test;
@@ -489,6 +497,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 string aCommand = "CP_SRS_JOB_APPRVL.APP_REJ_PROC";
                 var resultMulti = DbConnection.QueryMultiple(aCommand, param: parameters, commandType: System.Data.CommandType.StoredProcedure);
                 var errmsg = parameters.Get<string>("@MSG");
+                resultMulti.Dispose();
 
                 if (errmsg==null || errmsg=="")
                 {
@@ -529,6 +538,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 var chkmsg = parameters.Get<string>("@ERRMSG");
                 if (chkmsg != null)
                 {
+                    resultMulti.Dispose();
                     _test.Status_Message = chkmsg;
                     _test.Status_Code = "202";
                     _data.Error = _test;
@@ -582,6 +592,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 var chkmsg = parameters.Get<string>("@ERRMSG");
                 if (chkmsg != null)
                 {
+                    resultMulti.Dispose();
                     _test.Status_Message = chkmsg;
                     _test.Status_Code = "202";
                     _data.Error = _test;
@@ -635,6 +646,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 var chkmsg = parameters.Get<string>("@ERRMSG");
                 if (chkmsg != null)
                 {
+                    resultMulti.Dispose();
                     _test.Status_Message = chkmsg;
                     _test.Status_Code = "202";
                     _data.Error = _test;
@@ -689,6 +701,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 var chkmsg = parameters.Get<string>("@ERRMSG");
                 if (chkmsg != null)
                 {
+                    resultMulti.Dispose();
                     _test.Status_Message = chkmsg;
                     _test.Status_Code = "202";
                     _data.Error = _test;
@@ -747,6 +760,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 var chkmsg = parameters.Get<string>("@ERRMSG");
                 if (chkmsg != null)
                 {
+                    resultMulti.Dispose();
                     _test.Status_Message = chkmsg;
                     _test.Status_Code = "202";
                     _data.Error = _test;
