@@ -51,6 +51,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                         dtTable.Load(sqlDataReader);
                     }
                 }
+                output.Dispose();
                 return dtTable;
             }
             catch (Exception)
@@ -107,6 +108,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 {
                     response.Status_Message = msgdata;
                 }
+                output.Dispose();
                 return response;
             }
             catch (Exception)
