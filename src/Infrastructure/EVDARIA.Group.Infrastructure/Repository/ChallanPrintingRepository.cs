@@ -29,7 +29,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 parameters.Add(":DTL_CUR", null, OracleMappingType.RefCursor, ParameterDirection.Output);
                 parameters.Add(":ERRMSG", dbType: OracleMappingType.Varchar2, direction: ParameterDirection.Output, size: 500);
 
-                var output = DbConnection.QueryMultiple("CP_CLN_LIST_PRINT.SHOW_GRID", param: parameters, commandType: CommandType.StoredProcedure);
+                using var output = DbConnection.QueryMultiple("CP_CLN_LIST_PRINT.SHOW_GRID", param: parameters, commandType: CommandType.StoredProcedure);
                 var msgdata = parameters.Get<string>("@ERRMSG");
 
                 if (msgdata != null)
