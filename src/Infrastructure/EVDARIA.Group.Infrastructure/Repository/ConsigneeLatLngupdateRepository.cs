@@ -40,7 +40,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 param.Add(":V_REGN", inputParameter.regionCode, OracleMappingType.Varchar2, ParameterDirection.Input);
                 param.Add(":P_DATA", null, OracleMappingType.RefCursor, ParameterDirection.Output);
                 param.Add(":MSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
-                var reader = DbConnection.QueryMultiple("CP_CNEE_LAT_LONG.LOAD_DATA", param, commandType: System.Data.CommandType.StoredProcedure);
+                using var reader = DbConnection.QueryMultiple("CP_CNEE_LAT_LONG.LOAD_DATA", param, commandType: System.Data.CommandType.StoredProcedure);
                 var Message = param.Get<string>("@MSG");
                 if (Message != null)
                 {
@@ -87,7 +87,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 param.Add(":DIVCD", inputParameter.divisionCode, OracleMappingType.Double, ParameterDirection.Input);
                 param.Add(":P_DATA", null, OracleMappingType.RefCursor, ParameterDirection.Output);
                 param.Add(":MSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
-                var reader = DbConnection.QueryMultiple("CP_CNEE_LAT_LONG.RGN_DATA", param, commandType: System.Data.CommandType.StoredProcedure);
+                using var reader = DbConnection.QueryMultiple("CP_CNEE_LAT_LONG.RGN_DATA", param, commandType: System.Data.CommandType.StoredProcedure);
                 var Message = param.Get<string>("@MSG");
                 if (Message != null)
                 {
@@ -135,7 +135,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 param.Add(":V_ACNTR", inputParameter.acCenter, OracleMappingType.Varchar2, ParameterDirection.Input);
                 param.Add(":P_DATA", null, OracleMappingType.RefCursor, ParameterDirection.Output);
                 param.Add(":MSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
-                var reader = DbConnection.QueryMultiple("CP_CNEE_LAT_LONG.ACNT_DATA", param, commandType: System.Data.CommandType.StoredProcedure);
+                using var reader = DbConnection.QueryMultiple("CP_CNEE_LAT_LONG.ACNT_DATA", param, commandType: System.Data.CommandType.StoredProcedure);
                 var Message = param.Get<string>("@MSG");
                 if (Message != null)
                 {
@@ -183,7 +183,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 param.Add(":V_CUSTOMER", inputParameter.dropDownCustomer, OracleMappingType.Varchar2, ParameterDirection.Input);
                 param.Add(":P_DATA", null, OracleMappingType.RefCursor, ParameterDirection.Output);
                 param.Add(":MSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
-                var reader = DbConnection.QueryMultiple("CP_CNEE_LAT_LONG.DRP_CUST", param, commandType: System.Data.CommandType.StoredProcedure);
+                using var reader = DbConnection.QueryMultiple("CP_CNEE_LAT_LONG.DRP_CUST", param, commandType: System.Data.CommandType.StoredProcedure);
                 var Message = param.Get<string>("@MSG");
                 if (Message != null)
                 {
@@ -229,7 +229,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 param.Add(":V_BRN", inputParameter.branchCode, OracleMappingType.Varchar2, ParameterDirection.Input);
                 param.Add(":P_DATA", null, OracleMappingType.RefCursor, ParameterDirection.Output);
                 param.Add(":MSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
-                var reader = DbConnection.QueryMultiple("CP_CNEE_LAT_LONG.BRN_DATA", param, commandType: System.Data.CommandType.StoredProcedure);
+                using var reader = DbConnection.QueryMultiple("CP_CNEE_LAT_LONG.BRN_DATA", param, commandType: System.Data.CommandType.StoredProcedure);
                 var Message = param.Get<string>("@MSG");
                 if (Message != null)
                 {
@@ -277,7 +277,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 param.Add(":V_SRC_VLUE", inputParameter.serchvlu, OracleMappingType.Varchar2, ParameterDirection.Input);
                 param.Add(":P_DATA", null, OracleMappingType.RefCursor, ParameterDirection.Output);
                 param.Add(":MSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
-                var reader = DbConnection.QueryMultiple("CP_CNEE_LAT_LONG.TXT_SEARCH", param, commandType: System.Data.CommandType.StoredProcedure);
+                using var reader = DbConnection.QueryMultiple("CP_CNEE_LAT_LONG.TXT_SEARCH", param, commandType: System.Data.CommandType.StoredProcedure);
                 var Message = param.Get<string>("@MSG");
                 if (Message != null)
                 {
@@ -338,7 +338,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 param.Add(":V_LONG", inputParameter.LONGITUDE, OracleMappingType.Varchar2, ParameterDirection.Input);
                 param.Add(":MSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
                 string ApiMethod = "CP_CNEE_LAT_LONG.BTN_SUBMIT";
-                var reader = DbConnection.QueryMultiple(ApiMethod, param, commandType: System.Data.CommandType.StoredProcedure);
+                using var reader = DbConnection.QueryMultiple(ApiMethod, param, commandType: System.Data.CommandType.StoredProcedure);
                 var Message = param.Get<string>("@MSG");
 
                 if (Message != null)
