@@ -201,7 +201,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 parameters.Add(":MSG", dbType: OracleMappingType.Varchar2, direction: ParameterDirection.Output, size: 500);
 
                 var spName = "CP_CHALLAN_UNLD.BTN_SAVE";
-                var grid = DbConnection.QueryMultiple(
+                using var grid = DbConnection.QueryMultiple(
                           spName, param: parameters,
                           commandType: CommandType.StoredProcedure);
                 string _Message = parameters.Get<string>("@MSG");
