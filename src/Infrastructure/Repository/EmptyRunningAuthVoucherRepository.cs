@@ -30,7 +30,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 param.Add(":PIN_CUR", null, OracleMappingType.RefCursor, ParameterDirection.Output);
                 param.Add(":ERRMSG", direction: ParameterDirection.Output, size: 500, dbType: OracleMappingType.Varchar2);
 
-                var results = DbConnection.QueryMultiple("cp_erav_pkg.GET_AREA_PINCODE", param, commandType: CommandType.StoredProcedure);
+                using var results = DbConnection.QueryMultiple("cp_erav_pkg.GET_AREA_PINCODE", param, commandType: CommandType.StoredProcedure);
 
                 var errMsg = param.Get<string>("@ERRMSG");
                 if (errMsg != null)
@@ -74,7 +74,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 param.Add(":DSL_RATE", direction: ParameterDirection.Output, size: 500, dbType: OracleMappingType.Double);
                 param.Add(":ERRMSG", direction: ParameterDirection.Output, size: 500, dbType: OracleMappingType.Varchar2);
 
-                var results = DbConnection.QueryMultiple("cp_erav_pkg.GET_VENDOR_RATE_DSL", param, commandType: CommandType.StoredProcedure);
+                using var results = DbConnection.QueryMultiple("cp_erav_pkg.GET_VENDOR_RATE_DSL", param, commandType: CommandType.StoredProcedure);
 
                 double DSLrate = param.Get<double>("@DSL_RATE");
                 string errMsg = param.Get<string>("@ERRMSG");
@@ -163,7 +163,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 param.Add(":DTL_CUR", null, OracleMappingType.RefCursor, ParameterDirection.Output);
                 param.Add(":ERRMSG", direction: ParameterDirection.Output, size: 500, dbType: OracleMappingType.Varchar2);
 
-                var results = DbConnection.QueryMultiple("cp_erav_pkg.REFIDAPPROVAL", param, commandType: CommandType.StoredProcedure);
+                using var results = DbConnection.QueryMultiple("cp_erav_pkg.REFIDAPPROVAL", param, commandType: CommandType.StoredProcedure);
 
                 var errMsg = param.Get<string>("@ERRMSG");
                 if (errMsg != null)
