@@ -27,7 +27,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 parameter.Add(":COMMO_CODE", inputParameter.CommodityCode, OracleMappingType.Varchar2, ParameterDirection.Input);
                 parameter.Add(":COMMO_DESC", inputParameter.CommodityDesc, OracleMappingType.Varchar2, ParameterDirection.Input);
                 parameter.Add(":MSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
-                var result = DbConnection.QueryMultiple("CP_YMS_PKG.ADD_COMMODITY", parameter, commandType: System.Data.CommandType.StoredProcedure);
+                using var result = DbConnection.QueryMultiple("CP_YMS_PKG.ADD_COMMODITY", parameter, commandType: System.Data.CommandType.StoredProcedure);
 
                 string sp_Message = parameter.Get<string>("@MSG");
                 if (sp_Message is not null)
@@ -56,7 +56,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 parameter.Add(":CONTACTNO", inputParameter.ContactNo, OracleMappingType.Varchar2, ParameterDirection.Input);
                 parameter.Add(":E_MAIL", inputParameter.Email, OracleMappingType.Varchar2, ParameterDirection.Input);
                 parameter.Add(":MSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
-                var result = DbConnection.QueryMultiple("CP_YMS_PKG.ADD_OPERATOR", parameter, commandType: System.Data.CommandType.StoredProcedure);
+                using var result = DbConnection.QueryMultiple("CP_YMS_PKG.ADD_OPERATOR", parameter, commandType: System.Data.CommandType.StoredProcedure);
 
                 string sp_Message = parameter.Get<string>("@MSG");
                 if (sp_Message is not null)
@@ -83,7 +83,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 parameter.Add(":PROD_TYPE", inputParameter.ProductType, OracleMappingType.Varchar2, ParameterDirection.Input);
                 parameter.Add(":PROD_DESC", inputParameter.ProductDesc, OracleMappingType.Varchar2, ParameterDirection.Input);
                 parameter.Add(":MSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
-                var result = DbConnection.QueryMultiple("CP_YMS_PKG.ADD_PRODUCT", parameter, commandType: System.Data.CommandType.StoredProcedure);
+                using var result = DbConnection.QueryMultiple("CP_YMS_PKG.ADD_PRODUCT", parameter, commandType: System.Data.CommandType.StoredProcedure);
 
                 string sp_Message = parameter.Get<string>("@MSG");
                 if (sp_Message is not null)
@@ -143,7 +143,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 parameter.Add(":QTY", inputParameter.QTY, OracleMappingType.Varchar2, ParameterDirection.Input);
                 parameter.Add(":USER_TRANS_DATE", inputParameter.UserTransDate, OracleMappingType.Varchar2, ParameterDirection.Input);
                 parameter.Add(":MSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
-                var result = DbConnection.QueryMultiple("CP_YMS_PKG.SAVE_GATEIN_DATA", parameter, commandType: System.Data.CommandType.StoredProcedure);
+                using var result = DbConnection.QueryMultiple("CP_YMS_PKG.SAVE_GATEIN_DATA", parameter, commandType: System.Data.CommandType.StoredProcedure);
 
                 string sp_Message = parameter.Get<string>("@MSG");
                 if (sp_Message is not null)
@@ -203,7 +203,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 parameter.Add(":QTY", inputParameter.QTY, OracleMappingType.Varchar2, ParameterDirection.Input);
                 parameter.Add(":USER_TRANS_DATE", inputParameter.UserTransDate, OracleMappingType.Varchar2, ParameterDirection.Input);
                 parameter.Add(":MSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
-                var result = DbConnection.QueryMultiple("CP_YMS_PKG.GATE_OUT_SAVE", parameter, commandType: System.Data.CommandType.StoredProcedure);
+                using var result = DbConnection.QueryMultiple("CP_YMS_PKG.GATE_OUT_SAVE", parameter, commandType: System.Data.CommandType.StoredProcedure);
 
                 string sp_Message = parameter.Get<string>("@MSG");
                 if (sp_Message is not null)
@@ -299,7 +299,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 parameter.Add(":FROM_LOC", inputParameter.FromLoc, OracleMappingType.Varchar2, ParameterDirection.Input);
                 parameter.Add(":TO_LOC", inputParameter.ToLoc, OracleMappingType.Varchar2, ParameterDirection.Input);
                 parameter.Add(":MSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
-                var result = DbConnection.QueryMultiple("CP_YMS_PKG.OPERATOR_SAVE", parameter, commandType: System.Data.CommandType.StoredProcedure);
+                using var result = DbConnection.QueryMultiple("CP_YMS_PKG.OPERATOR_SAVE", parameter, commandType: System.Data.CommandType.StoredProcedure);
 
                 string sp_Message = parameter.Get<string>("@MSG");
                 if (sp_Message is not null)
@@ -334,7 +334,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 parameter.Add(":DAMAGE", inputParameter.Damage_Reason, OracleMappingType.Varchar2, ParameterDirection.Input);
                 parameter.Add(":USR_TRNDT", inputParameter.User_Transaction_Date, OracleMappingType.Varchar2, ParameterDirection.Input);
                 parameter.Add(":MSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
-                var result = DbConnection.QueryMultiple("CP_YMS_PKG.YMS_SURVEY_INS", parameter, commandType: System.Data.CommandType.StoredProcedure);
+                using var result = DbConnection.QueryMultiple("CP_YMS_PKG.YMS_SURVEY_INS", parameter, commandType: System.Data.CommandType.StoredProcedure);
 
                 string sp_Message = parameter.Get<string>("@MSG");
                 if (sp_Message is not null)
