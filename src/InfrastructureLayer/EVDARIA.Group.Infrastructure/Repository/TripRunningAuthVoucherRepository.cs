@@ -46,7 +46,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 objParam.Add(":DTL_CUR", null, dbType: OracleMappingType.RefCursor, direction: ParameterDirection.Output);
                 
                 objParam.Add(":ERRMSG", null, dbType: OracleMappingType.Varchar2, direction: ParameterDirection.Output, size: 500);
-                var results = DbConnection.QueryMultiple("CP_TEV_IBL_OBL.SHOWBTN", param: objParam, commandType: CommandType.StoredProcedure);
+                using var results = DbConnection.QueryMultiple("CP_TEV_IBL_OBL.SHOWBTN", param: objParam, commandType: CommandType.StoredProcedure);
                 string error_status = objParam.Get<string>("@ERRMSG");
                 if (error_status != null)
                 {
