@@ -172,7 +172,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 {
                     Oracle.ManagedDataAccess.Client.OracleDataReader objMemOracle = (Oracle.ManagedDataAccess.Client.OracleDataReader)grid.GetType().GetField("reader", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(grid);
 
-                    if (objMemOracle.HasRows)
+                    if (objMemOracle != null)
                     {
 
                         note = grid.Read<GetclnToStn>().ToList();

@@ -110,6 +110,13 @@ namespace EVDARIA.Group.Infrastructure.Tests
             Assert.Null(stations.getclnToStns);
             Assert.Equal(("Unloaded", "N"), (hand.Error.Status_Message, hand.GETHANDEXPDTLS.Single().HAND_EXP));
             Assert.Equal("ORA-01017", Assert.Throws<InvalidOperationException>(() => repository.VEHInOutGetData(new VEHInOutGetDataRequestModel())).Message);
+
+            OracleStandIn.Register("CP_SAVE_CLN.cp_getcln_tostn", call => new object[]
+            {
+                Array.Empty<object>().Select(_ => new { BRNCD = "" }), new[] { new { TCS_LHC_NO = "L1" } }, new[] { new { CLNNO = "C1" } }, new[] { new { CLNDT = "02-12-2026" } },
+            });
+            var (_, noStationLhcs, _, _) = repository.GetclnToStn(new GetclnToStnRequestModel());
+            Assert.Equal("L1", noStationLhcs.tCSLHCs.Single().TCS_LHC_NO);
         }
     }
 }
