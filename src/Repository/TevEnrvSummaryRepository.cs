@@ -34,7 +34,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 oracleDynamicParam.Add(":MSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
 
                 string procedureName = "CP_TEV_ENRV_SMRY.ACNTR_DATA";
-                var result = DbConnection.QueryMultiple(procedureName, oracleDynamicParam, commandType: System.Data.CommandType.StoredProcedure);
+                using var result = DbConnection.QueryMultiple(procedureName, oracleDynamicParam, commandType: System.Data.CommandType.StoredProcedure);
 
                 var responseStatus = oracleDynamicParam.Get<string>("@MSG");
                 if (responseStatus != null)
@@ -81,7 +81,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 oracleDynamicParam.Add(":MSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
 
                 string procedureName = "CP_TEV_ENRV_SMRY.BIND_SMRY";
-                var result = DbConnection.QueryMultiple(procedureName, oracleDynamicParam, commandType: System.Data.CommandType.StoredProcedure);
+                using var result = DbConnection.QueryMultiple(procedureName, oracleDynamicParam, commandType: System.Data.CommandType.StoredProcedure);
 
                 var responseStatus = oracleDynamicParam.Get<string>("@MSG");
                 if (responseStatus != null)
@@ -126,7 +126,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 oracleDynamicParam.Add(":MSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
 
                 string procedureName = "CP_TEV_ENRV_SMRY.BRN_DATA";
-                var result = DbConnection.QueryMultiple(procedureName, oracleDynamicParam, commandType: System.Data.CommandType.StoredProcedure);
+                using var result = DbConnection.QueryMultiple(procedureName, oracleDynamicParam, commandType: System.Data.CommandType.StoredProcedure);
 
                 var responseStatus = oracleDynamicParam.Get<string>("@MSG");
                 if (responseStatus != null)
@@ -171,7 +171,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 oracleDynamicParam.Add(":MSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
 
                 string procedureName = "CP_TEV_ENRV_SMRY.BIND_DATA";
-                var result = DbConnection.QueryMultiple(procedureName, oracleDynamicParam, commandType: System.Data.CommandType.StoredProcedure);
+                using var result = DbConnection.QueryMultiple(procedureName, oracleDynamicParam, commandType: System.Data.CommandType.StoredProcedure);
 
                 var responseStatus = oracleDynamicParam.Get<string>("@MSG");
                 if (responseStatus != null)
@@ -214,7 +214,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 oracleDynamicParam.Add(":MSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
 
                 string procedureName = "CP_TEV_ENRV_SMRY.GET_REFNO";
-                var result = DbConnection.QueryMultiple(procedureName, oracleDynamicParam, commandType: System.Data.CommandType.StoredProcedure);
+                using var result = DbConnection.QueryMultiple(procedureName, oracleDynamicParam, commandType: System.Data.CommandType.StoredProcedure);
 
                 var responseStatus = oracleDynamicParam.Get<string>("@MSG");
                 var pickedNo = oracleDynamicParam.Get<string>("@PCKUP_STNO");
@@ -250,7 +250,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 oracleDynamicParam.Add(":MSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
 
                 string procedureName = "CP_TEV_ENRV_SMRY.REGN_DATA";
-                var result = DbConnection.QueryMultiple(procedureName, oracleDynamicParam, commandType: System.Data.CommandType.StoredProcedure);
+                using var result = DbConnection.QueryMultiple(procedureName, oracleDynamicParam, commandType: System.Data.CommandType.StoredProcedure);
 
                 var responseStatus = oracleDynamicParam.Get<string>("@MSG");
                 if (responseStatus != null)
@@ -312,7 +312,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 oracleDynamicParam.Add(":MSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
 
                 string procedureName = "CP_TEV_ENRV_SMRY.BTN_SUBMIT";
-                var result = DbConnection.QueryMultiple(procedureName, oracleDynamicParam, commandType: System.Data.CommandType.StoredProcedure);
+                using var result = DbConnection.QueryMultiple(procedureName, oracleDynamicParam, commandType: System.Data.CommandType.StoredProcedure);
 
                 var responseStatus = oracleDynamicParam.Get<string>("@MSG");
                 if (responseStatus != null)
