@@ -91,6 +91,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 oraPara.Add(":ERRMSG", dbType: OracleMappingType.Varchar2, direction: ParameterDirection.Output, size: 500);
 
                 var results = DbConnection.QueryMultiple("cp_tev_ibl_obl.SAVE_CHK", oraPara, commandType: CommandType.StoredProcedure);
+                results.Dispose();
                 var errMsg = oraPara.Get<string>("@ERRMSG");
 
                 if (errMsg != null)
