@@ -237,13 +237,15 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 queryParameters.Add(":MSG", dbType: OracleMappingType.Varchar2, direction: ParameterDirection.Output, size: 500);
                
                 string queryName = "CP_VEH_ABNORMALITY.BTN_SUBMIT";
-                var multi = DbConnection.QueryMultiple(queryName, queryParameters, commandType: CommandType.StoredProcedure);
-                string ErrorMessage = queryParameters.Get<string>("@MSG");
-                if (ErrorMessage != null)
+                using (var multi = DbConnection.QueryMultiple(queryName, queryParameters, commandType: CommandType.StoredProcedure))
                 {
-                    error.Status_Message = ErrorMessage;
+                    string ErrorMessage = queryParameters.Get<string>("@MSG");
+                    if (ErrorMessage != null)
+                    {
+                        error.Status_Message = ErrorMessage;
+                    }
+                    return error;
                 }
-                return error;
             }
             catch (Exception)
             {
