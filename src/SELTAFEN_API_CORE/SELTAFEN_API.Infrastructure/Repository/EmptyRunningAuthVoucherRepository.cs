@@ -28,7 +28,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 parameter.Add(":CITY_CUR", null, OracleMappingType.RefCursor, ParameterDirection.Output);
                 parameter.Add(":ERRMSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
 
-                var grid = DbConnection.QueryMultiple(sql: "cp_erav_pkg.GET_CITY", param: parameter, commandType: CommandType.StoredProcedure);
+                using var grid = DbConnection.QueryMultiple(sql: "cp_erav_pkg.GET_CITY", param: parameter, commandType: CommandType.StoredProcedure);
                 var Message = parameter.Get<string>("@ERRMSG");
                 if (Message != null)
                 {
@@ -107,7 +107,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 parameter.Add(":FUELBRNCUR", null, OracleMappingType.RefCursor, ParameterDirection.Output);
                 parameter.Add(":DEF_CUR", null, OracleMappingType.RefCursor, ParameterDirection.Output);
 
-                var grid = DbConnection.QueryMultiple(sql: "cp_erav_pkg.GET_ESTIMATE", param: parameter, commandType: CommandType.StoredProcedure);
+                using var grid = DbConnection.QueryMultiple(sql: "cp_erav_pkg.GET_ESTIMATE", param: parameter, commandType: CommandType.StoredProcedure);
                 double _MAXKM = parameter.Get<double>("@MAXKM");
                 double _KMPL = parameter.Get<double>("@KMPL");
                 double _FIXLITERS = parameter.Get<double>("@FIXLITERS");
@@ -178,7 +178,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
 
                 string storedProcedureName = "cp_erav_pkg.SHOW_DRIVER";
 
-                var grid = DbConnection.QueryMultiple(sql: storedProcedureName, param: parameter, commandType: CommandType.StoredProcedure);
+                using var grid = DbConnection.QueryMultiple(sql: storedProcedureName, param: parameter, commandType: CommandType.StoredProcedure);
 
                 var Message = parameter.Get<string>("@ERRMSG");
                 if (Message != null)
