@@ -39,6 +39,19 @@ namespace EVDARIA.Group.Infrastructure.Tests
         }
 
         [Fact]
+        public void ARepositoryAskedForAfterBeginJoinsItsTransaction()
+        {
+            OracleStandIn.Register("CP_BILL_PRINT.BRN_DATA", call => new[] { new[] { new { CUSTCD = call["V_BRN"] } } });
+            var unitOfWork = Settings.UnitOfWork();
+
+            unitOfWork.Begin();
+            var customers = unitOfWork.GetRepository<IBillPrintRepository>().getBillPrintForSCSCustData(new BillPrintForSCSCustreq { brnCd = "BOM" });
+            unitOfWork.Commit();
+
+            Assert.Equal("BOM", customers.forSCSCusts.Single().CUSTCD);
+        }
+
+        [Fact]
         public void CommitKeepsAndRollbackDropsTheWork()
         {
             string kept = "kept " + Guid.NewGuid(), dropped = "dropped " + Guid.NewGuid();

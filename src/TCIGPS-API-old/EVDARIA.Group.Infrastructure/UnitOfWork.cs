@@ -171,6 +171,11 @@ namespace EVDARIA.Group.Infrastructure
                 .Where(t => !t.IsInterface && interfaceType.IsAssignableFrom(t)); // Find type that matches the interface
             
             var instance = Activator.CreateInstance(repository.FirstOrDefault()); // Dynamically create an instance of the type
+            if (_dbTransaction != null)
+            {
+                var pInfo = instance.GetType().BaseType.GetProperty("DbTransaction", BindingFlags.Instance | BindingFlags.NonPublic);
+                pInfo.SetValue(instance, _dbTransaction);
+            }
             _repositories.Add(typeof(T), instance); // Cache the repository for future use
 
             return instance as T;
