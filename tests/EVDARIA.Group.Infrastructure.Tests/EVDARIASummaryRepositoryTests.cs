@@ -28,10 +28,12 @@ namespace EVDARIA.Group.Infrastructure.Tests
             var fleet = new EVDARIASummaryRequestFleetNoVM { SettlementType = "T", BranchActivity = 3, BranchCode = "BOM", RegionCode = "W", ACNTRCode = "A1" };
             Assert.Equal("T|3|BOM|W|A1", repository.EVDARIASummaryGetFleetNo(fleet).fleetDetails.Single().FLTNO);
             var penalty = repository.TCIchkEnrouteSRSGetChkPenalty(new EVDARIASummaryRequestChkEnrouteSRSVM { SettlementType = "T", SRSAMT = "500", RefID = "R1" });
-            Assert.Equal(("T|500|R1", null), (penalty.evdaRiaSummaryChkEnrouteSRSLISTs.Single().PENTYP, penalty.Error));
-            Assert.Equal("R1/T", repository.EVDARIASummaryGetMNFGetTRPTYPdata(new EVDARIASummaryRequestGetMNFGetTRPTYPVM { RefID = "R1" }).evdaRiaSummaryGetMNFGetTRPTYPs.Single().TRPTYP);
+            Assert.Equal(("T|500|R1", "ok"), (penalty.evdaRiaSummaryChkEnrouteSRSLISTs.Single().PENTYP, penalty.Error.Status_Code));
+            var tripTypes = repository.EVDARIASummaryGetMNFGetTRPTYPdata(new EVDARIASummaryRequestGetMNFGetTRPTYPVM { RefID = "R1" });
+            Assert.Equal(("R1/T", "Y"), (tripTypes.evdaRiaSummaryGetMNFGetTRPTYPs.Single().TRPTYP, tripTypes.Error.Status_Code));
             var grid = new EVDARIASummaryRequestGVSummaryDataVM { SettlementType = "T", FleetNo = "F1", LoginUser = "u", BranchCode = "BOM", SummaryDate = "05-12-2026" };
-            Assert.Equal("T|F1|u|BOM|05-12-2026", repository.EVDARIASummaryGridSummaryList(grid).evdaRiaSummaryGridSummaries.Single().HEAD);
+            var summary = repository.EVDARIASummaryGridSummaryList(grid);
+            Assert.Equal(("T|F1|u|BOM|05-12-2026", "05-12-2026"), (summary.evdaRiaSummaryGridSummaries.Single().HEAD, summary.Error.Status_Code));
         }
 
         [Fact]

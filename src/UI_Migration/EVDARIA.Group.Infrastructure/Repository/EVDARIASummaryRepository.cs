@@ -82,6 +82,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 else
                 {
                     objError.Status_Code = sucessmsg;
+                    _result.Error = objError;
                     _objEntity = PersonList.Read<EVDARIASummaryChkEnrouteSRSVM.EVDARIASummaryChkEnrouteSRSLIST>().ToList();
                     _result.evdaRiaSummaryChkEnrouteSRSLISTs = _objEntity;
                 }
@@ -241,6 +242,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 else
                 {
                     objError.Status_Code = sucessmsg;
+                    _result.Error = objError;
                     _objEntity = PersonList.Read<EVDARIASummaryGetMNFGetTRPTYPVM.EVDARIASummaryGetMNFGetTRPTYPList>().ToList();
                     _result.evdaRiaSummaryGetMNFGetTRPTYPs = _objEntity;
                 }
@@ -282,6 +284,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 else
                 {
                     objError.Status_Code = sucessmsg;
+                    _result.Error = objError;
                     _objEntity = PersonList.Read<EVDARIASummaryGVSummaryDataVM.EVDARIASummaryGridSummary>().ToList();
                     _result.evdaRiaSummaryGridSummaries = _objEntity;
                 }
