@@ -194,7 +194,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
 
                 string sql = "CP_DRIVER_CHANGE.BTN_SUBMIT";
 
-                var gridReader = DbConnection.QueryMultiple(sql, dynamicParameters, commandType: CommandType.StoredProcedure);
+                DbConnection.Execute(sql, dynamicParameters, commandType: CommandType.StoredProcedure);
                 var messageList = dynamicParameters.Get<string>("@MSG");
                 if (messageList != null)
                 {
