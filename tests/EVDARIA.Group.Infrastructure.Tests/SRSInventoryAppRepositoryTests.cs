@@ -98,6 +98,10 @@ namespace EVDARIA.Group.Infrastructure.Tests
             Assert.Null(branches.sRSInvBranchesDatas);
             Assert.Equal(("No branch", "202"), (refIds.Error.Status_Message, refIds.Error.Status_Code));
             Assert.Equal("ORA-00001", Assert.Throws<InvalidOperationException>(() => repository.SaveSRSInvAppSubmit(new SRSInvSubmit())).Message);
+
+            OracleStandIn.Register(Pkg + "GRID_BIND", call => new[] { Array.Empty<object>().Select(_ => new { INVNO = "" }) });
+            var empty = repository.GetSRSInvAppGridData(new SRSInvAppGridBind());
+            Assert.Equal(("No Data Found", "201"), (empty.Error.Status_Message, empty.Error.Status_Code));
         }
     }
 }

@@ -57,12 +57,12 @@ namespace EVDARIA.Group.Infrastructure.Repository
                         sRSInvAppGridBindDataList.Error = Error;
                         sRSInvAppGridBindDataList.sRSInvAppGridBindDatas = sRSInvAppGridBindDatas;
                     }
-                    if (HttpURL != null)
+                    if (HttpURL != null && sRSInvAppGridBindDatas.Count > 0)
                     {
                         Error.Status_Message = HttpURL;
                         Error.Status_Code = "200";
                     }
-                    else
+                    else if (sRSInvAppGridBindDatas.Count > 0)
                     {
                         Error.Status_Message = "SUCCESS";
                         Error.Status_Code = "200";
