@@ -25,7 +25,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 parameters.Add(":DTL_CUR", dbType: OracleMappingType.RefCursor, direction: ParameterDirection.Output);
                 parameters.Add(":ERRMSG", dbType: OracleMappingType.Varchar2, direction: ParameterDirection.Output, size: 500);
                 string callstoredproc = "CP_TCS_SUMMARY.GET_BRN";
-                var PersonList = DbConnection.QueryMultiple(callstoredproc, param: parameters, commandType: CommandType.StoredProcedure);
+                var gridReader = DbConnection.QueryMultiple(callstoredproc, param: parameters, commandType: CommandType.StoredProcedure);
                 
                 var Error = parameters.Get<string>("@ERRMSG");
                 if (Error != null)
@@ -35,7 +35,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 }
                 else
                 {
-                    fleetBranches = PersonList.Read<EVDARIASummaryFleetBranchVM.FleetBranchCode>().ToList();
+                    fleetBranches = gridReader.Read<EVDARIASummaryFleetBranchVM.FleetBranchCode>().ToList();
                     if(fleetBranches.Count==0)
                     {
                         objError.Status_Message = "No Data Found";
@@ -70,7 +70,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 parameters.Add(":INCENTMSG", dbType: OracleMappingType.Varchar2, direction: ParameterDirection.Output,size: 500);
                 parameters.Add(":ERRMSG", dbType: OracleMappingType.Varchar2, direction: ParameterDirection.Output, size: 500);
                 string callstoredproc = "cp_tcs_summary.CHECK_ENROUTE_SRS";
-                var PersonList = DbConnection.QueryMultiple(callstoredproc, param: parameters, commandType: CommandType.StoredProcedure);
+                var gridReader = DbConnection.QueryMultiple(callstoredproc, param: parameters, commandType: CommandType.StoredProcedure);
 
                 var Error = parameters.Get<string>("@ERRMSG");
                 var sucessmsg = parameters.Get<string>("@INCENTMSG");
@@ -83,7 +83,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 {
                     objError.Status_Code = sucessmsg;
                     _result.Error = objError;
-                    _objEntity = PersonList.Read<EVDARIASummaryChkEnrouteSRSVM.EVDARIASummaryChkEnrouteSRSLIST>().ToList();
+                    _objEntity = gridReader.Read<EVDARIASummaryChkEnrouteSRSVM.EVDARIASummaryChkEnrouteSRSLIST>().ToList();
                     _result.evdaRiaSummaryChkEnrouteSRSLISTs = _objEntity;
                 }
                 return _result;
@@ -104,7 +104,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 parameters.Add(":FLTNO", inputParameter.FleetNo, OracleMappingType.Varchar2, ParameterDirection.Input);
                 parameters.Add(":ERRMSG", dbType: OracleMappingType.Varchar2, direction: ParameterDirection.Output, size: 500);
                 string callstoredproc = "cp_tcs_summary.CHKDRIVERCHARGED";
-                var PersonList = DbConnection.QueryMultiple(callstoredproc, param: parameters, commandType: CommandType.StoredProcedure);
+                var gridReader = DbConnection.QueryMultiple(callstoredproc, param: parameters, commandType: CommandType.StoredProcedure);
 
                 var Error = parameters.Get<string>("@ERRMSG");
                 if (Error != null)
@@ -128,7 +128,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 
                 parameters.Add(":ERRMSG", dbType: OracleMappingType.Varchar2, direction: ParameterDirection.Output, size: 500);
                 string callstoredproc = "cp_tcs_summary.CHKFASTTAGAMT";
-                var PersonList = DbConnection.QueryMultiple(callstoredproc, param: parameters, commandType: CommandType.StoredProcedure);
+                var gridReader = DbConnection.QueryMultiple(callstoredproc, param: parameters, commandType: CommandType.StoredProcedure);
 
                 var Error = parameters.Get<string>("@ERRMSG");
                 if (Error != null)
@@ -153,7 +153,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 parameters.Add(":refId", inputParameter.RefID, OracleMappingType.Varchar2, ParameterDirection.Input);
                 parameters.Add(":ERRMSG", dbType: OracleMappingType.Varchar2, direction: ParameterDirection.Output, size: 500);
                 string callstoredproc = "cp_tcs_summary.VEH_INSP_CHK";
-                var PersonList = DbConnection.QueryMultiple(callstoredproc, param: parameters, commandType: CommandType.StoredProcedure);
+                var gridReader = DbConnection.QueryMultiple(callstoredproc, param: parameters, commandType: CommandType.StoredProcedure);
 
                 var Error = parameters.Get<string>("@ERRMSG");
                 if (Error != null)
@@ -187,7 +187,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
 
                 string callstoredproc = "cp_tcs_summary.get_fltdtl";
 
-                var PersonList = DbConnection.QueryMultiple(callstoredproc, param: parameters, commandType: CommandType.StoredProcedure);
+                var gridReader = DbConnection.QueryMultiple(callstoredproc, param: parameters, commandType: CommandType.StoredProcedure);
 
 
                 var Error = parameters.Get<string>("@errmsg");
@@ -198,7 +198,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 }
                 else
                 {
-                    _EVDARIASummaryFleetNoVMEntity = PersonList.Read<EVDARIASummaryFleetNoVM.FleetNumberList>().ToList();
+                    _EVDARIASummaryFleetNoVMEntity = gridReader.Read<EVDARIASummaryFleetNoVM.FleetNumberList>().ToList();
                     if(_EVDARIASummaryFleetNoVMEntity.Count==0)
                     {
                         objError.Status_Message = "no data found";
@@ -231,7 +231,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 parameters.Add(":TRPTYP_CUR", dbType: OracleMappingType.RefCursor, direction: ParameterDirection.Output);
                 parameters.Add(":ERRMSG", dbType: OracleMappingType.Varchar2, direction: ParameterDirection.Output, size: 500);
                 string callstoredproc = "cp_tcs_summary.GETMNF_GETTRPTYP";
-                var PersonList = DbConnection.QueryMultiple(callstoredproc, param: parameters, commandType: CommandType.StoredProcedure);
+                var gridReader = DbConnection.QueryMultiple(callstoredproc, param: parameters, commandType: CommandType.StoredProcedure);
                 var Error = parameters.Get<string>("@ERRMSG");
                 var sucessmsg = parameters.Get<string>("@MNFGLG");
                 if (Error != null)
@@ -243,7 +243,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 {
                     objError.Status_Code = sucessmsg;
                     _result.Error = objError;
-                    _objEntity = PersonList.Read<EVDARIASummaryGetMNFGetTRPTYPVM.EVDARIASummaryGetMNFGetTRPTYPList>().ToList();
+                    _objEntity = gridReader.Read<EVDARIASummaryGetMNFGetTRPTYPVM.EVDARIASummaryGetMNFGetTRPTYPList>().ToList();
                     _result.evdaRiaSummaryGetMNFGetTRPTYPs = _objEntity;
                 }
                 return _result;
@@ -273,7 +273,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 parameters.Add(":DTL_CUR", dbType: OracleMappingType.RefCursor, direction: ParameterDirection.Output);
                 parameters.Add(":ERRMSG", dbType: OracleMappingType.Varchar2, direction: ParameterDirection.Output, size: 500);
                 string callstoredproc = "cp_tcs_summary.GV_SUMMARY";
-                var PersonList = DbConnection.QueryMultiple(callstoredproc, param: parameters, commandType: CommandType.StoredProcedure);
+                var gridReader = DbConnection.QueryMultiple(callstoredproc, param: parameters, commandType: CommandType.StoredProcedure);
                 var Error = parameters.Get<string>("@ERRMSG");
                 var sucessmsg = parameters.Get<string>("@TRIP_TO_DATE");
                 if (Error != null)
@@ -285,7 +285,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 {
                     objError.Status_Code = sucessmsg;
                     _result.Error = objError;
-                    _objEntity = PersonList.Read<EVDARIASummaryGVSummaryDataVM.EVDARIASummaryGridSummary>().ToList();
+                    _objEntity = gridReader.Read<EVDARIASummaryGVSummaryDataVM.EVDARIASummaryGridSummary>().ToList();
                     _result.evdaRiaSummaryGridSummaries = _objEntity;
                 }
                 return _result;
@@ -341,7 +341,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 parameters.Add(":ACYRCD", inputParameter.AcYearCode, OracleMappingType.Varchar2, ParameterDirection.Input);
                 parameters.Add(":ERRMSG", dbType: OracleMappingType.Varchar2, direction: ParameterDirection.Output, size: 500);
                 string callstoredproc = "cp_tcs_summary.BTNSUBMIT";
-                var PersonList = DbConnection.QueryMultiple(callstoredproc, param: parameters, commandType: CommandType.StoredProcedure);
+                var gridReader = DbConnection.QueryMultiple(callstoredproc, param: parameters, commandType: CommandType.StoredProcedure);
 
                 var Error = parameters.Get<string>("@ERRMSG");
                 if (Error != null)
