@@ -18,7 +18,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
             try
             {
 
-                ErrorModelcs _test = new ErrorModelcs();
+                ErrorModelcs _error = new ErrorModelcs();
                 SRSJobAppCostDataList _data = new SRSJobAppCostDataList();
                 List<SRSJobAppCostData> dtl = null;
 
@@ -31,9 +31,9 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 if (chkmsg != null)
                 {
                     resultMulti.Dispose();
-                    _test.Status_Message = chkmsg;
-                    _test.Status_Code = "202";
-                    _data.Error = _test;
+                    _error.Status_Message = chkmsg;
+                    _error.Status_Code = "202";
+                    _data.Error = _error;
                     return _data;
                 }
                 else
@@ -42,15 +42,15 @@ namespace EVDARIA.Group.Infrastructure.Repository
 
                     if (dtl.Count == 0)
                     {
-                        _test.Status_Message = "No Data Found";
-                        _test.Status_Code = "201";
-                        _data.Error = _test;
+                        _error.Status_Message = "No Data Found";
+                        _error.Status_Code = "201";
+                        _data.Error = _error;
                     }
                     else
                     {
-                        _test.Status_Message = "SUCCESS";
-                        _test.Status_Code = "200";
-                        _data.Error = _test;
+                        _error.Status_Message = "SUCCESS";
+                        _error.Status_Code = "200";
+                        _data.Error = _error;
                         _data.sRSJobAppCostDatas = dtl;
 
                     }
@@ -72,7 +72,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
             try
             {
 
-                ErrorModelcs _test = new ErrorModelcs();
+                ErrorModelcs _error = new ErrorModelcs();
                 SRSJobAppDocDataList _data = new SRSJobAppDocDataList();
                 List<SRSJobAppDocData> dtl = null;
 
@@ -88,9 +88,9 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 if (chkmsg != null)
                 {
                     resultMulti.Dispose();
-                    _test.Status_Message = chkmsg;
-                    _test.Status_Code = "202";
-                    _data.Error = _test;
+                    _error.Status_Message = chkmsg;
+                    _error.Status_Code = "202";
+                    _data.Error = _error;
                     return _data;
                 }
                 else
@@ -99,15 +99,15 @@ namespace EVDARIA.Group.Infrastructure.Repository
 
                     if (dtl.Count == 0)
                     {
-                        _test.Status_Message = "No Data Found";
-                        _test.Status_Code = "201";
-                        _data.Error = _test;
+                        _error.Status_Message = "No Data Found";
+                        _error.Status_Code = "201";
+                        _data.Error = _error;
                     }
                     else
                     {
-                        _test.Status_Message = "SUCCESS";
-                        _test.Status_Code = "200";
-                        _data.Error = _test;
+                        _error.Status_Message = "SUCCESS";
+                        _error.Status_Code = "200";
+                        _data.Error = _error;
                         _data.sRSJobAppDocDatas = dtl;
 
                     }
@@ -128,7 +128,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
             try
             {
 
-                ErrorModelcs _test = new ErrorModelcs();
+                ErrorModelcs _error = new ErrorModelcs();
                 SRSJobAppFleetBranchDataList _data = new SRSJobAppFleetBranchDataList();
                 List<SRSJobAppFleetBranchData> dtl = null;
 
@@ -141,9 +141,9 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 if (chkmsg != null)
                 {
                     resultMulti.Dispose();
-                    _test.Status_Message = chkmsg;
-                    _test.Status_Code = "202";
-                    _data.Error = _test;
+                    _error.Status_Message = chkmsg;
+                    _error.Status_Code = "202";
+                    _data.Error = _error;
                     return _data;
                 }
                 else
@@ -152,15 +152,15 @@ namespace EVDARIA.Group.Infrastructure.Repository
 
                     if (dtl.Count == 0)
                     {
-                        _test.Status_Message = "No Data Found";
-                        _test.Status_Code = "201";
-                        _data.Error = _test;
+                        _error.Status_Message = "No Data Found";
+                        _error.Status_Code = "201";
+                        _data.Error = _error;
                     }
                     else
                     {
-                        _test.Status_Message = "SUCCESS";
-                        _test.Status_Code = "200";
-                        _data.Error = _test;
+                        _error.Status_Message = "SUCCESS";
+                        _error.Status_Code = "200";
+                        _data.Error = _error;
                         _data.sRSJobAppFleetBranchDatas = dtl;
 
                     }
@@ -181,7 +181,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
             try
             {
 
-                ErrorModelcs _test = new ErrorModelcs();
+                ErrorModelcs _error = new ErrorModelcs();
                 SRSJobAppFleetDetailDataList _data = new SRSJobAppFleetDetailDataList();
                 List<SRSJobAppFleetDetailData> dtl = null;
 
@@ -197,9 +197,9 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 if (chkmsg != null)
                 {
                     resultMulti.Dispose();
-                    _test.Status_Message = chkmsg;
-                    _test.Status_Code = "202";
-                    _data.Error = _test;
+                    _error.Status_Message = chkmsg;
+                    _error.Status_Code = "202";
+                    _data.Error = _error;
                     return _data;
                 }
                 else
@@ -208,15 +208,15 @@ namespace EVDARIA.Group.Infrastructure.Repository
 
                     if (dtl.Count == 0)
                     {
-                        _test.Status_Message = "No Data Found";
-                        _test.Status_Code = "201";
-                        _data.Error = _test;
+                        _error.Status_Message = "No Data Found";
+                        _error.Status_Code = "201";
+                        _data.Error = _error;
                     }
                     else
                     {
-                        _test.Status_Message = "SUCCESS";
-                        _test.Status_Code = "200";
-                        _data.Error = _test;
+                        _error.Status_Message = "SUCCESS";
+                        _error.Status_Code = "200";
+                        _data.Error = _error;
                         _data.sRSJobAppFleetDetailDatas = dtl;
 
                     }
@@ -238,7 +238,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
             try
             {
 
-                ErrorModelcs _test = new ErrorModelcs();
+                ErrorModelcs _error = new ErrorModelcs();
                 SRSJobAppItemDetailDataList _data = new SRSJobAppItemDetailDataList();
                 List<SRSJobAppItemDetailData> dtl = null;
 
@@ -252,9 +252,9 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 if (chkmsg != null)
                 {
                     resultMulti.Dispose();
-                    _test.Status_Message = chkmsg;
-                    _test.Status_Code = "202";
-                    _data.Error = _test;
+                    _error.Status_Message = chkmsg;
+                    _error.Status_Code = "202";
+                    _data.Error = _error;
                     return _data;
                 }
                 else
@@ -263,17 +263,17 @@ namespace EVDARIA.Group.Infrastructure.Repository
 
                     if (dtl.Count == 0)
                     {
-                        _test.Status_Message = "No Data Found";
-                        _test.Status_Code = "201";
+                        _error.Status_Message = "No Data Found";
+                        _error.Status_Code = "201";
                     }
                     else
                     {
-                        _test.Status_Message = "SUCCESS";
-                        _test.Status_Code = "200";
+                        _error.Status_Message = "SUCCESS";
+                        _error.Status_Code = "200";
                         _data.sRSJobAppItemDetailDatas = dtl;
 
                     }
-                    _data.Error = _test;
+                    _data.Error = _error;
                 }
                 return _data;
 
@@ -289,7 +289,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
             try
             {
 
-                ErrorModelcs _test = new ErrorModelcs();
+                ErrorModelcs _error = new ErrorModelcs();
                 SRSJobAppJobDetailDataList _data = new SRSJobAppJobDetailDataList();
                 List<SRSJobAppJobDetailData> dtl = null;
 
@@ -305,9 +305,9 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 if (chkmsg != null)
                 {
                     resultMulti.Dispose();
-                    _test.Status_Message = chkmsg;
-                    _test.Status_Code = "202";
-                    _data.Error = _test;
+                    _error.Status_Message = chkmsg;
+                    _error.Status_Code = "202";
+                    _data.Error = _error;
                     return _data;
                 }
                 else
@@ -316,15 +316,15 @@ namespace EVDARIA.Group.Infrastructure.Repository
 
                     if (dtl.Count == 0)
                     {
-                        _test.Status_Message = "No Data Found";
-                        _test.Status_Code = "201";
-                        _data.Error = _test;
+                        _error.Status_Message = "No Data Found";
+                        _error.Status_Code = "201";
+                        _data.Error = _error;
                     }
                     else
                     {
-                        _test.Status_Message = "SUCCESS";
-                        _test.Status_Code = "200";
-                        _data.Error = _test;
+                        _error.Status_Message = "SUCCESS";
+                        _error.Status_Code = "200";
+                        _data.Error = _error;
                         _data.sRSJobAppJobDetailDatas = dtl;
 
                     }
@@ -346,7 +346,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
             try
             {
 
-                ErrorModelcs _test = new ErrorModelcs();
+                ErrorModelcs _error = new ErrorModelcs();
                 SRSJobAppJobHistoryDataList _data = new SRSJobAppJobHistoryDataList();
                 List<SRSJobAppJobHistoryData> dtl = null;
 
@@ -359,9 +359,9 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 if (chkmsg != null)
                 {
                     resultMulti.Dispose();
-                    _test.Status_Message = chkmsg;
-                    _test.Status_Code = "202";
-                    _data.Error = _test;
+                    _error.Status_Message = chkmsg;
+                    _error.Status_Code = "202";
+                    _data.Error = _error;
                     return _data;
                 }
                 else
@@ -370,15 +370,15 @@ namespace EVDARIA.Group.Infrastructure.Repository
 
                     if (dtl.Count == 0)
                     {
-                        _test.Status_Message = "No Data Found";
-                        _test.Status_Code = "201";
-                        _data.Error = _test;
+                        _error.Status_Message = "No Data Found";
+                        _error.Status_Code = "201";
+                        _data.Error = _error;
                     }
                     else
                     {
-                        _test.Status_Message = "SUCCESS";
-                        _test.Status_Code = "200";
-                        _data.Error = _test;
+                        _error.Status_Message = "SUCCESS";
+                        _error.Status_Code = "200";
+                        _data.Error = _error;
                         _data.sRSJobAppJobHistoryDatas = dtl;
 
                     }
@@ -399,7 +399,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
             try
             {
 
-                ErrorModelcs _test = new ErrorModelcs();
+                ErrorModelcs _error = new ErrorModelcs();
                 SRSJobAppUpperLimitDataList _data = new SRSJobAppUpperLimitDataList();
                 List<SRSJobAppUpperLimit1Data> dtl1 = null;
                 List<SRSJobAppUpperLimit2Data> dtl2 = null;
@@ -413,9 +413,9 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 if (chkmsg != null)
                 {
                     resultMulti.Dispose();
-                    _test.Status_Message = chkmsg;
-                    _test.Status_Code = "202";
-                    _data.Error = _test;
+                    _error.Status_Message = chkmsg;
+                    _error.Status_Code = "202";
+                    _data.Error = _error;
                     return _data;
                 }
                 else
@@ -424,13 +424,13 @@ namespace EVDARIA.Group.Infrastructure.Repository
                     dtl2 = resultMulti.Read<SRSJobAppUpperLimit2Data>(true).ToList();
                     if ((dtl1.Count == 0) && (dtl2.Count == 0))
                     {
-                        _test.Status_Message = "No Data Found";
-                        _test.Status_Code = "201";
+                        _error.Status_Message = "No Data Found";
+                        _error.Status_Code = "201";
                     }
                     else
                     {
-                        _test.Status_Message = "SUCCESS";
-                        _test.Status_Code = "200";
+                        _error.Status_Message = "SUCCESS";
+                        _error.Status_Code = "200";
 
                     }
                     if (dtl1.Count > 0)
@@ -441,7 +441,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                     {
                         _data.sRSJobAppUpperLimit2Datas = dtl2;
                     }
-                    _data.Error = _test;
+                    _data.Error = _error;
                 }
 
 
@@ -459,7 +459,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
         {
             try
             {
-                ErrorModelcs _test = new ErrorModelcs();
+                ErrorModelcs _error = new ErrorModelcs();
                 OracleDynamicParameters parameters = new OracleDynamicParameters();
 
                 int[] SRNO = null;
@@ -501,17 +501,17 @@ namespace EVDARIA.Group.Infrastructure.Repository
 
                 if (errmsg==null || errmsg=="")
                 {
-                    _test.Status_Message = "SUCCESS";
-                    _test.Status_Code = "200";
+                    _error.Status_Message = "SUCCESS";
+                    _error.Status_Code = "200";
                 }
                 else
                 {
-                    _test.Status_Message = errmsg; 
-                    _test.Status_Code = "404";
+                    _error.Status_Message = errmsg; 
+                    _error.Status_Code = "404";
                 }
 
                 
-                return _test;
+                return _error;
             }
             catch (Exception ex)
             {
@@ -525,7 +525,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
             try
             {
 
-                ErrorModelcs _test = new ErrorModelcs();
+                ErrorModelcs _error = new ErrorModelcs();
                 SRSJobAppREGNDataList _data = new SRSJobAppREGNDataList();
                 List<SRSJobAppREGNData> dtl = null;
 
@@ -539,9 +539,9 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 if (chkmsg != null)
                 {
                     resultMulti.Dispose();
-                    _test.Status_Message = chkmsg;
-                    _test.Status_Code = "202";
-                    _data.Error = _test;
+                    _error.Status_Message = chkmsg;
+                    _error.Status_Code = "202";
+                    _data.Error = _error;
                     return _data;
                 }
                 else
@@ -550,15 +550,15 @@ namespace EVDARIA.Group.Infrastructure.Repository
 
                     if (dtl.Count == 0)
                     {
-                        _test.Status_Message = "No Data Found";
-                        _test.Status_Code = "201";
-                        _data.Error = _test;
+                        _error.Status_Message = "No Data Found";
+                        _error.Status_Code = "201";
+                        _data.Error = _error;
                     }
                     else
                     {
-                        _test.Status_Message = "SUCCESS";
-                        _test.Status_Code = "200";
-                        _data.Error = _test;
+                        _error.Status_Message = "SUCCESS";
+                        _error.Status_Code = "200";
+                        _data.Error = _error;
                         _data.sRSJobAppREGNDatas = dtl;
 
                     }
@@ -580,7 +580,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
             try
             {
 
-                ErrorModelcs _test = new ErrorModelcs();
+                ErrorModelcs _error = new ErrorModelcs();
                 SRSJobAppCNTRLDataList _data = new SRSJobAppCNTRLDataList();
                 List<SRSJobAppCNTRLData> dtl = null;
 
@@ -593,9 +593,9 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 if (chkmsg != null)
                 {
                     resultMulti.Dispose();
-                    _test.Status_Message = chkmsg;
-                    _test.Status_Code = "202";
-                    _data.Error = _test;
+                    _error.Status_Message = chkmsg;
+                    _error.Status_Code = "202";
+                    _data.Error = _error;
                     return _data;
                 }
                 else
@@ -604,15 +604,15 @@ namespace EVDARIA.Group.Infrastructure.Repository
 
                     if (dtl.Count == 0)
                     {
-                        _test.Status_Message = "No Data Found";
-                        _test.Status_Code = "201";
-                        _data.Error = _test;
+                        _error.Status_Message = "No Data Found";
+                        _error.Status_Code = "201";
+                        _data.Error = _error;
                     }
                     else
                     {
-                        _test.Status_Message = "SUCCESS";
-                        _test.Status_Code = "200";
-                        _data.Error = _test;
+                        _error.Status_Message = "SUCCESS";
+                        _error.Status_Code = "200";
+                        _data.Error = _error;
                         _data.sRSJobAppCNTRLDatas = dtl;
 
                     }
@@ -634,7 +634,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
             try
             {
 
-                ErrorModelcs _test = new ErrorModelcs();
+                ErrorModelcs _error = new ErrorModelcs();
                 SRSJobAppItemDescDataList _data = new SRSJobAppItemDescDataList();
                 List<SRSJobAppItemDescData> dtl = null;
 
@@ -647,9 +647,9 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 if (chkmsg != null)
                 {
                     resultMulti.Dispose();
-                    _test.Status_Message = chkmsg;
-                    _test.Status_Code = "202";
-                    _data.Error = _test;
+                    _error.Status_Message = chkmsg;
+                    _error.Status_Code = "202";
+                    _data.Error = _error;
                     return _data;
                 }
                 else
@@ -658,15 +658,15 @@ namespace EVDARIA.Group.Infrastructure.Repository
 
                     if (dtl.Count == 0)
                     {
-                        _test.Status_Message = "No Data Found";
-                        _test.Status_Code = "201";
-                        _data.Error = _test;
+                        _error.Status_Message = "No Data Found";
+                        _error.Status_Code = "201";
+                        _data.Error = _error;
                     }
                     else
                     {
-                        _test.Status_Message = "SUCCESS";
-                        _test.Status_Code = "200";
-                        _data.Error = _test;
+                        _error.Status_Message = "SUCCESS";
+                        _error.Status_Code = "200";
+                        _data.Error = _error;
                         _data.sRSJobAppItemDescDatas = dtl;
 
                     }
@@ -688,7 +688,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
             try
             {
 
-                ErrorModelcs _test = new ErrorModelcs();
+                ErrorModelcs _error = new ErrorModelcs();
                 SRSJobAppRateDataList _data = new SRSJobAppRateDataList();
                 List<SRSJobAppRateData> dtl = null;
 
@@ -702,9 +702,9 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 if (chkmsg != null)
                 {
                     resultMulti.Dispose();
-                    _test.Status_Message = chkmsg;
-                    _test.Status_Code = "202";
-                    _data.Error = _test;
+                    _error.Status_Message = chkmsg;
+                    _error.Status_Code = "202";
+                    _data.Error = _error;
                     return _data;
                 }
                 else
@@ -713,15 +713,15 @@ namespace EVDARIA.Group.Infrastructure.Repository
 
                     if (dtl.Count == 0)
                     {
-                        _test.Status_Message = "No Data Found";
-                        _test.Status_Code = "201";
-                        _data.Error = _test;
+                        _error.Status_Message = "No Data Found";
+                        _error.Status_Code = "201";
+                        _data.Error = _error;
                     }
                     else
                     {
-                        _test.Status_Message = "SUCCESS";
-                        _test.Status_Code = "200";
-                        _data.Error = _test;
+                        _error.Status_Message = "SUCCESS";
+                        _error.Status_Code = "200";
+                        _data.Error = _error;
                         _data.sRSJobAppRateDatas = dtl;
 
                     }
@@ -743,7 +743,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
             try
             {
 
-                ErrorModelcs _test = new ErrorModelcs();
+                ErrorModelcs _error = new ErrorModelcs();
                 SRSJobAppImgUrlDataList _data = new SRSJobAppImgUrlDataList();
                 List<SRSJobAppImgUrlData> dtl = null;
 
@@ -761,9 +761,9 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 if (chkmsg != null)
                 {
                     resultMulti.Dispose();
-                    _test.Status_Message = chkmsg;
-                    _test.Status_Code = "202";
-                    _data.Error = _test;
+                    _error.Status_Message = chkmsg;
+                    _error.Status_Code = "202";
+                    _data.Error = _error;
                     return _data;
                 }
                 else
@@ -772,15 +772,15 @@ namespace EVDARIA.Group.Infrastructure.Repository
 
                     if (dtl.Count == 0)
                     {
-                        _test.Status_Message = "No Data Found";
-                        _test.Status_Code = "201";
-                        _data.Error = _test;
+                        _error.Status_Message = "No Data Found";
+                        _error.Status_Code = "201";
+                        _data.Error = _error;
                     }
                     else
                     {
-                        _test.Status_Message = "SUCCESS";
-                        _test.Status_Code = "200";
-                        _data.Error = _test;
+                        _error.Status_Message = "SUCCESS";
+                        _error.Status_Code = "200";
+                        _data.Error = _error;
                         _data.sRSJobAppImgUrlDatas = dtl;
 
                     }
