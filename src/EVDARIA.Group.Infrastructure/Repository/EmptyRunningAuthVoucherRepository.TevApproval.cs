@@ -41,7 +41,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
 
 
                 string SP = "cp_erav_pkg.TEVENRV_VOUAPPRVL";
-                var taskvouapproval = DbConnection.QueryMultiple(
+                var gridReader = DbConnection.QueryMultiple(
                  sql: SP,
                  param: OParam,
                  commandType: CommandType.StoredProcedure);
@@ -55,9 +55,8 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 }
                 else
                 {
-                    driver_list = taskvouapproval.Read<EmptyRunningAuthVoucherDataVM.EmptyRunningAuthVoucherTEVVouAppDriverDtl>(true).ToList();
-                    var taskvoudtl = taskvouapproval; 
-                    voucher_List = taskvoudtl.Read<EmptyRunningAuthVoucherDataVM.EmptyRunningAuthVoucherTEVVouAppVouDtl>(true).ToList();
+                    driver_list = gridReader.Read<EmptyRunningAuthVoucherDataVM.EmptyRunningAuthVoucherTEVVouAppDriverDtl>(true).ToList();
+                    voucher_List = gridReader.Read<EmptyRunningAuthVoucherDataVM.EmptyRunningAuthVoucherTEVVouAppVouDtl>(true).ToList();
 
                     TEVList.voucherTEVVouAppDriverDtls = driver_list;
                     TEVList.voucherTEVVouAppVouDtls = voucher_List;
@@ -88,13 +87,13 @@ namespace EVDARIA.Group.Infrastructure.Repository
 
 
                 string SP = "cp_erav_pkg.TEVENRV_APP_REJ";
-                var taskvoudtl = DbConnection.QueryMultiple(
+                var gridReader = DbConnection.QueryMultiple(
                   sql: SP,
                   param: OParam,
                   commandType: CommandType.StoredProcedure);
 
                 var message = OParam.Get<string>("@ERRMSG");
-                taskvoudtl.Dispose();
+                gridReader.Dispose();
 
                 if (message != null)
                 {
@@ -123,7 +122,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 OParam.Add(":ERRMSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
 
                 string SP = "cp_erav_pkg.GET_TOLLINFO";
-                var task = DbConnection.QueryMultiple(
+                var gridReader = DbConnection.QueryMultiple(
                  sql: SP,
                  param: OParam,
                  commandType: CommandType.StoredProcedure);
@@ -144,14 +143,14 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 }
                 else
                 {
-                    OracleDataReader reader = (OracleDataReader)task.GetType().GetField("reader", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(task);
+                    OracleDataReader reader = (OracleDataReader)gridReader.GetType().GetField("reader", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(gridReader);
                     if (reader.HasRows)
                     {
                         dt.Load(reader);
                     }
                 }
 
-                task.Dispose();
+                gridReader.Dispose();
                 return dt;
             }
             catch (Exception)
@@ -174,7 +173,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 OParam.Add(":ERRMSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
 
                 string SP = "cp_erav_pkg.PREFIVETRIP";
-                var task = DbConnection.QueryMultiple(
+                var gridReader = DbConnection.QueryMultiple(
                  sql: SP,
                  param: OParam,
                  commandType: CommandType.StoredProcedure);
@@ -195,14 +194,14 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 }
                 else
                 {
-                    OracleDataReader reader = (OracleDataReader)task.GetType().GetField("reader", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(task);
+                    OracleDataReader reader = (OracleDataReader)gridReader.GetType().GetField("reader", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(gridReader);
                     if (reader.HasRows)
                     {
                         dt.Load(reader);
                     }
                 }
 
-                task.Dispose();
+                gridReader.Dispose();
                 return dt;
             }
             catch (Exception)
@@ -226,7 +225,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 OParam.Add(":ERRMSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
 
                 string SP = "cp_erav_pkg.GET_DIST";
-                var task = DbConnection.QueryMultiple(
+                var gridReader = DbConnection.QueryMultiple(
                  sql: SP,
                  param: OParam,
                  commandType: CommandType.StoredProcedure);
@@ -247,13 +246,13 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 }
                 else
                 {
-                    OracleDataReader reader = (OracleDataReader)task.GetType().GetField("reader", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(task);
+                    OracleDataReader reader = (OracleDataReader)gridReader.GetType().GetField("reader", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(gridReader);
                     if (reader.HasRows)
                     {
                         dt.Load(reader);
                     }
                 }
-                task.Dispose();
+                gridReader.Dispose();
                 return dt;
             }
             catch (Exception)
