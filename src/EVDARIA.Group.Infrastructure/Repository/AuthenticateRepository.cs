@@ -83,10 +83,9 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 string _sp_data = "cp_brn_data";
                 UserSessionLst = DbConnection.QueryFirstOrDefault<UserSessionVM>(_sp_data, parameter, commandType: CommandType.StoredProcedure);
                 var error = parameter.Get<string>("@p_error");
-                string error_1 = error;
-                if (!(string.IsNullOrEmpty(error_1)))
+                if (!(string.IsNullOrEmpty(error)))
                 {
-                    throw new ArgumentException(error_1);
+                    throw new ArgumentException(error);
                 }
                 return UserSessionLst;
             }

@@ -26,8 +26,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                     // GETTING BRANCH GSTIN USING BRANCH CODE PASSED
 
                     var oracleParams = new OracleDynamicParameters();
-                    var obj = BRANCH;
-                    oracleParams.Add(":BRN", obj, OracleMappingType.Varchar2, ParameterDirection.Input);
+                    oracleParams.Add(":BRN", BRANCH, OracleMappingType.Varchar2, ParameterDirection.Input);
                     oracleParams.Add(":BRNGST", dbType: OracleMappingType.Varchar2, direction: ParameterDirection.Output, size: 500);
                     oracleParams.Add(":errm", dbType: OracleMappingType.Varchar2, direction: ParameterDirection.Output, size: 500);
                     oracleParams.Add(":p_GSTIN", dbType: OracleMappingType.RefCursor, direction: ParameterDirection.Output);

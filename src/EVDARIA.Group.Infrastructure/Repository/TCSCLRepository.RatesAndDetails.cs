@@ -234,9 +234,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 parametersQr.Add(":p_DATA", null, OracleMappingType.RefCursor, ParameterDirection.Output);
                 parametersQr.Add(":p_error", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
 
-                var des1 = PROCESS;
-
-                var queryResult = DbConnection.QueryMultiple(des1, parametersQr, commandType: CommandType.StoredProcedure);
+                var queryResult = DbConnection.QueryMultiple(PROCESS, parametersQr, commandType: CommandType.StoredProcedure);
                 string errorCode = parametersQr.Get<string>("@p_error");
                 if (errorCode != null)
                 {
