@@ -263,7 +263,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
 
                 #endregion Parameters
 
-                var resultList = DbConnection.Execute("cp_billsubmision.SAVEBTN", param: dynamicParameters, commandType: System.Data.CommandType.StoredProcedure);
+                DbConnection.Execute("cp_billsubmision.SAVEBTN", param: dynamicParameters, commandType: System.Data.CommandType.StoredProcedure);
                 var errmsg = dynamicParameters.Get<string>("@ERRMSG");
                 if (errmsg != null)
                 {
