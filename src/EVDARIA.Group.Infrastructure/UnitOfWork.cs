@@ -212,6 +212,11 @@ namespace EVDARIA.Group.Infrastructure
                 {
                     _dbConnection = _connectionHelper.GetConnectionStringPostgreconn;
                 }
+                else
+                {
+                    BeginCon(divCode);
+                    return;
+                }
                 _dbConnection.Open();
                 _dbTransaction = _dbConnection.BeginTransaction();
                 foreach (var repository in _repositories.Values)

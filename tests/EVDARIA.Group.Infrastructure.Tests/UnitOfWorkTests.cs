@@ -24,9 +24,9 @@ namespace EVDARIA.Group.Infrastructure.Tests
             var repository = unitOfWork.GetRepository<IBillPrintRepository>();
             Assert.Same(repository, unitOfWork.GetRepository<IBillPrintRepository>());
 
-            string ServerOf(string divCode)
+            string ServerOf(string divCode, string flag = null)
             {
-                if (divCode == null) unitOfWork.Begin(); else unitOfWork.BeginCon(divCode);
+                if (divCode == null) unitOfWork.Begin(); else if (flag != null) unitOfWork.BeginPostgreconn(divCode, flag); else unitOfWork.BeginCon(divCode);
                 var customer = repository.getBillPrintForSCSCustData(new BillPrintForSCSCustreq { brnCd = "BOM" }).forSCSCusts.Single();
                 unitOfWork.Commit();
                 Assert.Equal("BOM", customer.CUSTCD);
@@ -35,7 +35,8 @@ namespace EVDARIA.Group.Infrastructure.Tests
 
             Assert.Equal("core", ServerOf(null));
             Assert.Equal(new[] { "core", "core", "core", "scs", "sea", "cc", "cls", "kls", "default" },
-                new[] { "1", "9", "32", "4", "5", "6", "22", "25", "7" }.Select(ServerOf));
+                new[] { "1", "9", "32", "4", "5", "6", "22", "25", "7" }.Select(d => ServerOf(d)));
+            Assert.Equal(new[] { "cc", "scs" }, new[] { ServerOf("6", "O"), ServerOf("4", "P") });
         }
 
         [Fact]
