@@ -566,7 +566,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 parameters.Add(":V_POLICY", inputParameter.policy_no, OracleMappingType.Varchar2, ParameterDirection.Input);
                 parameters.Add(":MSG", null, OracleMappingType.Varchar2, ParameterDirection.Output, 500);
 
-                var multipleList = DbConnection.QueryMultiple("CP_CLAIM_INV.UPD_CIF", parameters, commandType: CommandType.StoredProcedure);
+                using var multipleList = DbConnection.QueryMultiple("CP_CLAIM_INV.UPD_CIF", parameters, commandType: CommandType.StoredProcedure);
                 string msg = parameters.Get<string>("@MSG");
 
                 if (msg != null)

@@ -26,7 +26,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 Procparam.Add(":StackTrace", exception.StackTrace, OracleMappingType.Varchar2, System.Data.ParameterDirection.Input);
                 Procparam.Add(":ErrorSource", exception.ErrorSource, OracleMappingType.Varchar2, System.Data.ParameterDirection.Input);
                 Procparam.Add(":IncidentNo", null, OracleMappingType.Varchar2, System.Data.ParameterDirection.Output, 500);
-                var Results = DbConnection.QueryMultiple("CP_API_ERRORLOG", Procparam, commandType: System.Data.CommandType.StoredProcedure);
+                using var Results = DbConnection.QueryMultiple("CP_API_ERRORLOG", Procparam, commandType: System.Data.CommandType.StoredProcedure);
                 string IncidentNo = Procparam.Get<string>("@IncidentNo");
                 return IncidentNo;
             }

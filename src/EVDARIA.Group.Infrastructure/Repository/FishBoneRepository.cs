@@ -28,7 +28,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 Procparam.Add(":V_CNSNO", inputParameter.V_CNSNO, OracleMappingType.Varchar2, System.Data.ParameterDirection.Input);
                 Procparam.Add(":P_DATA", null, OracleMappingType.RefCursor, System.Data.ParameterDirection.Output);
                 Procparam.Add(":MSG", null, OracleMappingType.Varchar2, System.Data.ParameterDirection.Output, 500);
-                var Results = DbConnection.QueryMultiple("CP_FISHBONE.SHOW_DATA", Procparam, commandType: System.Data.CommandType.StoredProcedure
+                using var Results = DbConnection.QueryMultiple("CP_FISHBONE.SHOW_DATA", Procparam, commandType: System.Data.CommandType.StoredProcedure
                    );
                 string RefcursorValue = Procparam.Get<string>("@MSG");
                 if (RefcursorValue != null)
@@ -87,7 +87,7 @@ namespace EVDARIA.Group.Infrastructure.Repository
                 Procparam.Add(":V_FBA_MP", inputParameter.V_FBA_MP, OracleMappingType.Varchar2, System.Data.ParameterDirection.Input);
                 Procparam.Add(":V_FBA_MT", inputParameter.V_FBA_MT, OracleMappingType.Varchar2, System.Data.ParameterDirection.Input);
                 Procparam.Add(":MSG", null, OracleMappingType.Varchar2, System.Data.ParameterDirection.Output, 500);
-                var Results = DbConnection.QueryMultiple("CP_FISHBONE.SAVE_DATA", Procparam, commandType: System.Data.CommandType.StoredProcedure
+                using var Results = DbConnection.QueryMultiple("CP_FISHBONE.SAVE_DATA", Procparam, commandType: System.Data.CommandType.StoredProcedure
                 );
                 string RefcursorValue = Procparam.Get<string>("@MSG");
                 if (RefcursorValue != null)
